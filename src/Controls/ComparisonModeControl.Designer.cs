@@ -1,0 +1,469 @@
+namespace TALLENEX.Applications.StruWalker.Controls
+{
+    partial class ComparisonModeControl
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Infragistics.Win.UltraWinToolbars.OptionSet optionSet1 = new Infragistics.Win.UltraWinToolbars.OptionSet("ChangeType");
+            Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar1 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("viewToolbar");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool1 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("allStateButtonTool", "ChangeType");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool2 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("addedStateButtonTool", "ChangeType");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool3 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("modifiedStateButtonTool", "ChangeType");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool4 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("removedStateButtonTool", "ChangeType");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool5 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("movedStateButtonTool", "ChangeType");
+            Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinToolbars.ComboBoxTool comboBoxTool1 = new Infragistics.Win.UltraWinToolbars.ComboBoxTool("comboBoxModels");
+            Infragistics.Win.ValueList valueList1 = new Infragistics.Win.ValueList(0);
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("clearList");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("removeModel");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool6 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("addedStateButtonTool", "ChangeType");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool7 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("allStateButtonTool", "ChangeType");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool8 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("modifiedStateButtonTool", "ChangeType");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool9 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("removedStateButtonTool", "ChangeType");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool10 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("movedStateButtonTool", "ChangeType");
+            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn1 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ID");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn2 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("Change", -1, null, 0, Infragistics.Win.UltraWinGrid.SortIndicator.Ascending, false);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn3 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("Summary");
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinScrollBar.ScrollBarLook scrollBarLook1 = new Infragistics.Win.UltraWinScrollBar.ScrollBarLook();
+            Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn1 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ID");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn2 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("Change");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn3 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("Summary");
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab1 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab2 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            this.ultraTabPageControl1 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            this.ultraPanel1 = new Infragistics.Win.Misc.UltraPanel();
+            this.buttonClear = new TALLENEX.Shared.Controls.ACUltraButton();
+            this.buttonRemove = new TALLENEX.Shared.Controls.ACUltraButton();
+            this.buttonMoveDown = new TALLENEX.Shared.Controls.ACUltraButton();
+            this.buttonMoveUp = new TALLENEX.Shared.Controls.ACUltraButton();
+            this.listViewModels = new TALLENEX.Shared.Controls.ACUltraListView();
+            this.gridCompare = new TALLENEX.Shared.Controls.ACUltraGrid();
+            this.compareDataSource = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.ultraTabPageControl2 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+            this.ultraTabControl1 = new Infragistics.Win.UltraWinTabControl.UltraTabControl();
+            this.ultraTabSharedControlsPage1 = new Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage();
+            ((System.ComponentModel.ISupportInitialize)(this.mGridOptionsToolbarsManager)).BeginInit();
+            this.ultraTabPageControl1.SuspendLayout();
+            this.ultraPanel1.ClientArea.SuspendLayout();
+            this.ultraPanel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.listViewModels)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridCompare)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.compareDataSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraTabControl1)).BeginInit();
+            this.ultraTabControl1.SuspendLayout();
+            this.ultraTabSharedControlsPage1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // mGridOptionsToolbarsManager
+            // 
+            this.mGridOptionsToolbarsManager.MenuSettings.ForceSerialization = true;
+            optionSet1.AllowAllUp = false;
+            this.mGridOptionsToolbarsManager.OptionSets.Add(optionSet1);
+            ultraToolbar1.DockedColumn = 0;
+            ultraToolbar1.DockedRow = 1;
+            stateButtonTool1.Checked = true;
+            ultraToolbar1.NonInheritedTools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            stateButtonTool1,
+            stateButtonTool2,
+            stateButtonTool3,
+            stateButtonTool4,
+            stateButtonTool5});
+            ultraToolbar1.Text = "viewToolbar";
+            this.mGridOptionsToolbarsManager.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] {
+            ultraToolbar1});
+            this.mGridOptionsToolbarsManager.ToolbarSettings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
+            this.mGridOptionsToolbarsManager.ToolbarSettings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
+            this.mGridOptionsToolbarsManager.ToolbarSettings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
+            appearance1.BackColor = System.Drawing.Color.Transparent;
+            this.mGridOptionsToolbarsManager.ToolbarSettings.Appearance = appearance1;
+            this.mGridOptionsToolbarsManager.ToolbarSettings.FillEntireRow = Infragistics.Win.DefaultableBoolean.True;
+            this.mGridOptionsToolbarsManager.ToolbarSettings.GrabHandleStyle = Infragistics.Win.UltraWinToolbars.GrabHandleStyle.None;
+            comboBoxTool1.SharedPropsInternal.Caption = "comboBoxModels";
+            comboBoxTool1.ValueList = valueList1;
+            buttonTool1.SharedPropsInternal.Caption = "Clear List";
+            buttonTool1.SharedPropsInternal.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
+            buttonTool2.SharedPropsInternal.Caption = "Remove Model";
+            buttonTool2.SharedPropsInternal.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
+            stateButtonTool6.OptionSetKey = "ChangeType";
+            stateButtonTool6.SharedPropsInternal.Caption = "Added";
+            stateButtonTool6.SharedPropsInternal.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
+            stateButtonTool7.Checked = true;
+            stateButtonTool7.OptionSetKey = "ChangeType";
+            stateButtonTool7.SharedPropsInternal.Caption = "All";
+            stateButtonTool7.SharedPropsInternal.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
+            stateButtonTool8.OptionSetKey = "ChangeType";
+            stateButtonTool8.SharedPropsInternal.Caption = "Modified";
+            stateButtonTool8.SharedPropsInternal.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
+            stateButtonTool9.OptionSetKey = "ChangeType";
+            stateButtonTool9.SharedPropsInternal.Caption = "Removed";
+            stateButtonTool9.SharedPropsInternal.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
+            stateButtonTool10.OptionSetKey = "ChangeType";
+            stateButtonTool10.SharedPropsInternal.Caption = "Moved";
+            stateButtonTool10.SharedPropsInternal.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
+            this.mGridOptionsToolbarsManager.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            comboBoxTool1,
+            buttonTool1,
+            buttonTool2,
+            stateButtonTool6,
+            stateButtonTool7,
+            stateButtonTool8,
+            stateButtonTool9,
+            stateButtonTool10});
+            this.mGridOptionsToolbarsManager.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.mGridOptionsToolbarsManager_ToolClick);
+            // 
+            // ultraTabPageControl1
+            // 
+            this.ultraTabPageControl1.Controls.Add(this.ultraPanel1);
+            this.ultraTabPageControl1.Controls.Add(this.gridCompare);
+            this.ultraTabPageControl1.Location = new System.Drawing.Point(1, 22);
+            this.ultraTabPageControl1.Name = "ultraTabPageControl1";
+            this.ultraTabPageControl1.Size = new System.Drawing.Size(365, 281);
+            // 
+            // ultraPanel1
+            // 
+            // 
+            // ultraPanel1.ClientArea
+            // 
+            this.ultraPanel1.ClientArea.Controls.Add(this.buttonClear);
+            this.ultraPanel1.ClientArea.Controls.Add(this.buttonRemove);
+            this.ultraPanel1.ClientArea.Controls.Add(this.buttonMoveDown);
+            this.ultraPanel1.ClientArea.Controls.Add(this.buttonMoveUp);
+            this.ultraPanel1.ClientArea.Controls.Add(this.listViewModels);
+            this.ultraPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraPanel1.Location = new System.Drawing.Point(0, 0);
+            this.ultraPanel1.Name = "ultraPanel1";
+            this.ultraPanel1.Size = new System.Drawing.Size(365, 281);
+            this.ultraPanel1.TabIndex = 5;
+            // 
+            // buttonClear
+            // 
+            this.buttonClear.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonClear.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonClear.Location = new System.Drawing.Point(287, 117);
+            this.buttonClear.Name = "buttonClear";
+            this.buttonClear.Size = new System.Drawing.Size(75, 23);
+            this.buttonClear.TabIndex = 4;
+            this.buttonClear.Text = "Clear";
+            this.buttonClear.UseHotTracking = Infragistics.Win.DefaultableBoolean.True;
+            this.buttonClear.Click += new System.EventHandler(this.buttonClear_Click);
+            // 
+            // buttonRemove
+            // 
+            this.buttonRemove.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonRemove.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonRemove.Location = new System.Drawing.Point(287, 88);
+            this.buttonRemove.Name = "buttonRemove";
+            this.buttonRemove.Size = new System.Drawing.Size(75, 23);
+            this.buttonRemove.TabIndex = 3;
+            this.buttonRemove.Text = "Remove";
+            this.buttonRemove.UseHotTracking = Infragistics.Win.DefaultableBoolean.True;
+            this.buttonRemove.Click += new System.EventHandler(this.buttonRemove_Click);
+            // 
+            // buttonMoveDown
+            // 
+            this.buttonMoveDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonMoveDown.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonMoveDown.Location = new System.Drawing.Point(287, 36);
+            this.buttonMoveDown.Name = "buttonMoveDown";
+            this.buttonMoveDown.Size = new System.Drawing.Size(75, 23);
+            this.buttonMoveDown.TabIndex = 2;
+            this.buttonMoveDown.Text = "Move Down";
+            this.buttonMoveDown.UseHotTracking = Infragistics.Win.DefaultableBoolean.True;
+            this.buttonMoveDown.Click += new System.EventHandler(this.buttonMoveDown_Click);
+            // 
+            // buttonMoveUp
+            // 
+            this.buttonMoveUp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonMoveUp.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonMoveUp.Location = new System.Drawing.Point(287, 7);
+            this.buttonMoveUp.Name = "buttonMoveUp";
+            this.buttonMoveUp.Size = new System.Drawing.Size(75, 23);
+            this.buttonMoveUp.TabIndex = 1;
+            this.buttonMoveUp.Text = "Move Up";
+            this.buttonMoveUp.UseHotTracking = Infragistics.Win.DefaultableBoolean.True;
+            this.buttonMoveUp.Click += new System.EventHandler(this.buttonMoveUp_Click);
+            // 
+            // listViewModels
+            // 
+            this.listViewModels.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.listViewModels.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.listViewModels.Location = new System.Drawing.Point(0, 0);
+            this.listViewModels.MainColumn.AllowSorting = Infragistics.Win.DefaultableBoolean.False;
+            this.listViewModels.MainColumn.Text = "Document";
+            this.listViewModels.Name = "listViewModels";
+            this.listViewModels.ScrollBarLook.ViewStyle = Infragistics.Win.UltraWinScrollBar.ScrollBarViewStyle.Office2007;
+            this.listViewModels.Size = new System.Drawing.Size(281, 302);
+            this.listViewModels.TabIndex = 0;
+            this.listViewModels.Text = "acUltraListView1";
+            this.listViewModels.View = Infragistics.Win.UltraWinListView.UltraListViewStyle.Details;
+            this.listViewModels.ViewSettingsDetails.AllowColumnSizing = false;
+            this.listViewModels.ViewSettingsDetails.AutoFitColumns = Infragistics.Win.UltraWinListView.AutoFitColumns.ResizeAllColumns;
+            // 
+            // gridCompare
+            // 
+            this.gridCompare.AllowRightClickRowSelection = true;
+            this.gridCompare.BindingColumnName = null;
+            this.gridCompare.DataSource = this.compareDataSource;
+            appearance2.BackColor = System.Drawing.Color.White;
+            this.gridCompare.DisplayLayout.Appearance = appearance2;
+            ultraGridColumn1.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn1.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+            ultraGridColumn1.Header.VisiblePosition = 0;
+            ultraGridColumn1.Width = 105;
+            ultraGridColumn2.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn2.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+            ultraGridColumn2.Header.VisiblePosition = 1;
+            ultraGridColumn2.Width = 121;
+            ultraGridColumn3.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn3.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+            ultraGridColumn3.Header.VisiblePosition = 2;
+            ultraGridColumn3.Width = 120;
+            ultraGridBand1.Columns.AddRange(new object[] {
+            ultraGridColumn1,
+            ultraGridColumn2,
+            ultraGridColumn3});
+            this.gridCompare.DisplayLayout.BandsSerializer.Add(ultraGridBand1);
+            this.gridCompare.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.gridCompare.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance3.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance3.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance3.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance3.BorderColor = System.Drawing.SystemColors.Window;
+            this.gridCompare.DisplayLayout.GroupByBox.Appearance = appearance3;
+            appearance4.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gridCompare.DisplayLayout.GroupByBox.BandLabelAppearance = appearance4;
+            this.gridCompare.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance5.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance5.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance5.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance5.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gridCompare.DisplayLayout.GroupByBox.PromptAppearance = appearance5;
+            this.gridCompare.DisplayLayout.MaxColScrollRegions = 1;
+            this.gridCompare.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance6.BackColor = System.Drawing.SystemColors.Window;
+            appearance6.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.gridCompare.DisplayLayout.Override.ActiveCellAppearance = appearance6;
+            appearance7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(205)))), ((int)(((byte)(78)))));
+            appearance7.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(246)))), ((int)(((byte)(117)))));
+            appearance7.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance7.FontData.Name = "Segoe UI";
+            appearance7.FontData.SizeInPoints = 8.25F;
+            appearance7.ForeColor = System.Drawing.Color.Black;
+            this.gridCompare.DisplayLayout.Override.ActiveCellColumnHeaderAppearance = appearance7;
+            appearance8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(205)))), ((int)(((byte)(78)))));
+            appearance8.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(246)))), ((int)(((byte)(117)))));
+            appearance8.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            this.gridCompare.DisplayLayout.Override.ActiveCellRowSelectorAppearance = appearance8;
+            this.gridCompare.DisplayLayout.Override.AllowColMoving = Infragistics.Win.UltraWinGrid.AllowColMoving.NotAllowed;
+            this.gridCompare.DisplayLayout.Override.AllowColSwapping = Infragistics.Win.UltraWinGrid.AllowColSwapping.NotAllowed;
+            this.gridCompare.DisplayLayout.Override.AllowRowFiltering = Infragistics.Win.DefaultableBoolean.True;
+            this.gridCompare.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.gridCompare.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance9.BackColor = System.Drawing.SystemColors.Window;
+            this.gridCompare.DisplayLayout.Override.CardAreaAppearance = appearance9;
+            appearance10.BorderColor = System.Drawing.Color.Silver;
+            appearance10.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.gridCompare.DisplayLayout.Override.CellAppearance = appearance10;
+            this.gridCompare.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.CellSelect;
+            this.gridCompare.DisplayLayout.Override.CellPadding = 0;
+            appearance11.BackColor = System.Drawing.SystemColors.Control;
+            appearance11.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance11.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance11.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance11.BorderColor = System.Drawing.SystemColors.Window;
+            this.gridCompare.DisplayLayout.Override.GroupByRowAppearance = appearance11;
+            appearance12.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(157)))), ((int)(((byte)(196)))), ((int)(((byte)(242)))));
+            appearance12.FontData.Name = "Segoe UI";
+            appearance12.FontData.SizeInPoints = 8.25F;
+            appearance12.ForeColor = System.Drawing.Color.Black;
+            this.gridCompare.DisplayLayout.Override.HeaderAppearance = appearance12;
+            this.gridCompare.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.gridCompare.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.Standard;
+            this.gridCompare.DisplayLayout.Override.HotTrackHeaderAppearance = appearance7;
+            this.gridCompare.DisplayLayout.Override.HotTrackRowSelectorAppearance = appearance8;
+            appearance13.BackColor = System.Drawing.SystemColors.Window;
+            appearance13.BorderColor = System.Drawing.Color.Silver;
+            this.gridCompare.DisplayLayout.Override.RowAppearance = appearance13;
+            appearance14.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(157)))), ((int)(((byte)(196)))), ((int)(((byte)(242)))));
+            this.gridCompare.DisplayLayout.Override.RowSelectorAppearance = appearance14;
+            this.gridCompare.DisplayLayout.Override.RowSelectorHeaderStyle = Infragistics.Win.UltraWinGrid.RowSelectorHeaderStyle.SeparateElement;
+            this.gridCompare.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            this.gridCompare.DisplayLayout.Override.RowSizing = Infragistics.Win.UltraWinGrid.RowSizing.AutoFixed;
+            appearance15.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.gridCompare.DisplayLayout.Override.TemplateAddRowAppearance = appearance15;
+            appearance16.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(157)))), ((int)(((byte)(196)))), ((int)(((byte)(242)))));
+            appearance16.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(126)))), ((int)(((byte)(165)))), ((int)(((byte)(211)))));
+            scrollBarLook1.Appearance = appearance16;
+            appearance17.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(157)))), ((int)(((byte)(196)))), ((int)(((byte)(242)))));
+            appearance17.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(157)))), ((int)(((byte)(196)))), ((int)(((byte)(242)))));
+            appearance17.BackColorDisabled = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(215)))), ((int)(((byte)(255)))));
+            scrollBarLook1.ButtonAppearance = appearance17;
+            appearance18.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(157)))), ((int)(((byte)(196)))), ((int)(((byte)(242)))));
+            appearance18.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(157)))), ((int)(((byte)(196)))), ((int)(((byte)(242)))));
+            appearance18.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(126)))), ((int)(((byte)(165)))), ((int)(((byte)(211)))));
+            scrollBarLook1.ThumbAppearance = appearance18;
+            appearance19.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(166)))), ((int)(((byte)(205)))), ((int)(((byte)(255)))));
+            appearance19.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(166)))), ((int)(((byte)(205)))), ((int)(((byte)(255)))));
+            scrollBarLook1.TrackAppearance = appearance19;
+            scrollBarLook1.ViewStyle = Infragistics.Win.UltraWinScrollBar.ScrollBarViewStyle.Office2007;
+            this.gridCompare.DisplayLayout.ScrollBarLook = scrollBarLook1;
+            this.gridCompare.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.gridCompare.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.gridCompare.DisplayLayout.TabNavigation = Infragistics.Win.UltraWinGrid.TabNavigation.NextControl;
+            this.gridCompare.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridCompare.EnableEventHandlers = true;
+            this.gridCompare.ExcludeColumns = null;
+            this.gridCompare.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gridCompare.GridAutoResize = false;
+            this.gridCompare.GridTranslate = true;
+            this.gridCompare.InchesDisplayStyle = default(TALLENEX.Shared.Utility.InchDisplayStyle);
+            this.gridCompare.Location = new System.Drawing.Point(0, 0);
+            this.gridCompare.Name = "gridCompare";
+            this.gridCompare.Size = new System.Drawing.Size(365, 281);
+            this.gridCompare.TabIndex = 4;
+            this.gridCompare.Text = "acUltraGrid1";
+            // 
+            // compareDataSource
+            // 
+            this.compareDataSource.AllowAdd = false;
+            this.compareDataSource.AllowDelete = false;
+            this.compareDataSource.Band.AllowAdd = Infragistics.Win.DefaultableBoolean.False;
+            this.compareDataSource.Band.AllowDelete = Infragistics.Win.DefaultableBoolean.False;
+            ultraDataColumn1.AllowDBNull = Infragistics.Win.DefaultableBoolean.False;
+            ultraDataColumn1.DefaultValue = "";
+            ultraDataColumn1.ReadOnly = Infragistics.Win.DefaultableBoolean.True;
+            ultraDataColumn2.AllowDBNull = Infragistics.Win.DefaultableBoolean.False;
+            ultraDataColumn2.DefaultValue = "";
+            ultraDataColumn2.ReadOnly = Infragistics.Win.DefaultableBoolean.True;
+            ultraDataColumn3.AllowDBNull = Infragistics.Win.DefaultableBoolean.False;
+            ultraDataColumn3.DefaultValue = "";
+            ultraDataColumn3.ReadOnly = Infragistics.Win.DefaultableBoolean.True;
+            this.compareDataSource.Band.Columns.AddRange(new object[] {
+            ultraDataColumn1,
+            ultraDataColumn2,
+            ultraDataColumn3});
+            this.compareDataSource.Band.ReadOnly = Infragistics.Win.DefaultableBoolean.True;
+            this.compareDataSource.ReadOnly = true;
+            // 
+            // ultraTabPageControl2
+            // 
+            this.ultraTabPageControl2.Location = new System.Drawing.Point(-10000, -10000);
+            this.ultraTabPageControl2.Name = "ultraTabPageControl2";
+            this.ultraTabPageControl2.Size = new System.Drawing.Size(365, 330);
+            // 
+            // ultraTabControl1
+            // 
+            this.ultraTabControl1.Controls.Add(this.ultraTabSharedControlsPage1);
+            this.ultraTabControl1.Controls.Add(this.ultraTabPageControl1);
+            this.ultraTabControl1.Controls.Add(this.ultraTabPageControl2);
+            this.ultraTabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraTabControl1.Location = new System.Drawing.Point(0, 105);
+            this.ultraTabControl1.Name = "ultraTabControl1";
+            this.ultraTabControl1.SharedControls.AddRange(new System.Windows.Forms.Control[] {
+            this.gridCompare});
+            this.ultraTabControl1.SharedControlsPage = this.ultraTabSharedControlsPage1;
+            this.ultraTabControl1.Size = new System.Drawing.Size(367, 304);
+            this.ultraTabControl1.Style = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Office2007Ribbon;
+            this.ultraTabControl1.TabIndex = 5;
+            ultraTab1.TabPage = this.ultraTabPageControl1;
+            ultraTab1.Text = "Comparison Order";
+            ultraTab2.TabPage = this.ultraTabPageControl2;
+            ultraTab2.Text = "Main Comparison";
+            this.ultraTabControl1.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] {
+            ultraTab1,
+            ultraTab2});
+            this.ultraTabControl1.ViewStyle = Infragistics.Win.UltraWinTabControl.ViewStyle.Office2007;
+            this.ultraTabControl1.SelectedTabChanged += new Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventHandler(this.ultraTabControl1_SelectedTabChanged);
+            // 
+            // ultraTabSharedControlsPage1
+            // 
+            this.ultraTabSharedControlsPage1.Controls.Add(this.gridCompare);
+            this.ultraTabSharedControlsPage1.Location = new System.Drawing.Point(-10000, -10000);
+            this.ultraTabSharedControlsPage1.Name = "ultraTabSharedControlsPage1";
+            this.ultraTabSharedControlsPage1.Size = new System.Drawing.Size(365, 281);
+            // 
+            // ComparisonModeControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.ultraTabControl1);
+            this.Name = "ComparisonModeControl";
+            this.Size = new System.Drawing.Size(367, 409);
+            this.Controls.SetChildIndex(this.ultraTabControl1, 0);
+            ((System.ComponentModel.ISupportInitialize)(this.mGridOptionsToolbarsManager)).EndInit();
+            this.ultraTabPageControl1.ResumeLayout(false);
+            this.ultraPanel1.ClientArea.ResumeLayout(false);
+            this.ultraPanel1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.listViewModels)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridCompare)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.compareDataSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraTabControl1)).EndInit();
+            this.ultraTabControl1.ResumeLayout(false);
+            this.ultraTabSharedControlsPage1.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private TALLENEX.Shared.Controls.ACUltraGrid gridCompare;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource compareDataSource;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabControl ultraTabControl1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl2;
+        private Infragistics.Win.Misc.UltraPanel ultraPanel1;
+        private TALLENEX.Shared.Controls.ACUltraListView listViewModels;
+        private TALLENEX.Shared.Controls.ACUltraButton buttonClear;
+        private TALLENEX.Shared.Controls.ACUltraButton buttonRemove;
+        private TALLENEX.Shared.Controls.ACUltraButton buttonMoveDown;
+        private TALLENEX.Shared.Controls.ACUltraButton buttonMoveUp;
+    }
+}

@@ -1,0 +1,14 @@
+using TALLENEX.Applications.StruWalker.Controls.UserTools;
+using TALLENEX.Applications.StruWalker.Properties;
+using TALLENEX.Geometry;
+using TALLENEX.StruCad;
+using Infragistics.Win.UltraWinTree;
+using System.Windows.Forms;
+
+namespace TALLENEX.Applications.StruWalker.Controls.UserTools
+{
+	/// <summary>
+	/// Callback signature for returning a plane picked in the view to the tab that requested it.
+	/// </summary>
+	internal delegate void PlanePickedCallback(object sender, PickPlaneEventArgs e);
+}

@@ -1,0 +1,7 @@
+namespace TALLENEX.Applications.StruWalker.Forms
+{
+    partial class WeldBatchUpdateForm
+    {
+        private System.ComponentModel.IContainer components;
+    }
+}

@@ -32,25 +32,6 @@ namespace TALLENEX.Applications.StruWalker
 {
     public partial class MainStruWalkerForm : TALLENEX.Shared.Controls.Forms.BaseRibbonForm, IStruWalkerFormInterface
     {
-        protected bool mAttributeColourCheckHandled;
-        protected MarkUpToolControl mMarkUpToolControl;
-        protected ViewPointControl mViewPointTool;
-        protected UserAttributeControl mUserAttributeControl;
-        protected ModelDataControl mModelDataControl;
-        protected ClashToolControl mClashTool;
-        protected AttributeColorLegendList mAttributeColorLegend;
-        protected StruWalkerControl mStruWalkerControl;
-        protected FindByAttributeControl mFindByAttributeControl;
-        /// <summary>
-        /// While blinktool is null, each timer tick does nothing.
-        /// </summary>
-        private StateButtonTool blinktool;
-        private int blinkimageindex;
-        private System.ComponentModel.IContainer components;
-        private AssemblyWeldGridControl mAssemblyWeldGridControl;
-        private AssemblyWelding mAssemblyWelding;
-        private LicenseState mLicenseState;
-        public StruWalkerControl StruWalkerControl => mStruWalkerControl;
         #region Event Handlers
 
         private void ErectionSpeedTrackBar_ValueChanged(object sender, EventArgs e)
@@ -577,7 +558,6 @@ namespace TALLENEX.Applications.StruWalker
             }
         }
 
-        private int comparisonToolCounter;
         public int ComparisonToolCounter
         {
             get

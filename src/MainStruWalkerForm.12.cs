@@ -347,14 +347,9 @@ namespace TALLENEX.Applications.StruWalker
             "BIMShareTool"
         };
 
-        /// <summary>
-        /// Upper limit on the number of entries in a generated submenu.
-        /// </summary>
-        private static readonly int MaxSubMenuItems = 20;
-
         private static readonly string SettingsFilePath = Path.Combine(
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                "Fabrikam Software\\BIMReview\\"), "BIMReviewOptions.xml");
+                "Northgate Systems\\BIMReview\\"), "BIMReviewOptions.xml");
 
         public bool IsWeldPanelShown()
         {

@@ -35,17 +35,6 @@ namespace TALLENEX.Applications.StruWalker
 {
     public partial class MainStruWalkerForm : BaseRibbonForm, IStruWalkerFormInterface
     {
-        protected MeasureToolControl mMeasureToolControl;
-        protected AttributeLabelLegend mAttributeLabelLegend;
-        protected MeasurementLegend mMeasurementLegend;
-        protected BIMShareControl mBIMShareControl;
-        protected StruWalkerControl mStruWalkerControl;
-
-        #region Properties
-
-        public StruWalkerControl StruWalkerControl { get { return mStruWalkerControl; } }
-
-        #endregion
 
         #region StruWalker Specific Ribbon Tools
 

@@ -193,7 +193,7 @@ namespace TALLENEX.Applications.StruWalker
             // Unchecking happens only when one of the Select, Clip or Measure menus is already
             // checked. The menu named by selectedKey keeps its check, and the other two and any
             // selected UserToolsSet button are cleared. Any other key clears all three menus.
-            if (((PopupMenuTool)mToolbarsManager.Tools["Select"]).Checked == true || ((PopupMenuTool)mToolbarsManager.Tools["Clip"]).Checked == true || ((PopupMenuTool)mToolbarsManager.Tools["Measure"]).Checked == true)
+            if (((PopupMenuTool)mToolbarsManager.Tools["Select"]).Checked == true || ((PopupMenuTool)mToolbarsManager.Tools["Clip"]).Checked == true || ((PopupGalleryTool)mToolbarsManager.Tools["Measure"]).Checked == true)
             {
                 if (selectedKey == "Select")
                 {
@@ -204,7 +204,7 @@ namespace TALLENEX.Applications.StruWalker
                     }
 
                     ((PopupMenuTool)mToolbarsManager.Tools["Clip"]).Checked = false;
-                    ((PopupMenuTool)mToolbarsManager.Tools["Measure"]).Checked = false;
+                    ((PopupGalleryTool)mToolbarsManager.Tools["Measure"]).Checked = false;
                 }
                 else if (selectedKey == "Clip")
                 {
@@ -215,7 +215,7 @@ namespace TALLENEX.Applications.StruWalker
                     }
 
                     ((PopupMenuTool)mToolbarsManager.Tools["Select"]).Checked = false;
-                    ((PopupMenuTool)mToolbarsManager.Tools["Measure"]).Checked = false;
+                    ((PopupGalleryTool)mToolbarsManager.Tools["Measure"]).Checked = false;
                 }
                 else if (selectedKey == "Measure")
                 {
@@ -232,7 +232,7 @@ namespace TALLENEX.Applications.StruWalker
                 {
                     ((PopupMenuTool)mToolbarsManager.Tools["Select"]).Checked = false;
                     ((PopupMenuTool)mToolbarsManager.Tools["Clip"]).Checked = false;
-                    ((PopupMenuTool)mToolbarsManager.Tools["Measure"]).Checked = false;
+                    ((PopupGalleryTool)mToolbarsManager.Tools["Measure"]).Checked = false;
                 }
             }
 

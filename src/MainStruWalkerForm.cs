@@ -124,6 +124,9 @@ namespace TALLENEX.Applications.StruWalker
         protected BIMShareControl mBIMShareControl;
 
         private System.Timers.Timer blinktimer;
+        /// <summary>
+        /// While blinktool is null, each timer tick does nothing.
+        /// </summary>
         private StateButtonTool blinktool;
         private int blinkimageindex;
         private IContainer components;

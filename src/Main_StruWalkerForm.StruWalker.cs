@@ -50,22 +50,6 @@ namespace TALLENEX.Applications.StruWalker
 {
     public partial class MainStruWalkerForm : BaseRibbonForm, IStruWalkerFormInterface
     {
-        protected ClashToolControl mClashTool = null;
-        protected FileAttributeControl mFileAttributeControl = null;
-        protected LinkAttributeControl mLinkAttributeControl = null;
-
-        protected StruWalkerControl mStruWalkerControl = null;
-
-        private ComparisonModeControl mComparisonModeControl = null;
-        private AssemblyWelding mAssemblyWelding = null;
-        private LicenseState mLicenseState = LicenseState.NotLicensed;
-        public StruWalkerControl StruWalkerControl
-        {
-            get { return mStruWalkerControl; }
-        }
-        private List<StruWalkerDocument> mComparisonDocumentList = new List<StruWalkerDocument>();
-
-        public string MarkAttributeKey { get; set; }
 
         /// <summary>
         /// Repairs cellular-beam data for main parts whose profile starts with WESTOK, compared

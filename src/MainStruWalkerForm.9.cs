@@ -44,7 +44,7 @@ namespace TALLENEX.Applications.StruWalker
         {
             if (CurrentMode == StruWalkerControl.StruWalkerMode.BrivoRix)
             {
-                Version currentVersion = Assembly.GetExecutingAssembly().GetName().Version;
+                Version currentVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
                 if (LicenseChecker.LicenseKeyMajorVersion == 0 && LicenseChecker.LicenseKeyMinorVersion == 0)
                 {
                     // No license key or no major/minor version found, so just change it to the current program version to prevent instant time bombing.

@@ -48,7 +48,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
            StruCad,
            StruMIS,
            Embedded,
-           EmbeddedConsole
+           EmbeddedConsole,
+           BrivoRix
         }
     }
     public class AnnotationEventArgs : EventArgs

@@ -46,13 +46,15 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			}
 		}
 
-		/// <summary>The entered text, with the literals when <see cref="DataMode"/> is IncludeLiterals, without prompts and outer spaces.</summary>
+		/// <summary>The entered text, with the literals when <see cref="DataMode"/> is IncludeLiterals, without prompts and outer spaces; empty when nothing is entered.</summary>
 		public object Value
 		{
 			get
 			{
 				if (string.IsNullOrEmpty(Mask))
 					return Text;
+				if (MaskedTextProvider.AssignedEditPositionCount == 0)
+					return string.Empty;
 				return MaskedTextProvider.ToString(false, DataMode == MaskMode.IncludeLiterals).Trim();
 			}
 			set { Text = value?.ToString() ?? string.Empty; }

@@ -314,12 +314,14 @@ namespace Infragistics.Win.UltraWinGanttView
 
 		internal int RowHeight
 		{
-			get { return GridFont.Height + 6; }
-		}
-
-		internal Font GridFont
-		{
-			get { return GridSettings.CellAppearance.FontData.Apply(Font); }
+			get
+			{
+				Font font = GridSettings.CellAppearance.FontData.Apply(Font);
+				int height = font.Height + 6;
+				if (font != Font)
+					font.Dispose();
+				return height;
+			}
 		}
 
 		Rectangle ViewBounds
@@ -348,8 +350,10 @@ namespace Infragistics.Win.UltraWinGanttView
 			DateTime first, last;
 			DateRange(rows, out first, out last);
 			UpdateScrollBars(rows, first, last);
-			using (Font font = GridFont)
-				PaintGantt(e.Graphics, font, ViewBounds, GridAreaWidth, rows, verticalScroll.Value, first.AddDays(horizontalScroll.Value), DayWidth, false);
+			Font font = GridSettings.CellAppearance.FontData.Apply(Font);
+			PaintGantt(e.Graphics, font, ViewBounds, GridAreaWidth, rows, verticalScroll.Value, first.AddDays(horizontalScroll.Value), DayWidth, false);
+			if (font != Font)
+				font.Dispose();
 		}
 
 		/// <summary>Paints the headers, then the rows from firstRow that fit, into bounds (used for screen and print).</summary>
@@ -366,12 +370,14 @@ namespace Infragistics.Win.UltraWinGanttView
 			int rowCount = Math.Max(0, Math.Min(rows.Count - firstRow, (bounds.Height - headerHeight) / rowHeight));
 			int days = (int)Math.Ceiling((bounds.Right - timelineLeft) / dayWidth);
 			GraphicsState state = g.Save();
-			g.SetClip(bounds);
+			Rectangle gridArea = new Rectangle(bounds.Left, bounds.Top, gridWidth, bounds.Height);
+			Rectangle timelineArea = Rectangle.FromLTRB(timelineLeft, bounds.Top, bounds.Right, bounds.Bottom);
 			using (Pen gridPen = new Pen(Color.LightGray))
 			using (Brush textBrush = new SolidBrush(headerFore))
 			using (StringFormat format = new StringFormat { LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap })
 			{
 				// Grid header.
+				g.SetClip(gridArea);
 				using (Brush brush = new SolidBrush(headerBack))
 					g.FillRectangle(brush, bounds.Left, bounds.Top, gridWidth, headerHeight);
 				int x = bounds.Left;
@@ -384,6 +390,7 @@ namespace Infragistics.Win.UltraWinGanttView
 				}
 
 				// Timeline header (months over days) and day columns.
+				g.SetClip(timelineArea);
 				using (Brush brush = new SolidBrush(timelineHeaderBack))
 					g.FillRectangle(brush, timelineLeft, bounds.Top, bounds.Right - timelineLeft, headerHeight);
 				for (int day = 0; day < days; day++)
@@ -391,7 +398,7 @@ namespace Infragistics.Win.UltraWinGanttView
 					DateTime date = firstDay.AddDays(day);
 					float dayX = timelineLeft + day * dayWidth;
 					Rectangle column = new Rectangle((int)dayX, bounds.Top + headerHeight, (int)Math.Ceiling(dayWidth), rowCount * rowHeight);
-					if (calendarInfo != null && calendarInfo.ActiveDay.Date == date)
+					if (calendarInfo != null && calendarInfo.ActiveDay.Date == date && !monochrome)
 						using (Brush brush = new SolidBrush(activeDayBack))
 							g.FillRectangle(brush, column);
 					else if (!IsWorkDay(date))
@@ -403,6 +410,7 @@ namespace Infragistics.Win.UltraWinGanttView
 						g.DrawString(date.Day.ToString(), font, textBrush, new RectangleF(dayX, bounds.Top + rowHeight, dayWidth, rowHeight), new StringFormat(format) { Alignment = StringAlignment.Center });
 					g.DrawLine(gridPen, dayX, bounds.Top + (date.Day == 1 ? 0 : rowHeight), dayX, bounds.Top + headerHeight);
 				}
+				g.ResetClip();
 				g.DrawLine(Pens.Gray, bounds.Left, bounds.Top + headerHeight, bounds.Right, bounds.Top + headerHeight);
 
 				// Rows.
@@ -411,6 +419,7 @@ namespace Infragistics.Win.UltraWinGanttView
 				{
 					Task task = rows[firstRow + i];
 					int y = bounds.Top + headerHeight + i * rowHeight;
+					g.SetClip(gridArea);
 					Color rowBack = task == activeTask && !monochrome ? SystemColors.Highlight : task.GridSettings.RowAppearance.BackColor;
 					if (!rowBack.IsEmpty)
 						using (Brush brush = new SolidBrush(rowBack))
@@ -428,12 +437,14 @@ namespace Infragistics.Win.UltraWinGanttView
 						}
 					}
 					g.DrawLine(gridPen, bounds.Left, y + rowHeight, timelineLeft, y + rowHeight);
+					g.SetClip(timelineArea);
 					Rectangle bar = BarBounds(task, y, rowHeight, timelineLeft, firstDay, dayWidth);
 					DrawBar(g, task, bar, monochrome);
 					rootElement.ChildElements.Add(new TaskUIElement(rootElement, task, bar));
 				}
 
 				// Dependencies: from the end of each predecessor's bar to the start of the task's.
+				g.SetClip(timelineArea);
 				for (int i = 0; i < rowCount; i++)
 				{
 					Task task = rows[firstRow + i];

@@ -246,6 +246,7 @@ namespace Infragistics.Win.UltraWinEditors
 			container?.Add(this);
 		}
 
+		public string Name { get; set; }
 		public ContainerControl ContainingControl { get; set; }
 		public Control EditingControl { get; set; }
 		public string EditingControlPropertyName { get; set; }

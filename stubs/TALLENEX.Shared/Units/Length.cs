@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 namespace TALLENEX.Shared.Utility
 {
 	[Serializable]
-	public struct Length : IComparable, IComparable<Length>, IEquatable<Length>
+	public struct Length : IUnit, IComparable, IComparable<Length>, IEquatable<Length>
 	{
 		public const double MillimetresPerInch = 25.4;
 

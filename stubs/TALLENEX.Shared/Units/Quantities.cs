@@ -5,7 +5,7 @@ using System.Globalization;
 namespace TALLENEX.Shared.Utility
 {
 	[Serializable]
-	public struct Mass : IComparable
+	public struct Mass : IUnit, IComparable
 	{
 		private static readonly double[] KilogramsPerUnit = { 1, 1000, 0.45359237, 907.18474, 1016.0469088 };
 		private static readonly string[] Symbols = { "kg", "t", "lb", "sh tn", "LT" };
@@ -38,7 +38,7 @@ namespace TALLENEX.Shared.Utility
 	}
 
 	[Serializable]
-	public struct Area : IComparable
+	public struct Area : IUnit, IComparable
 	{
 		// mm², m², in², ft² in mm².
 		private static readonly double[] SquareMillimetresPerUnit = { 1, 1e6, 645.16, 92903.04 };
@@ -76,7 +76,7 @@ namespace TALLENEX.Shared.Utility
 	}
 
 	[Serializable]
-	public struct Volume : IComparable
+	public struct Volume : IUnit, IComparable
 	{
 		// mm³, m³, in³, ft³ in mm³.
 		private static readonly double[] CubicMillimetresPerUnit = { 1, 1e9, 16387.064, 28316846.592 };

@@ -1,0 +1,528 @@
+// Stand-in for Infragistics Infragistics.Win.UltraWinGrid: the grid control; it binds a data source into bands, rows and cells and shows them in an inner DataGridView.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	public class UltraGridBase : Control, ISupportInitialize
+	{
+		internal readonly DataGridView View;
+		private object mDataSource;
+		private string mDataMember = "";
+		private UltraGridRow mActiveRow;
+		private UltraGridCell mActiveCell;
+		private readonly List<UltraGridRow> mShown = new List<UltraGridRow>();
+		private readonly HashSet<UltraGridRow> mPending = new HashSet<UltraGridRow>();
+		private IBindingList mWatchedList;
+		private Infragistics.Win.UltraWinDataSource.UltraDataSource mWatchedSource;
+		private bool mRefreshQueued;
+		private bool mSyncing;
+		private int mUpdateDepth;
+
+		public UltraGridBase()
+		{
+			DisplayLayout = new UltraGridLayout(this);
+			Selected = new Selected(this);
+			View = new DataGridView
+			{
+				Dock = DockStyle.Fill, VirtualMode = true, AllowUserToAddRows = false, AllowUserToResizeRows = false,
+				AutoGenerateColumns = false, RowHeadersWidth = 36, BackgroundColor = SystemColors.Window
+			};
+			View.CellValueNeeded += View_CellValueNeeded;
+			View.CellValuePushed += View_CellValuePushed;
+			View.SelectionChanged += View_SelectionChanged;
+			View.CurrentCellChanged += View_CurrentCellChanged;
+			View.CellClick += View_CellClick;
+			View.CellDoubleClick += View_CellDoubleClick;
+			View.RowHeaderMouseClick += View_RowHeaderMouseClick;
+			View.ColumnHeaderMouseClick += View_ColumnHeaderMouseClick;
+			View.CellBeginEdit += View_CellBeginEdit;
+			View.CellValidating += View_CellValidating;
+			View.CellEndEdit += View_CellEndEdit;
+			View.UserDeletingRow += View_UserDeletingRow;
+			View.CellPainting += View_CellPainting;
+			View.CellContentClick += View_CellContentClick;
+			View.DataError += (s, e) => e.ThrowException = false;
+			Controls.Add(View);
+		}
+
+		public UltraGridLayout DisplayLayout { get; }
+		public Selected Selected { get; }
+		public RowsCollection Rows => DisplayLayout.Rows;
+		public string DataMember { get => mDataMember; set { mDataMember = value ?? ""; Rebind(); } }
+		public object DataSource { get => mDataSource; set { mDataSource = value; Rebind(); } }
+		public void SetDataBinding(object dataSource, string dataMember) { mDataSource = dataSource; DataMember = dataMember; }
+
+		public UltraGridRow ActiveRow
+		{
+			get => mActiveRow;
+			set
+			{
+				if (mActiveRow == value) return;
+				if (mActiveRow != null && mActiveRow != value) CommitRow(mActiveRow);
+				mActiveRow = value;
+				if (mActiveCell != null && mActiveCell.Row != value) mActiveCell = null;
+				SyncCurrent();
+			}
+		}
+
+		public UltraGridCell ActiveCell
+		{
+			get => mActiveCell;
+			set
+			{
+				mActiveCell = value;
+				if (value != null && mActiveRow != value.Row) { if (mActiveRow != null) CommitRow(mActiveRow); mActiveRow = value.Row; }
+				SyncCurrent();
+			}
+		}
+
+		public event InitializeLayoutEventHandler InitializeLayout;
+		public event InitializeRowEventHandler InitializeRow;
+		public event AfterSelectChangeEventHandler AfterSelectChange;
+		public event CellEventHandler AfterCellUpdate;
+		public event CellEventHandler CellChange;
+		public event CellEventHandler ClickCellButton;
+		public event CancelEventHandler BeforeEnterEditMode;
+		public event EventHandler AfterEnterEditMode;
+		public event BeforeExitEditModeEventHandler BeforeExitEditMode;
+		public event EventHandler AfterExitEditMode;
+		public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
+		public event RowEventHandler AfterRowExpanded;
+		public event RowEventHandler AfterRowCollapsed;
+		public event RowEventHandler AfterRowUpdate;
+
+		internal bool ShowsRowsAsUltraGrid => true;
+
+		/// <summary>Commits pending cell edits of every row to the data source.</summary>
+		public void UpdateData()
+		{
+			if (View.IsCurrentCellInEditMode) View.EndEdit();
+			foreach (UltraGridRow row in mPending.ToList()) CommitRow(row);
+		}
+
+		internal void MarkPending(UltraGridRow row) { mPending.Add(row); }
+
+		private void CommitRow(UltraGridRow row)
+		{
+			if (!mPending.Remove(row)) return;
+			(row.ListObject as IEditableObject)?.EndEdit();
+			AfterRowUpdate?.Invoke(this, new RowEventArgs(row));
+		}
+
+		public override void Refresh()
+		{
+			DisplayLayout.Rows.ApplyFilterAndSort();
+			RefreshView();
+			base.Refresh();
+		}
+
+		public void BeginUpdate() { mUpdateDepth++; }
+		public void EndUpdate() { if (mUpdateDepth > 0 && --mUpdateDepth == 0) RefreshView(); }
+
+		public virtual bool PerformAction(UltraGridAction action)
+		{
+			if (action == UltraGridAction.ExitEditMode) return View.EndEdit();
+			if (action == UltraGridAction.EnterEditMode) return View.BeginEdit(true);
+			return false;
+		}
+
+		public void BeginInit() { }
+		public void EndInit() { }
+
+		// ---- binding
+
+		internal void Rebind()
+		{
+			if (mWatchedList != null) mWatchedList.ListChanged -= WatchedList_ListChanged;
+			if (mWatchedSource != null) mWatchedSource.Changed -= WatchedSource_Changed;
+			mWatchedList = null;
+			mWatchedSource = mDataSource as Infragistics.Win.UltraWinDataSource.UltraDataSource;
+			if (mWatchedSource != null) mWatchedSource.Changed += WatchedSource_Changed;
+			mPending.Clear();
+			mActiveRow = null;
+			mActiveCell = null;
+			Selected.Rows.ClearSilently();
+			IList list = ResolveList();
+			DisplayLayout.Bind(list);
+			if (list is IBindingList bindingList)
+			{
+				mWatchedList = bindingList;
+				bindingList.ListChanged += WatchedList_ListChanged;
+			}
+			if (list != null) InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
+			RefreshView();
+		}
+
+		private IList ResolveList()
+		{
+			if (mDataSource == null) return null;
+			object source = mDataSource;
+			if (source is System.Data.DataSet dataSet && mDataMember.Length == 0)
+				source = dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null;
+			if (source == null) return null;
+			return ListBindingHelper.GetList(source, mDataMember) as IList;
+		}
+
+		private void WatchedList_ListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (e.ListChangedType == ListChangedType.ItemChanged) { View.Invalidate(); return; }
+			SourceChanged();
+		}
+
+		private void WatchedSource_Changed(object sender, EventArgs e) => SourceChanged();
+
+		/// <summary>The source changed: rows (and bands, if their columns changed) are read again when next used, and the view is refreshed once.</summary>
+		private void SourceChanged()
+		{
+			DisplayLayout.SourceVersion++;
+			if (mRefreshQueued || !IsHandleCreated) return;
+			mRefreshQueued = true;
+			BeginInvoke((Action)(() => { mRefreshQueued = false; DataChanged(); }));
+		}
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			RefreshView();
+		}
+
+		/// <summary>Reloads the rows from the bound lists, keeping the row objects whose list object is unchanged.</summary>
+		internal void DataChanged()
+		{
+			DisplayLayout.SourceVersion++;
+			if (mActiveRow != null && mActiveRow.IsDeleted) { mActiveRow = null; mActiveCell = null; }
+			Selected.Rows.RemoveDeleted();
+			RefreshView();
+		}
+
+		internal void OnInitializeRow(UltraGridRow row, bool reInitialize)
+		{
+			InitializeRow?.Invoke(this, new InitializeRowEventArgs(row, reInitialize));
+		}
+
+		internal void OnCellUpdated(UltraGridCell cell)
+		{
+			CellChange?.Invoke(this, new CellEventArgs(cell));
+			AfterCellUpdate?.Invoke(this, new CellEventArgs(cell));
+			View.Invalidate();
+		}
+
+		internal void OnSelectChange(Type type)
+		{
+			SyncSelection();
+			AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(type));
+		}
+
+		internal void OnExpandedChanged(UltraGridRow row)
+		{
+			RefreshView();
+			if (row.Expanded) AfterRowExpanded?.Invoke(this, new RowEventArgs(row));
+			else AfterRowCollapsed?.Invoke(this, new RowEventArgs(row));
+		}
+
+		/// <summary>Deletes rows after asking BeforeRowsDeleted; returns false if cancelled.</summary>
+		internal bool DeleteRows(UltraGridRow[] rows, bool prompt)
+		{
+			BeforeRowsDeletedEventArgs e = new BeforeRowsDeletedEventArgs(rows, prompt);
+			BeforeRowsDeleted?.Invoke(this, e);
+			if (e.Cancel) return false;
+			if (e.DisplayPromptMsg && MessageBox.Show(this, "Delete " + rows.Length + " row(s)?", "Delete Rows", MessageBoxButtons.YesNo) != DialogResult.Yes)
+				return false;
+			foreach (UltraGridRow row in rows) row.ParentCollection.RemoveFromSource(row);
+			DataChanged();
+			return true;
+		}
+
+		// ---- display through the inner DataGridView
+
+		internal UltraGridBand DisplayBand => DisplayLayout.Bands.Count > 0 ? DisplayLayout.Bands[0] : null;
+
+		internal void RefreshView()
+		{
+			if (mUpdateDepth > 0 || mSyncing) return;
+			mSyncing = true;
+			try
+			{
+				UltraGridBand band = DisplayBand;
+				List<UltraGridColumn> columns = band == null ? new List<UltraGridColumn>() : band.VisibleColumns();
+				bool rebuildColumns = View.Columns.Count != columns.Count;
+				for (int i = 0; !rebuildColumns && i < columns.Count; i++) rebuildColumns = View.Columns[i].Tag != columns[i];
+				if (rebuildColumns)
+				{
+					View.Rows.Clear();
+					View.Columns.Clear();
+					foreach (UltraGridColumn column in columns)
+					{
+						DataGridViewColumn viewColumn = column.IsCheckBox ? (DataGridViewColumn)new DataGridViewCheckBoxColumn()
+							: column.Style == ColumnStyle.Button ? new DataGridViewButtonColumn() : new DataGridViewTextBoxColumn();
+						viewColumn.Tag = column;
+						viewColumn.Name = column.Key;
+						View.Columns.Add(viewColumn);
+					}
+				}
+				for (int i = 0; i < columns.Count; i++)
+				{
+					DataGridViewColumn viewColumn = View.Columns[i];
+					UltraGridColumn column = columns[i];
+					viewColumn.HeaderText = column.Header.Caption;
+					viewColumn.Width = Math.Max(column.Width, 20);
+					viewColumn.ReadOnly = column.IsReadOnly;
+					viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+					viewColumn.HeaderCell.SortGlyphDirection = column.SortIndicator == SortIndicator.Ascending ? SortOrder.Ascending
+						: column.SortIndicator == SortIndicator.Descending ? SortOrder.Descending : SortOrder.None;
+				}
+				View.AutoSizeColumnsMode = DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+				View.ColumnHeadersVisible = band == null || band.ColHeadersVisible;
+				View.RowHeadersVisible = DisplayLayout.Override.RowSelectors != DefaultableBoolean.False || DisplayLayout.Bands.Count > 1;
+				SelectType selectType = DisplayLayout.Override.SelectTypeRow;
+				View.MultiSelect = selectType != SelectType.Single && selectType != SelectType.None;
+				View.SelectionMode = DisplayLayout.Override.CellClickAction == CellClickAction.RowSelect
+					? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.RowHeaderSelect;
+				View.ReadOnly = DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False;
+				mShown.Clear();
+				AddShown(DisplayLayout.Rows);
+				View.RowCount = mShown.Count;
+				for (int i = 0; i < mShown.Count; i++)
+				{
+					Color back = mShown[i].Appearance.BackColor;
+					if (!back.IsEmpty) View.Rows[i].DefaultCellStyle.BackColor = back;
+				}
+				View.Invalidate();
+			}
+			finally { mSyncing = false; }
+			SyncSelection();
+			SyncCurrent();
+		}
+
+		private void AddShown(RowsCollection rows)
+		{
+			foreach (UltraGridRow row in rows)
+			{
+				if (row.HiddenResolved) continue;
+				mShown.Add(row);
+				if (row.Expanded) foreach (RowsCollection childRows in row.ChildRowsCollections) AddShown(childRows);
+			}
+		}
+
+		internal UltraGridRow RowAt(int index) => index >= 0 && index < mShown.Count ? mShown[index] : null;
+
+		internal UltraGridCell CellAt(int rowIndex, int columnIndex)
+		{
+			UltraGridRow row = RowAt(rowIndex);
+			if (row == null || columnIndex < 0) return null;
+			List<UltraGridColumn> columns = row.Band.VisibleColumns();
+			return columnIndex < columns.Count ? row.Cells[columns[columnIndex]] : null;
+		}
+
+		private void SyncSelection()
+		{
+			if (mSyncing) return;
+			mSyncing = true;
+			try
+			{
+				View.ClearSelection();
+				foreach (UltraGridRow row in Selected.Rows)
+				{
+					int index = mShown.IndexOf(row);
+					if (index >= 0) View.Rows[index].Selected = true;
+				}
+			}
+			finally { mSyncing = false; }
+		}
+
+		private void SyncCurrent()
+		{
+			if (mSyncing) return;
+			int index = mActiveRow == null ? -1 : mShown.IndexOf(mActiveRow);
+			if (index < 0 || View.ColumnCount == 0) return;
+			int column = 0;
+			if (mActiveCell != null) column = Math.Max(0, mActiveRow.Band.VisibleColumns().IndexOf(mActiveCell.Column));
+			if (column >= View.ColumnCount) return;
+			mSyncing = true;
+			try { View.CurrentCell = View.Rows[index].Cells[column]; }
+			catch (InvalidOperationException) { }
+			finally { mSyncing = false; }
+		}
+
+		private void View_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+		{
+			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
+			if (cell == null) return;
+			e.Value = cell.Column.IsCheckBox ? (object)(cell.Value is bool b && b) : cell.Text;
+		}
+
+		private void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+		{
+			if (e.ColumnIndex != -1 || e.RowIndex < 0) return;
+			UltraGridRow row = RowAt(e.RowIndex);
+			if (row == null) return;
+			e.PaintBackground(e.CellBounds, true);
+			int x = e.CellBounds.X + 4 + 8 * row.Band.Depth;
+			if (row.HasChild())
+				TextRenderer.DrawText(e.Graphics, row.Expanded ? "-" : "+", View.Font, new Point(x, e.CellBounds.Y + 2), View.ForeColor);
+			e.Handled = true;
+		}
+
+		private void View_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+		{
+			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
+			if (cell == null) return;
+			cell.SetValueFromUser(e.Value);
+		}
+
+		private void View_SelectionChanged(object sender, EventArgs e)
+		{
+			if (mSyncing) return;
+			List<UltraGridRow> rows = new List<UltraGridRow>();
+			foreach (DataGridViewRow viewRow in View.SelectedRows)
+			{
+				UltraGridRow row = RowAt(viewRow.Index);
+				if (row != null) rows.Add(row);
+			}
+			rows.Sort((a, b) => mShown.IndexOf(a).CompareTo(mShown.IndexOf(b)));
+			if (Selected.Rows.SetAll(rows)) AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+		}
+
+		private void View_CurrentCellChanged(object sender, EventArgs e)
+		{
+			if (mSyncing || View.CurrentCell == null) return;
+			UltraGridCell cell = CellAt(View.CurrentCell.RowIndex, View.CurrentCell.ColumnIndex);
+			if (cell == null) return;
+			mSyncing = true;
+			try { ActiveCell = cell; }
+			finally { mSyncing = false; }
+		}
+
+		internal virtual void OnClickCell(UltraGridCell cell) { }
+
+		private void View_CellClick(object sender, DataGridViewCellEventArgs e)
+		{
+			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
+			if (cell != null) OnClickCell(cell);
+		}
+
+		private void View_CellContentClick(object sender, DataGridViewCellEventArgs e)
+		{
+			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
+			if (cell == null) return;
+			if (cell.Column.Style == ColumnStyle.Button) ClickCellButton?.Invoke(this, new CellEventArgs(cell));
+			else if (cell.Column.IsCheckBox && !cell.Column.IsReadOnly)
+			{
+				View.CommitEdit(DataGridViewDataErrorContexts.Commit);
+				View.EndEdit();
+			}
+		}
+
+		internal virtual void OnDoubleClickRow(UltraGridRow row) { }
+
+		private void View_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+		{
+			UltraGridRow row = RowAt(e.RowIndex);
+			if (row != null) OnDoubleClickRow(row);
+		}
+
+		private void View_RowHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			UltraGridRow row = RowAt(e.RowIndex);
+			if (row != null && row.HasChild() && e.X < 8 * row.Band.Depth + 16) row.Expanded = !row.Expanded;
+		}
+
+		private void View_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			HeaderClickAction action = DisplayLayout.Override.HeaderClickAction;
+			if (action != HeaderClickAction.SortSingle && action != HeaderClickAction.SortMulti || e.Button != MouseButtons.Left) return;
+			UltraGridColumn column = View.Columns[e.ColumnIndex].Tag as UltraGridColumn;
+			if (column == null || column.SortIndicator == SortIndicator.Disabled) return;
+			bool multi = action == HeaderClickAction.SortMulti && (ModifierKeys & Keys.Control) != 0;
+			column.Band.SortedColumns.Add(column, column.SortIndicator == SortIndicator.Ascending, !multi);
+		}
+
+		private void View_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
+			if (cell == null || !cell.CanEdit) { e.Cancel = true; return; }
+			CancelEventArgs args = new CancelEventArgs();
+			BeforeEnterEditMode?.Invoke(this, args);
+			e.Cancel = args.Cancel;
+			if (!e.Cancel) AfterEnterEditMode?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+		{
+			if (!View.IsCurrentCellInEditMode) return;
+			BeforeExitEditModeEventArgs args = new BeforeExitEditModeEventArgs(false, false);
+			BeforeExitEditMode?.Invoke(this, args);
+			e.Cancel = args.Cancel;
+		}
+
+		private void View_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+		{
+			AfterExitEditMode?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void View_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
+		{
+			e.Cancel = true;
+			if (DisplayLayout.Override.AllowDelete == DefaultableBoolean.False) return;
+			UltraGridRow[] rows = Selected.Rows.Count > 0 ? Selected.Rows.ToArray() : new[] { RowAt(e.Row.Index) };
+			BeginInvoke((Action)(() => DeleteRows(rows.Where(r => r != null).ToArray(), false)));
+		}
+	}
+
+	public class UltraGrid : UltraGridBase
+	{
+		public event ClickCellEventHandler ClickCell;
+		public event DoubleClickRowEventHandler DoubleClickRow;
+		public event BeforeRowFilterDropDownEventHandler BeforeRowFilterDropDown;
+		public event BeforeRowFilterChangedEventHandler BeforeRowFilterChanged;
+		public event AfterRowFilterChangedEventHandler AfterRowFilterChanged;
+		public event BeforeRowInsertEventHandler BeforeRowInsert;
+		public event RowEventHandler AfterRowInsert;
+
+		internal override void OnClickCell(UltraGridCell cell) => ClickCell?.Invoke(this, new ClickCellEventArgs(cell));
+		internal override void OnDoubleClickRow(UltraGridRow row) => DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(row));
+
+		/// <summary>Applies a new filter to a column filter, raising the filter events around it.</summary>
+		internal bool ChangeRowFilter(ColumnFilter filter, IEnumerable<FilterCondition> conditions)
+		{
+			ColumnFilter proposed = new ColumnFilter(filter.Column);
+			foreach (FilterCondition condition in conditions) proposed.FilterConditions.Add(condition);
+			BeforeRowFilterChangedEventArgs before = new BeforeRowFilterChangedEventArgs(proposed);
+			BeforeRowFilterChanged?.Invoke(this, before);
+			if (before.Cancel) return false;
+			filter.ClearFilterConditions();
+			foreach (FilterCondition condition in proposed.FilterConditions) filter.FilterConditions.Add(condition);
+			AfterRowFilterChanged?.Invoke(this, new AfterRowFilterChangedEventArgs(filter));
+			return true;
+		}
+
+		internal void OnBeforeRowFilterDropDown(BeforeRowFilterDropDownEventArgs e) => BeforeRowFilterDropDown?.Invoke(this, e);
+
+		internal UltraGridRow InsertRow(UltraGridBand band, UltraGridRow parentRow)
+		{
+			BeforeRowInsertEventArgs before = new BeforeRowInsertEventArgs(band, parentRow);
+			BeforeRowInsert?.Invoke(this, before);
+			if (before.Cancel) return null;
+			UltraGridRow row = band.AddNewRow(parentRow);
+			if (row != null) AfterRowInsert?.Invoke(this, new RowEventArgs(row));
+			return row;
+		}
+	}
+
+	/// <summary>A grid used as the drop-down value list of a column: its rows give the items.</summary>
+	public class UltraDropDown : UltraGridBase, IValueList
+	{
+		public string ValueMember { get; set; }
+		public string DisplayMember { get; set; }
+
+		public int SelectedItemIndex { get; set; } = -1;
+		public object GetValue(int index) => new ValueListAdapter(ValueLists.Items(this), -1).GetValue(index);
+		public string GetText(int index) => new ValueListAdapter(ValueLists.Items(this), -1).GetText(index);
+	}
+}

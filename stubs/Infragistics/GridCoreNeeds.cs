@@ -1,0 +1,13 @@
+// Stand-in for Infragistics Infragistics.Win: core types the grid needs (value list interface, tip style).
+namespace Infragistics.Win
+{
+	/// <summary>A list of items (data value and display text) with a selected item, as a grid cell resolves it.</summary>
+	public interface IValueList
+	{
+		int SelectedItemIndex { get; set; }
+		object GetValue(int index);
+		string GetText(int index);
+	}
+
+	public enum TipStyle { Default, Show, Hide }
+}

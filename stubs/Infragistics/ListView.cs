@@ -385,7 +385,19 @@ namespace Infragistics.Win.UltraWinListView
 		public UltraListViewItemSettings ItemSettings { get; } = new UltraListViewItemSettings();
 		public DefaultableBoolean GroupHeadersVisible { get; set; }
 		public ScrollBarLook ScrollBarLook { get; set; } = new ScrollBarLook();
-		public IUIElementDrawFilter DrawFilter { get; set; }
+		IUIElementDrawFilter drawFilter;
+
+		/// <summary>Given the item image areas to paint (the icon views only); the items draw normally otherwise.</summary>
+		public IUIElementDrawFilter DrawFilter
+		{
+			get { return drawFilter; }
+			set
+			{
+				drawFilter = value;
+				OwnerDraw = value != null;
+				Invalidate();
+			}
+		}
 
 		internal ListViewItemCollection BaseItems
 		{
@@ -565,6 +577,44 @@ namespace Infragistics.Win.UltraWinListView
 		public void EndInit()
 		{
 			EndUpdate();
+		}
+
+		protected override void OnDrawItem(DrawListViewItemEventArgs e)
+		{
+			base.OnDrawItem(e);
+			UltraListViewItem item = e.Item as UltraListViewItem;
+			if (drawFilter == null || item == null || base.View == System.Windows.Forms.View.Details || base.View == System.Windows.Forms.View.List)
+			{
+				e.DrawDefault = true;
+				return;
+			}
+			UIElement root = new UIElement(null) { Control = this, Rect = ClientRectangle };
+			UltraListViewItemUIElement itemElement = new UltraListViewItemUIElement(root, item);
+			UltraListViewIconicImageAreaUIElement imageArea = new UltraListViewIconicImageAreaUIElement(itemElement, GetItemRect(item.Index, ItemBoundsPortion.Icon));
+			itemElement.ChildElements.Add(imageArea);
+			UIElementDrawParams drawParams = new UIElementDrawParams(imageArea, e.Graphics);
+			if ((drawFilter.GetPhasesToFilter(ref drawParams) & DrawPhase.BeforeDrawForeground) == 0 || !drawFilter.DrawElement(DrawPhase.BeforeDrawForeground, ref drawParams))
+			{
+				e.DrawDefault = true;
+				return;
+			}
+			// The filter painted the image; the label is drawn under it.
+			Rectangle label = GetItemRect(item.Index, ItemBoundsPortion.Label);
+			if (item.Selected)
+				e.Graphics.FillRectangle(SystemBrushes.Highlight, label);
+			TextRenderer.DrawText(e.Graphics, item.Text, Font, label, item.Selected ? SystemColors.HighlightText : ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis);
+		}
+
+		protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+		{
+			base.OnDrawColumnHeader(e);
+			e.DrawDefault = true;
+		}
+
+		protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+		{
+			base.OnDrawSubItem(e);
+			e.DrawDefault = true;
 		}
 
 		protected override void OnSelectedIndexChanged(EventArgs e)

@@ -741,9 +741,32 @@ namespace Infragistics.Win.UltraWinSchedule
 		public ViewStyle ViewStyle { get; set; }
 	}
 
-	/// <summary>A date picker whose empty value is shown with NullDateLabel.</summary>
+	/// <summary>A date picker; with its check box cleared (no date) it shows NullDateLabel.</summary>
 	public class UltraCalendarCombo : DateTimePicker
 	{
-		public string NullDateLabel { get; set; }
+		string nullDateLabel;
+
+		public string NullDateLabel
+		{
+			get { return nullDateLabel; }
+			set
+			{
+				nullDateLabel = value;
+				ShowNullDateLabel();
+			}
+		}
+
+		protected override void OnValueChanged(EventArgs eventargs)
+		{
+			ShowNullDateLabel();
+			base.OnValueChanged(eventargs);
+		}
+
+		void ShowNullDateLabel()
+		{
+			bool empty = ShowCheckBox && !Checked && !string.IsNullOrEmpty(nullDateLabel);
+			Format = empty ? DateTimePickerFormat.Custom : DateTimePickerFormat.Short;
+			CustomFormat = empty ? "'" + nullDateLabel.Replace("'", string.Empty) + "'" : null;
+		}
 	}
 }

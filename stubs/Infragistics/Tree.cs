@@ -197,6 +197,7 @@ namespace Infragistics.Win.UltraWinTree
 		}
 	}
 
+	/// <summary>The selected nodes; nodes taken out of the tree drop out of it.</summary>
 	public class SelectedNodesCollection : IEnumerable<UltraTreeNode>
 	{
 		readonly List<UltraTreeNode> nodes = new List<UltraTreeNode>();
@@ -207,19 +208,29 @@ namespace Infragistics.Win.UltraWinTree
 			this.tree = tree;
 		}
 
+		internal List<UltraTreeNode> List
+		{
+			get
+			{
+				if (tree != null)
+					nodes.RemoveAll(node => node.TreeView != tree);
+				return nodes;
+			}
+		}
+
 		public int Count
 		{
-			get { return nodes.Count; }
+			get { return List.Count; }
 		}
 
 		public UltraTreeNode this[int index]
 		{
-			get { return nodes[index]; }
+			get { return List[index]; }
 		}
 
 		public bool Contains(UltraTreeNode node)
 		{
-			return nodes.Contains(node);
+			return List.Contains(node);
 		}
 
 		public void Clear()
@@ -229,14 +240,9 @@ namespace Infragistics.Win.UltraWinTree
 				tree.Invalidate();
 		}
 
-		internal List<UltraTreeNode> List
-		{
-			get { return nodes; }
-		}
-
 		public IEnumerator<UltraTreeNode> GetEnumerator()
 		{
-			return new List<UltraTreeNode>(nodes).GetEnumerator();
+			return new List<UltraTreeNode>(List).GetEnumerator();
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()

@@ -10,6 +10,17 @@ namespace TALLENEX.Shared.Controls.BaseControls
 		public enum BackgroundStyle { NONE, Standard, WinForm, Image, Style3D }
 
 		private BackgroundStyle mFormBackgroundStyle = BackgroundStyle.Standard;
+		private bool mTransparentBackground;
+
+		/// <summary>Help topic of the control.</summary>
+		public int ContextHelpID { get; set; }
+
+		/// <summary>True lets the parent show through: the control paints no background of its own.</summary>
+		public bool TransparentBackground
+		{
+			get => mTransparentBackground;
+			set { mTransparentBackground = value; Invalidate(); }
+		}
 
 		/// <summary>NONE and WinForm paint the plain back colour; the others a light vertical gradient.</summary>
 		public BackgroundStyle FormBackgroundStyle
@@ -20,6 +31,8 @@ namespace TALLENEX.Shared.Controls.BaseControls
 
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
+			if (mTransparentBackground)
+				return;
 			if (mFormBackgroundStyle == BackgroundStyle.NONE || mFormBackgroundStyle == BackgroundStyle.WinForm || Width == 0 || Height == 0)
 			{
 				base.OnPaintBackground(e);

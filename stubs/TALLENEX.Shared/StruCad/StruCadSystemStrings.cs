@@ -86,7 +86,7 @@ namespace TALLENEX.Shared.StruCad
 		public static readonly string ErrorCaption = "Error";
 		public static readonly string FabricationDrawingCaption = "Fabrication drawing";
 		public static readonly string FalseCaption = "False";
-		public const string FilterColumns = "Filter Columns";
+		public const string FilterColumns = "FilterColumns";
 		public static readonly string FiltersOverwrittenWarningCaption = "The existing filters will be replaced.";
 		public const string FitToView = "Fit to view";
 		public static readonly string FittingDrawingCaption = "Fitting drawing";

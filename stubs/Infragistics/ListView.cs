@@ -307,10 +307,6 @@ namespace Infragistics.Win.UltraWinListView
 
 	public class UltraListViewSubItemColumn
 	{
-		public UltraListViewSubItemColumn()
-		{
-		}
-
 		public UltraListViewSubItemColumn(string key)
 		{
 			Key = key;
@@ -321,8 +317,6 @@ namespace Infragistics.Win.UltraWinListView
 		public string Text { get; set; }
 		public Type DataType { get; set; }
 		public Appearance SubItemAppearance { get; set; }
-		/// <summary>Kept for the designer's resource code.</summary>
-		public string ForceApplyResources { get; set; }
 	}
 
 	public class UltraListViewSubItemColumnsCollection : List<UltraListViewSubItemColumn>

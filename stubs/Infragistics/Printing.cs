@@ -1,4 +1,4 @@
-// Stand-in for Infragistics Infragistics.Win.Printing: a System.Drawing.Printing.PrintDocument that prints a header and footer on every page.
+// Stand-in for Infragistics Infragistics.Win.Printing: a System.Drawing.Printing.PrintDocument that prints a page header on every page.
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -14,7 +14,7 @@ namespace Infragistics.Win.Printing
 	}
 
 	/// <summary>
-	/// Prints the header above and the footer below the page margins, then raises PrintPage for
+	/// Prints the header above the page margins, then raises PrintPage for
 	/// the page body. Derived documents set TotalPages once they know it.
 	/// </summary>
 	public class UltraPrintDocument : PrintDocument
@@ -29,7 +29,6 @@ namespace Infragistics.Win.Printing
 		}
 
 		public PageHeaderFooter Header { get; } = new PageHeaderFooter();
-		public PageHeaderFooter Footer { get; } = new PageHeaderFooter();
 
 		/// <summary>The number of the page being printed, from 1.</summary>
 		protected int PageNumber { get; private set; }
@@ -50,12 +49,11 @@ namespace Infragistics.Win.Printing
 				Rectangle margins = e.MarginBounds;
 				int height = font.Height;
 				DrawTexts(e.Graphics, font, Header, new Rectangle(margins.Left, margins.Top - height - 4, margins.Width, height));
-				DrawTexts(e.Graphics, font, Footer, new Rectangle(margins.Left, margins.Bottom + 4, margins.Width, height));
 			}
 			base.OnPrintPage(e);
 		}
 
-		/// <summary>Draws the three texts of a header, footer or legend into the band.</summary>
+		/// <summary>Draws the three texts of a header or legend into the band.</summary>
 		protected void DrawTexts(Graphics graphics, Font font, PageHeaderFooter texts, Rectangle band)
 		{
 			DrawText(graphics, font, texts.TextLeft, band, StringAlignment.Near);

@@ -1,0 +1,77 @@
+using System;
+
+using TALLENEX.Shared.Geometry;
+using TALLENEX.Shared.Geometry.SolidModel;
+using TALLENEX.Shared.Graphics3D;
+
+namespace TALLENEX.Applications.StruWalker.Controls
+{
+	/// <summary>
+	/// The geometry of an entity, a box in entity space, with the attributes of the body.
+	/// </summary>
+	[Serializable]
+	public class Body : AttributeOwner
+	{
+		public enum BodyType
+		{
+			None,
+			Unknown,
+			Member,
+			Plate,
+			Bolt,
+			Cleat,
+			Weld,
+			WeldDetail
+		}
+
+		[NonSerialized]
+		private RenderableSolid mSolid;
+
+		public Body()
+		{
+			MinPoint = Vector3.Zero;
+			MaxPoint = Vector3.Zero;
+		}
+
+		public Entity ParentEntity { get; internal set; }
+		private Vector3 mMinPoint, mMaxPoint;
+
+		/// <summary>The corners of the body's box in entity space.</summary>
+		public Vector3 MinPoint
+		{
+			get { return mMinPoint; }
+			set { mMinPoint = value; mSolid = null; }
+		}
+
+		public Vector3 MaxPoint
+		{
+			get { return mMaxPoint; }
+			set { mMaxPoint = value; mSolid = null; }
+		}
+
+		protected override StruWalkerModel OwnerModel
+		{
+			get { return ParentEntity == null ? null : ParentEntity.ParentModel; }
+		}
+
+		public Box GetBoundingBox()
+		{
+			return new Box(MaxPoint, MinPoint);
+		}
+
+		public BrepSolid ExtractBrepSolid()
+		{
+			return BrepSolid.FromBox(GetBoundingBox());
+		}
+
+		/// <summary>
+		/// The mesh of the body's box, made once and kept.
+		/// </summary>
+		public RenderableSolid GetHighDetailSolid()
+		{
+			if (mSolid == null)
+				mSolid = RenderableSolid.FromBox(GetBoundingBox());
+			return mSolid;
+		}
+	}
+}

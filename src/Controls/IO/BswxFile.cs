@@ -1,0 +1,524 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml.Linq;
+
+using TALLENEX.Shared.Geometry;
+using TALLENEX.Shared.Graphics3D;
+using TALLENEX.Shared.Utility;
+
+using TALLENEX.Applications.StruWalker.Controls.Clash;
+using TALLENEX.Applications.StruWalker.Controls.MarkUps;
+using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
+
+namespace TALLENEX.Applications.StruWalker.Controls.IO
+{
+	/// <summary>
+	/// What is saved with a document besides the document itself.
+	/// </summary>
+	public class AdditionalSerialisedData
+	{
+		public Camera Camera { get; set; }
+	}
+
+	/// <summary>
+	/// Reads and writes the .bswx file: an XML document of the document's models (entities
+	/// with their boxes, display and attributes; assemblies; stored drawings and CAM files) and
+	/// the document's lists. Lists with a binary form of their own are kept as base64.
+	/// </summary>
+	public static class BswxFile
+	{
+		private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+
+		#region Writing
+
+		public static void Write(StruWalkerDocument document, string fileName, AdditionalSerialisedData additionalData)
+		{
+			XElement root = new XElement("StruWalkerDocument",
+				new XAttribute("FileVersion", document.DocumentFileVersion),
+				new XAttribute("Units", document.Units),
+				new XAttribute("ImperialPrecision", document.ImperialPrecision),
+				new XAttribute("UnitsOfArea", document.UnitsOfArea),
+				new XAttribute("UnitsOfVolume", document.UnitsOfVolume),
+				new XAttribute("UnitsOfMass", document.UnitsOfMass),
+				new XAttribute("HighlightColor", document.HighlightColor.ToArgb()),
+				new XAttribute("SectioningInverted", document.SectioningInverted),
+				new XAttribute("HideMeasurements", document.HideMeasurements));
+			if (document.LastLoadedGridLayout != null)
+				root.Add(new XAttribute("LastLoadedGridLayout", document.LastLoadedGridLayout));
+
+			foreach (StruWalkerModel model in document.Models)
+				root.Add(WriteModel(model));
+
+			if (document.SectioningBox.IsDefined)
+				root.Add(WriteBox("SectioningBox", document.SectioningBox));
+			root.Add(new XElement("SectioningBoxes", document.SectioningBoxes.Select(box => WriteBox("Box", box))));
+			root.Add(WriteBinary("ClashJobs", writer =>
+			{
+				writer.Write(document.ClashJobs.Count);
+				document.ClashJobs.ForEach(job => job.Serialize(writer, document.DocumentFileVersion));
+			}));
+			root.Add(WriteBinary("ClashSelectionSets", writer =>
+			{
+				writer.Write(document.ClashSelectionSets.Count);
+				document.ClashSelectionSets.ForEach(set => set.Serialize(writer));
+			}));
+			root.Add(WriteBinary("ViewPoints", writer =>
+			{
+				writer.Write(document.ViewPoints.Count);
+				document.ViewPoints.ForEach(viewPoint => viewPoint.Serialize(writer, document.DocumentFileVersion));
+			}));
+			root.Add(new XElement("MarkUps", document.MarkUps.Select(WriteMarkUp)));
+			root.Add(new XElement("Annotations", document.Annotations.Select(WriteAnnotation)));
+			root.Add(WriteBinary("ClipPlanes", writer => BinaryParts.WriteObject(writer, document.ClipPlanes.ToArray())));
+			if (additionalData != null && additionalData.Camera != null)
+				root.Add(WriteBinary("Camera", writer => BinaryParts.WriteObject(writer, additionalData.Camera.CameraSetup)));
+
+			new XDocument(root).Save(fileName);
+		}
+
+		public static XElement WriteModel(StruWalkerModel model)
+		{
+			XElement element = new XElement("Model",
+				new XAttribute("Identifier", model.Identifier),
+				new XAttribute("Name", model.Name ?? string.Empty),
+				new XAttribute("Source", model.Source),
+				new XAttribute("Visible", model.Visible),
+				new XAttribute("DataValidityUncertain", model.DataValidityUncertain),
+				new XAttribute("Transform", WriteMatrix(model.ModelTransform)));
+
+			foreach (AttributeDefinition definition in model.AttributeDefinitions)
+			{
+				element.Add(new XElement("AttributeDefinition",
+					new XAttribute("Key", definition.Key),
+					new XAttribute("Name", definition.Name ?? definition.Key),
+					new XAttribute("Type", definition.DataType == null ? string.Empty : definition.DataType.AssemblyQualifiedName),
+					new XAttribute("PropagateToChildren", definition.PropagateToChildren),
+					new XAttribute("VisibleInToolTip", definition.VisibleInToolTip)));
+			}
+
+			foreach (Assembly assembly in model.Assemblies)
+			{
+				XElement assemblyElement = new XElement("Assembly",
+					new XAttribute("Id", assembly.InstanceID),
+					new XAttribute("Parent", model.Assemblies.IndexOf(assembly.ParentAssembly)));
+				WriteAttributes(assemblyElement, assembly);
+				element.Add(assemblyElement);
+			}
+
+			foreach (Entity entity in model.Entities)
+			{
+				XElement entityElement = new XElement("Entity",
+					new XAttribute("Id", entity.InstanceID),
+					new XAttribute("Type", entity.Type),
+					new XAttribute("Assembly", model.Assemblies.IndexOf(entity.ParentAssembly)),
+					new XAttribute("Parent", model.Entities.IndexOf(entity.ParentEntity)),
+					new XAttribute("Transform", WriteMatrix(entity.EntityTransform)),
+					new XAttribute("Color", entity.DisplayColor.ToArgb()),
+					new XAttribute("InitialColor", entity.InitialColor.ToArgb()),
+					new XAttribute("EdgeColor", entity.EdgeDisplayColor.ToArgb()),
+					new XAttribute("Transparency", entity.Transparency),
+					new XAttribute("EdgeTransparency", entity.EdgeTransparency),
+					new XAttribute("Flags", (int)entity.DisplayFlags),
+					new XAttribute("Selected", entity.Selected));
+				if (entity.Name != null)
+					entityElement.Add(new XAttribute("Name", entity.Name));
+				WriteAttributes(entityElement, entity);
+				XElement bodyElement = new XElement("Body",
+					new XAttribute("Min", WriteVector(entity.Body.MinPoint)),
+					new XAttribute("Max", WriteVector(entity.Body.MaxPoint)));
+				WriteAttributes(bodyElement, entity.Body);
+				entityElement.Add(bodyElement);
+				element.Add(entityElement);
+			}
+
+			foreach (KeyValuePair<string, DrawingFile> drawing in model.DrawingsContainer.DrawingFiles)
+			{
+				element.Add(new XElement("Drawing",
+					new XAttribute("Key", drawing.Key),
+					new XAttribute("Path", drawing.Value.RelativePath ?? string.Empty),
+					new XAttribute("Dependencies", string.Join("|", drawing.Value.Dependencies.Select(d => d.RelativePath))),
+					Convert.ToBase64String(drawing.Value.Data ?? new byte[0])));
+			}
+			foreach (KeyValuePair<string, CamFile> camFile in model.CamFileContainer.CamFiles)
+			{
+				element.Add(new XElement("CamFile",
+					new XAttribute("Key", camFile.Key),
+					new XAttribute("Path", camFile.Value.RelativePath ?? string.Empty),
+					Convert.ToBase64String(camFile.Value.Data ?? new byte[0])));
+			}
+			foreach (Vector3 point in model.CentresOfGravity)
+				element.Add(new XElement("CentreOfGravity", new XAttribute("Point", WriteVector(point))));
+			return element;
+		}
+
+		/// <summary>
+		/// Strings, enumerations and primitive values are written as text; other serialisable
+		/// values with the binary formatter (base64); anything else as its text.
+		/// </summary>
+		private static void WriteAttributes(XElement element, AttributeOwner owner)
+		{
+			foreach (KeyValuePair<AttributeDefinition, object> attribute in owner.Attributes)
+			{
+				object value = attribute.Value;
+				XElement attributeElement = new XElement("Attribute", new XAttribute("Key", attribute.Key.Key));
+				if (value != null)
+				{
+					Type type = value.GetType();
+					if (value is string || type.IsEnum || type.IsPrimitive)
+					{
+						attributeElement.Add(new XAttribute("Type", type.AssemblyQualifiedName), Convert.ToString(value, Invariant));
+					}
+					else if (type.IsSerializable)
+					{
+						using (MemoryStream stream = new MemoryStream())
+						{
+							new BinaryFormatter().Serialize(stream, value);
+							attributeElement.Add(new XAttribute("Binary", true), Convert.ToBase64String(stream.ToArray()));
+						}
+					}
+					else
+					{
+						attributeElement.Add(new XAttribute("Type", typeof(string).AssemblyQualifiedName), value.ToString());
+					}
+				}
+				element.Add(attributeElement);
+			}
+		}
+
+		private static XElement WriteMarkUp(MarkUp markUp)
+		{
+			XElement element = new XElement("MarkUp",
+				new XAttribute("Identifier", markUp.Identifier),
+				new XAttribute("Models", string.Join("|", markUp.ParentModelIdentifiers)),
+				new XAttribute("Display", string.Join(" ", markUp.DisplayRectangle.X, markUp.DisplayRectangle.Y, markUp.DisplayRectangle.Width, markUp.DisplayRectangle.Height)),
+				new XAttribute("Notes", markUp.Notes ?? string.Empty),
+				new XAttribute("CreatedBy", markUp.CreatedBy ?? string.Empty),
+				new XAttribute("DateTime", markUp.MarkUpDateTime.ToBinary()),
+				new XAttribute("Visible", markUp.Visible));
+			element.Add(WriteBinary("View", writer =>
+			{
+				BinaryParts.WriteObject(writer, markUp.Viewpoint);
+				BinaryParts.WriteImage(writer, markUp.ViewPointImage);
+			}));
+			return element;
+		}
+
+		private static XElement WriteAnnotation(Annotation annotation)
+		{
+			return WriteBinary("Annotation", writer =>
+			{
+				BinaryParts.WriteEntity(writer, annotation.Entity);
+				BinaryParts.WriteObject(writer, annotation.StartPosition);
+				BinaryParts.WriteObject(writer, annotation.EndPosition);
+				writer.Write(annotation.Text);
+				writer.Write(annotation.Category);
+				writer.Write(annotation.Color.ToArgb());
+			});
+		}
+
+		private static XElement WriteBinary(string name, Action<BinaryWriter> write)
+		{
+			using (MemoryStream stream = new MemoryStream())
+			{
+				using (BinaryWriter writer = new BinaryWriter(stream))
+				{
+					write(writer);
+					writer.Flush();
+					return new XElement(name, Convert.ToBase64String(stream.ToArray()));
+				}
+			}
+		}
+
+		private static XElement WriteBox(string name, Box box)
+		{
+			return new XElement(name, new XAttribute("Min", WriteVector(box.MinPoint)), new XAttribute("Max", WriteVector(box.MaxPoint)));
+		}
+
+		private static string WriteVector(Vector3 vector)
+		{
+			return string.Join(" ", vector.X.ToString("R", Invariant), vector.Y.ToString("R", Invariant), vector.Z.ToString("R", Invariant));
+		}
+
+		private static string WriteMatrix(Matrix4 matrix)
+		{
+			return string.Join(" ", matrix.ToColumnMajorArray().Select(value => value.ToString("R", Invariant)));
+		}
+
+		#endregion
+
+		#region Reading
+
+		/// <summary>
+		/// Reads a .bswx file into a new document, whose original version is the save-dialog
+		/// entry of the file's version.
+		/// </summary>
+		public static StruWalkerDocument Read(string fileName, out CameraSetup? camera)
+		{
+			XElement root = XDocument.Load(fileName).Root;
+			if (root == null || root.Name != "StruWalkerDocument")
+				throw new InvalidDataException(fileName + " is not a StruWalker document.");
+
+			StruWalkerDocument document = new StruWalkerDocument();
+			byte version = (byte)(int)root.Attribute("FileVersion");
+			document.DocumentFileVersion = version;
+			KeyValuePair<int, byte> entry = StruWalkerDocument.SaveIndexVersionMap.FirstOrDefault(pair => pair.Value == version);
+			document.OriginalFileVersion = entry.Key > 0 ? entry.Key : StruWalkerDocument.SaveIndexVersionMap.Count;
+			document.Units = ParseEnum<UnitsOfMeasurement>(root, "Units");
+			document.ImperialPrecision = (int)root.Attribute("ImperialPrecision");
+			document.UnitsOfArea = ParseEnum<UnitsOfArea>(root, "UnitsOfArea");
+			document.UnitsOfVolume = ParseEnum<UnitsOfVolume>(root, "UnitsOfVolume");
+			document.UnitsOfMass = ParseEnum<UnitsOfMass>(root, "UnitsOfMass");
+			document.HighlightColor = Color.FromArgb((int)root.Attribute("HighlightColor"));
+			document.SectioningInverted = (bool)root.Attribute("SectioningInverted");
+			document.HideMeasurements = (bool)root.Attribute("HideMeasurements");
+			document.LastLoadedGridLayout = (string)root.Attribute("LastLoadedGridLayout");
+			document.DocumentPath = fileName;
+
+			foreach (XElement modelElement in root.Elements("Model"))
+			{
+				StruWalkerModel model = new StruWalkerModel();
+				ReadModel(modelElement, model);
+				document.AddModel(model);
+			}
+
+			XElement sectioningBox = root.Element("SectioningBox");
+			if (sectioningBox != null)
+				document.SectioningBox = ReadBox(sectioningBox);
+			foreach (XElement box in root.Element("SectioningBoxes").Elements("Box"))
+				document.SectioningBoxes.Add(ReadBox(box));
+			ReadBinary(root.Element("ClashJobs"), reader =>
+			{
+				for (int count = reader.ReadInt32(); count > 0; count--)
+				{
+					ClashJob job = new ClashJob(document.Units, document);
+					job.Deserialize(reader, document.Models, version);
+					document.ClashJobs.Add(job);
+				}
+			});
+			ReadBinary(root.Element("ClashSelectionSets"), reader =>
+			{
+				for (int count = reader.ReadInt32(); count > 0; count--)
+				{
+					ClashSelection set = new ClashSelection();
+					set.Deserialize(reader);
+					document.ClashSelectionSets.Add(set);
+				}
+			});
+			ReadBinary(root.Element("ViewPoints"), reader =>
+			{
+				for (int count = reader.ReadInt32(); count > 0; count--)
+				{
+					ViewPoint viewPoint = new ViewPoint();
+					viewPoint.Deserialize(reader, document);
+					document.ViewPoints.Add(viewPoint);
+				}
+			});
+			foreach (XElement markUp in root.Element("MarkUps").Elements())
+				document.MarkUps.Add(ReadMarkUp(markUp));
+			foreach (XElement annotation in root.Element("Annotations").Elements())
+			{
+				ReadBinary(annotation, reader =>
+				{
+					Entity entity = BinaryParts.ReadEntity(reader, document.Models);
+					Vector3 start = (Vector3)BinaryParts.ReadObject(reader);
+					Vector3 end = (Vector3)BinaryParts.ReadObject(reader);
+					document.Annotations.Add(new Annotation(entity, start, end)
+					{
+						Text = reader.ReadString(),
+						Category = reader.ReadString(),
+						Color = Color.FromArgb(reader.ReadInt32())
+					});
+				});
+			}
+			ReadBinary(root.Element("ClipPlanes"), reader => document.ClipPlanes.AddRange((ClipPlane[])BinaryParts.ReadObject(reader)));
+
+			CameraSetup? setup = null;
+			if (root.Element("Camera") != null)
+				ReadBinary(root.Element("Camera"), reader => setup = (CameraSetup?)BinaryParts.ReadObject(reader));
+			camera = setup;
+			return document;
+		}
+
+		public static void ReadModel(XElement element, StruWalkerModel model)
+		{
+			model.Identifier = (string)element.Attribute("Identifier");
+			model.Name = (string)element.Attribute("Name");
+			model.Source = ParseEnum<StruWalkerModel.ModelSource>(element, "Source");
+			model.Visible = (bool)element.Attribute("Visible");
+			model.DataValidityUncertain = (bool)element.Attribute("DataValidityUncertain");
+			model.BeginModelUpdate();
+			model.ModelTransform = ReadMatrix((string)element.Attribute("Transform"));
+
+			foreach (XElement definition in element.Elements("AttributeDefinition"))
+			{
+				string type = (string)definition.Attribute("Type");
+				model.AttributeDefinitions.Add(new AttributeDefinition
+				{
+					Key = (string)definition.Attribute("Key"),
+					Name = (string)definition.Attribute("Name"),
+					DataType = type.Length == 0 ? null : Type.GetType(type),
+					PropagateToChildren = (bool)definition.Attribute("PropagateToChildren"),
+					VisibleInToolTip = (bool)definition.Attribute("VisibleInToolTip")
+				});
+			}
+
+			List<XElement> assemblyElements = element.Elements("Assembly").ToList();
+			foreach (XElement assemblyElement in assemblyElements)
+			{
+				Assembly assembly = new Assembly { InstanceID = (string)assemblyElement.Attribute("Id") };
+				model.AddAssembly(assembly);
+				ReadAttributes(assemblyElement, assembly, model);
+			}
+			for (int i = 0; i < assemblyElements.Count; i++)
+			{
+				int parent = (int)assemblyElements[i].Attribute("Parent");
+				if (parent >= 0)
+					model.Assemblies[i].ParentAssembly = model.Assemblies[parent];
+			}
+
+			List<XElement> entityElements = element.Elements("Entity").ToList();
+			foreach (XElement entityElement in entityElements)
+			{
+				Entity entity = new Entity
+				{
+					InstanceID = (string)entityElement.Attribute("Id"),
+					Name = (string)entityElement.Attribute("Name"),
+					Type = ParseEnum<Entity.ElementType>(entityElement, "Type"),
+					EntityTransform = ReadMatrix((string)entityElement.Attribute("Transform")),
+					DisplayColor = Color.FromArgb((int)entityElement.Attribute("Color")),
+					InitialColor = Color.FromArgb((int)entityElement.Attribute("InitialColor")),
+					EdgeDisplayColor = Color.FromArgb((int)entityElement.Attribute("EdgeColor")),
+					Transparency = (byte)(int)entityElement.Attribute("Transparency"),
+					EdgeTransparency = (byte)(int)entityElement.Attribute("EdgeTransparency"),
+					DisplayFlags = (Entity.DisplayFlag)(int)entityElement.Attribute("Flags"),
+					Selected = (bool)entityElement.Attribute("Selected")
+				};
+				XElement bodyElement = entityElement.Element("Body");
+				entity.Body.MinPoint = ReadVector((string)bodyElement.Attribute("Min"));
+				entity.Body.MaxPoint = ReadVector((string)bodyElement.Attribute("Max"));
+				model.AddEntity(entity);
+				ReadAttributes(entityElement, entity, model);
+				ReadAttributes(bodyElement, entity.Body, model);
+			}
+			for (int i = 0; i < entityElements.Count; i++)
+			{
+				int assembly = (int)entityElements[i].Attribute("Assembly");
+				if (assembly >= 0)
+					model.Assemblies[assembly].AddEntity(model.Entities[i]);
+				int parent = (int)entityElements[i].Attribute("Parent");
+				if (parent >= 0)
+					model.Entities[parent].AddChildEntity(model.Entities[i]);
+			}
+
+			Dictionary<string, string> dependencies = new Dictionary<string, string>();
+			foreach (XElement drawing in element.Elements("Drawing"))
+			{
+				string key = (string)drawing.Attribute("Key");
+				model.DrawingsContainer.DrawingFiles[key] = new DrawingFile
+				{
+					RelativePath = (string)drawing.Attribute("Path"),
+					Data = Convert.FromBase64String(drawing.Value)
+				};
+				dependencies[key] = (string)drawing.Attribute("Dependencies");
+			}
+			foreach (KeyValuePair<string, string> pair in dependencies.Where(p => p.Value.Length > 0))
+			{
+				foreach (string path in pair.Value.Split('|'))
+				{
+					DrawingFile dependency = model.DrawingsContainer.DrawingFiles.Values.FirstOrDefault(file => file.RelativePath == path);
+					if (dependency != null)
+						model.DrawingsContainer.DrawingFiles[pair.Key].Dependencies.Add(dependency);
+				}
+			}
+			foreach (XElement camFile in element.Elements("CamFile"))
+			{
+				model.CamFileContainer.CamFiles[(string)camFile.Attribute("Key")] = new CamFile
+				{
+					RelativePath = (string)camFile.Attribute("Path"),
+					Data = Convert.FromBase64String(camFile.Value)
+				};
+			}
+			foreach (XElement point in element.Elements("CentreOfGravity"))
+				model.CentresOfGravity.Add(ReadVector((string)point.Attribute("Point")));
+			model.EndModelUpdate();
+		}
+
+		private static void ReadAttributes(XElement element, AttributeOwner owner, StruWalkerModel model)
+		{
+			foreach (XElement attribute in element.Elements("Attribute"))
+			{
+				string key = (string)attribute.Attribute("Key");
+				object value = null;
+				if ((bool?)attribute.Attribute("Binary") == true)
+				{
+					value = new BinaryFormatter().Deserialize(new MemoryStream(Convert.FromBase64String(attribute.Value)));
+				}
+				else if (attribute.Attribute("Type") != null)
+				{
+					Type type = Type.GetType((string)attribute.Attribute("Type"), true);
+					value = type.IsEnum ? Enum.Parse(type, attribute.Value) : Convert.ChangeType(attribute.Value, type, Invariant);
+				}
+				AttributeDefinition definition = model.GetAttributeDefinition(key)
+					?? model.AddAttributeDefinition(key, value == null ? typeof(object) : value.GetType());
+				owner.Attributes[definition] = value;
+			}
+		}
+
+		private static MarkUp ReadMarkUp(XElement element)
+		{
+			string models = (string)element.Attribute("Models");
+			int[] display = ((string)element.Attribute("Display")).Split(' ').Select(int.Parse).ToArray();
+			MarkUp markUp = new MarkUp(models.Length == 0 ? new List<string>() : models.Split('|').ToList(), new Rectangle(display[0], display[1], display[2], display[3]))
+			{
+				Identifier = (string)element.Attribute("Identifier"),
+				Notes = (string)element.Attribute("Notes"),
+				CreatedBy = (string)element.Attribute("CreatedBy"),
+				MarkUpDateTime = DateTime.FromBinary((long)element.Attribute("DateTime")),
+				Visible = (bool)element.Attribute("Visible")
+			};
+			ReadBinary(element.Element("View"), reader =>
+			{
+				markUp.Viewpoint = (CameraSetup?)BinaryParts.ReadObject(reader);
+				markUp.ViewPointImage = BinaryParts.ReadImage(reader);
+			});
+			return markUp;
+		}
+
+		private static void ReadBinary(XElement element, Action<BinaryReader> read)
+		{
+			using (BinaryReader reader = new BinaryReader(new MemoryStream(Convert.FromBase64String(element.Value))))
+			{
+				read(reader);
+			}
+		}
+
+		private static T ParseEnum<T>(XElement element, string name)
+		{
+			return (T)Enum.Parse(typeof(T), (string)element.Attribute(name));
+		}
+
+		private static Box ReadBox(XElement element)
+		{
+			return new Box(ReadVector((string)element.Attribute("Min")), ReadVector((string)element.Attribute("Max")));
+		}
+
+		private static Vector3 ReadVector(string text)
+		{
+			double[] values = text.Split(' ').Select(value => double.Parse(value, Invariant)).ToArray();
+			return new Vector3(values[0], values[1], values[2]);
+		}
+
+		private static Matrix4 ReadMatrix(string text)
+		{
+			double[] m = text.Split(' ').Select(value => double.Parse(value, Invariant)).ToArray();
+			return new Matrix4(new Matrix3(m[0], m[4], m[8], m[1], m[5], m[9], m[2], m[6], m[10]), new Vector3(m[12], m[13], m[14]));
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,50 @@
+namespace TALLENEX.Applications.StruWalker.Controls
+{
+	/// <summary>
+	/// Checks the licence key of StruWalker. Licences are granted only by the licence server,
+	/// which does not answer in this build, so no key unlocks the licensed states.
+	/// </summary>
+	public static class LicenseChecker
+	{
+		public enum LicenseState
+		{
+			NotLicensed,
+			Demo,
+			DemoMode,
+			Invalid,
+			Expired,
+			TrialExpired,
+			Viewer,
+			Plus,
+			Production
+		}
+
+		static LicenseChecker()
+		{
+			CurrentLicenseState = LicenseState.Demo;
+		}
+
+		public static LicenseState CurrentLicenseState { get; private set; }
+
+		/// <summary>Set only by a licence the server has granted.</summary>
+		public static bool AssemblyWeldingEnabled { get; private set; }
+
+		/// <summary>Set only by a licence the server has granted.</summary>
+		public static bool WeldAndLayoutMarkingEnabled { get; private set; }
+
+		public static int LicenseKeyMajorVersion { get; set; }
+		public static int LicenseKeyMinorVersion { get; set; }
+
+		/// <summary>
+		/// Without a key the program runs in Demo. A key cannot be verified because no licence
+		/// server answers, so it leaves the program not licensed.
+		/// </summary>
+		public static LicenseState PerformLicenseChecks(string licenseKey)
+		{
+			CurrentLicenseState = string.IsNullOrEmpty(licenseKey) ? LicenseState.Demo : LicenseState.NotLicensed;
+			AssemblyWeldingEnabled = false;
+			WeldAndLayoutMarkingEnabled = false;
+			return CurrentLicenseState;
+		}
+	}
+}

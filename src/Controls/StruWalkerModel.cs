@@ -10,6 +10,7 @@ using TALLENEX.Shared.Graphics3D;
 
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 using TALLENEX.Applications.StruWalker.Controls.IO;
+using TALLENEX.Applications.StruWalker.Controls.Welding;
 
 namespace TALLENEX.Applications.StruWalker.Controls
 {
@@ -78,6 +79,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public ModelSource Source { get; set; }
 		public bool Visible { get; set; }
 		public bool DataValidityUncertain { get; set; }
+		public Weld.WeldStandard WeldStandard { get; set; }
 		public StruWalkerDocument ParentDocument { get; internal set; }
 		public DrawingsContainer DrawingsContainer { get; set; }
 		public CamFileContainer CamFileContainer { get; set; }

@@ -278,6 +278,9 @@ namespace TALLENEX.Shared.Graphics3D
 	public class LightTool : RotateTool
 	{
 		public LightTool(View3DControl control) : base(control) { }
+
+		/// <summary>The model's extent, which the panel places the lights around.</summary>
+		public Box ModelBoundingBox { get; set; }
 	}
 
 	/// <summary>Drags a clip plane along its normal and shows where it is.</summary>

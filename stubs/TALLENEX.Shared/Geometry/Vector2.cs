@@ -1,5 +1,6 @@
 // Stand-in for the maker's TALLENEX.Shared.Geometry: a 2D vector (screen points, pick windows).
 using System;
+using System.Drawing;
 using System.Globalization;
 
 namespace TALLENEX.Shared.Geometry
@@ -14,6 +15,12 @@ namespace TALLENEX.Shared.Geometry
 		{
 			X = x;
 			Y = y;
+		}
+
+		public Vector2(Point point)
+		{
+			X = point.X;
+			Y = point.Y;
 		}
 
 		public static readonly Vector2 Zero = new Vector2(0, 0);

@@ -32,7 +32,6 @@ namespace TALLENEX.Shared.MachineSettings { internal static class NamespaceMarke
 namespace TALLENEX.Shared.ModelObjects.BrivoRix { internal static class NamespaceMarker { } }
 namespace TALLENEX.Shared.ModelObjects.Section.Profiled.Provider { internal static class NamespaceMarker { } }
 namespace TALLENEX.Shared.Utility.Cam { internal static class NamespaceMarker { } }
-namespace TALLENEX.Shared.Utility.Common { internal static class NamespaceMarker { } }
 namespace TALLENEX.Shared.Utility.Documentation.Controls.Selection { internal static class NamespaceMarker { } }
 namespace TALLENEX.Shared.Utility.Extensions.Colours { internal static class NamespaceMarker { } }
 namespace TALLENEX.Shared.Utility.FileSystem { internal static class NamespaceMarker { } }
@@ -42,3 +41,4 @@ namespace TALLENEX.Shared.Utility.Language { internal static class NamespaceMark
 namespace TALLENEX.Shared.Utility.Logging { internal static class NamespaceMarker { } }
 namespace TALLENEX.Shared.Utility.Resources { internal static class NamespaceMarker { } }
 namespace TALLENEX.Shared.Utility.String { internal static class NamespaceMarker { } }
+namespace StruWalker.ASTA_GUI.Supports { internal static class NamespaceMarker { } }

@@ -24,25 +24,14 @@ namespace TALLENEX.Shared.Utility
 		public double Inches { get { return mMillimeters / MillimetresPerInch; } }
 		public double Feet { get { return Inches / 12.0; } }
 
+		// Both ways implicit: a length mixes with plain millimetre numbers, and its arithmetic and comparisons are done on them.
 		public static implicit operator Length(double millimeters) { return new Length(millimeters); }
-		public static explicit operator double(Length length) { return length.mMillimeters; }
-
-		public static Length operator +(Length a, Length b) { return new Length(a.mMillimeters + b.mMillimeters); }
-		public static Length operator -(Length a, Length b) { return new Length(a.mMillimeters - b.mMillimeters); }
-		public static Length operator -(Length a) { return new Length(-a.mMillimeters); }
-		public static Length operator *(Length a, double s) { return new Length(a.mMillimeters * s); }
-		public static Length operator /(Length a, double s) { return new Length(a.mMillimeters / s); }
-		public static bool operator ==(Length a, Length b) { return a.mMillimeters == b.mMillimeters; }
-		public static bool operator !=(Length a, Length b) { return a.mMillimeters != b.mMillimeters; }
-		public static bool operator <(Length a, Length b) { return a.mMillimeters < b.mMillimeters; }
-		public static bool operator >(Length a, Length b) { return a.mMillimeters > b.mMillimeters; }
-		public static bool operator <=(Length a, Length b) { return a.mMillimeters <= b.mMillimeters; }
-		public static bool operator >=(Length a, Length b) { return a.mMillimeters >= b.mMillimeters; }
+		public static implicit operator double(Length length) { return length.mMillimeters; }
 
 		public int CompareTo(Length other) { return mMillimeters.CompareTo(other.mMillimeters); }
 		public int CompareTo(object obj) { return obj is Length ? CompareTo((Length)obj) : 1; }
-		public bool Equals(Length other) { return this == other; }
-		public override bool Equals(object obj) { return obj is Length && this == (Length)obj; }
+		public bool Equals(Length other) { return mMillimeters.Equals(other.mMillimeters); }
+		public override bool Equals(object obj) { return obj is Length && Equals((Length)obj); }
 		public override int GetHashCode() { return mMillimeters.GetHashCode(); }
 
 		#region Formatting

@@ -22,8 +22,7 @@ namespace TALLENEX.Shared.Utility
 		public double In(UnitsOfMass units) { return mKilograms / KilogramsPerUnit[(int)units]; }
 
 		public static implicit operator Mass(double kilograms) { return new Mass(kilograms); }
-		public static explicit operator double(Mass mass) { return mass.mKilograms; }
-		public static Mass operator +(Mass a, Mass b) { return new Mass(a.mKilograms + b.mKilograms); }
+		public static implicit operator double(Mass mass) { return mass.mKilograms; }
 
 		public int CompareTo(object obj) { return obj is Mass ? mKilograms.CompareTo(((Mass)obj).mKilograms) : 1; }
 
@@ -55,8 +54,7 @@ namespace TALLENEX.Shared.Utility
 		public double MetersSquared { get { return mSquareMillimetres / 1e6; } }
 
 		public static implicit operator Area(double squareMillimetres) { return new Area(squareMillimetres); }
-		public static explicit operator double(Area area) { return area.mSquareMillimetres; }
-		public static Area operator +(Area a, Area b) { return new Area(a.mSquareMillimetres + b.mSquareMillimetres); }
+		public static implicit operator double(Area area) { return area.mSquareMillimetres; }
 
 		public int CompareTo(object obj) { return obj is Area ? mSquareMillimetres.CompareTo(((Area)obj).mSquareMillimetres) : 1; }
 
@@ -93,8 +91,7 @@ namespace TALLENEX.Shared.Utility
 		public double MetersCubed { get { return mCubicMillimetres / 1e9; } }
 
 		public static implicit operator Volume(double cubicMillimetres) { return new Volume(cubicMillimetres); }
-		public static explicit operator double(Volume volume) { return volume.mCubicMillimetres; }
-		public static Volume operator +(Volume a, Volume b) { return new Volume(a.mCubicMillimetres + b.mCubicMillimetres); }
+		public static implicit operator double(Volume volume) { return volume.mCubicMillimetres; }
 
 		public int CompareTo(object obj) { return obj is Volume ? mCubicMillimetres.CompareTo(((Volume)obj).mCubicMillimetres) : 1; }
 

@@ -10,6 +10,7 @@ namespace Infragistics.Win.UltraWinEditors
 		public UltraTextEditor()
 		{
 			ButtonsRight = new EditorButtonsCollection(this);
+			Editor = new EmbeddableEditorButtonBase(ButtonsRight);
 		}
 
 		public event EditorButtonEventHandler EditorButtonClick;
@@ -18,6 +19,8 @@ namespace Infragistics.Win.UltraWinEditors
 		public event EventHandler ValueChanged;
 
 		public EditorButtonsCollection ButtonsRight { get; }
+		/// <summary>The editor a grid column uses when this control is its EditorComponent; it has this control's buttons.</summary>
+		public EmbeddableEditorButtonBase Editor { get; }
 		public new UIElementBorderStyle BorderStyle { get; set; }
 		public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
 		public bool ShowOverflowIndicator { get; set; }

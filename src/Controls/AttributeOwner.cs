@@ -109,7 +109,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 	}
 
 	/// <summary>
-	/// The <c>out</c> forms of GetAttribute. C# cannot overload on ref against out, so these are
+	/// The <c>out</c> forms of GetAttribute (and a <c>ref</c> TryGetValue on the attributes). C# cannot overload on ref against out, so these are
 	/// extension methods, which are tried only when no instance method applies.
 	/// </summary>
 	public static class AttributeOwnerExtensions
@@ -136,6 +136,12 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		{
 			value = null;
 			return owner.GetAttribute(definition, ref value);
+		}
+
+		/// <summary>The <c>ref</c> form of the attribute dictionary's TryGetValue.</summary>
+		public static bool TryGetValue(this Dictionary<AttributeDefinition, object> attributes, AttributeDefinition definition, ref object value)
+		{
+			return attributes.TryGetValue(definition, out value);
 		}
 	}
 }

@@ -59,6 +59,12 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			return new Box(MaxPoint, MinPoint);
 		}
 
+		/// <summary>The body's box moved by <paramref name="transform"/>.</summary>
+		public Box GetBoundingBox(Matrix4 transform)
+		{
+			return GetBoundingBox().GetTransformedBox(transform);
+		}
+
 		public BrepSolid ExtractBrepSolid()
 		{
 			return BrepSolid.FromBox(GetBoundingBox());

@@ -127,14 +127,25 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		/// </summary>
 		public bool GetAttributeRecursive<T>(string key, out T value)
 		{
+			return GetAttributeRecursive(key, null, out value);
+		}
+
+		public bool GetAttributeRecursive<T>(AttributeDefinition definition, out T value)
+		{
+			return GetAttributeRecursive(definition.Key, definition, out value);
+		}
+
+		private bool GetAttributeRecursive<T>(string key, AttributeDefinition definition, out T value)
+		{
 			value = default(T);
-			if (GetAttribute(key, ref value) || Body.GetAttribute(key, ref value))
+			if (definition != null ? GetAttribute(definition, ref value) || Body.GetAttribute(definition, ref value)
+				: GetAttribute(key, ref value) || Body.GetAttribute(key, ref value))
 				return true;
 			if (ParentEntity != null)
-				return ParentEntity.GetAttributeRecursive(key, out value);
+				return ParentEntity.GetAttributeRecursive(key, definition, out value);
 			for (Assembly assembly = ParentAssembly; assembly != null; assembly = assembly.ParentAssembly)
 			{
-				if (assembly.GetAttribute(key, ref value))
+				if (definition != null ? assembly.GetAttribute(definition, ref value) : assembly.GetAttribute(key, ref value))
 					return true;
 			}
 			return false;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Linq;
 
@@ -39,12 +40,14 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public static readonly byte CurrentFileVersion = SaveIndexVersionMap[SaveIndexVersionMap.Count];
 
 		private readonly List<StruWalkerModel> mModels = new List<StruWalkerModel>();
+		private readonly ReadOnlyCollection<StruWalkerModel> mReadOnlyModels;
 
 		[field: NonSerialized]
 		public event EventHandler BoundingBoxChanged;
 
 		public StruWalkerDocument()
 		{
+			mReadOnlyModels = mModels.AsReadOnly();
 			DocumentFileVersion = CurrentFileVersion;
 			OriginalFileVersion = SaveIndexVersionMap.Count;
 			ResetLists();
@@ -68,9 +71,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			InvalidDuplicateAttributeNames = new List<string>();
 		}
 
-		public List<StruWalkerModel> Models
+		/// <summary>The models, added and removed through <see cref="AddModel"/> and <see cref="RemoveModel"/>.</summary>
+		public ReadOnlyCollection<StruWalkerModel> Models
 		{
-			get { return mModels; }
+			get { return mReadOnlyModels; }
 		}
 
 		/// <summary>The version the document is written in.</summary>

@@ -83,7 +83,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 				result.Serialize(writer);
 		}
 
-		public void Deserialize(BinaryReader reader, List<StruWalkerModel> models, byte version)
+		public void Deserialize(BinaryReader reader, IEnumerable<StruWalkerModel> models, byte version)
 		{
 			Identifier = reader.ReadString();
 			Name = reader.ReadString();

@@ -94,7 +94,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 			writer.Write(ViewpointIdentifier);
 		}
 
-		internal void Deserialize(BinaryReader reader, List<StruWalkerModel> models)
+		internal void Deserialize(BinaryReader reader, IEnumerable<StruWalkerModel> models)
 		{
 			Identifier = reader.ReadString();
 			ObjectA = BinaryParts.ReadEntity(reader, models);

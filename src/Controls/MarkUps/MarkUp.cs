@@ -12,6 +12,11 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 	/// </summary>
 	public partial class MarkUp
 	{
+		public MarkUp()
+			: this(new List<string>(), Rectangle.Empty)
+		{
+		}
+
 		public MarkUp(List<string> parentModelIdentifiers, Rectangle displayRectangle)
 		{
 			Identifier = Guid.NewGuid().ToString();

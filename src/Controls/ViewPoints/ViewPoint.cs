@@ -114,7 +114,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.ViewPoints
 
 		public void Deserialize(BinaryReader reader, StruWalkerDocument document)
 		{
-			List<StruWalkerModel> models = document.Models;
+			IEnumerable<StruWalkerModel> models = document.Models;
 			Identifier = reader.ReadString();
 			Name = reader.ReadString();
 			Notes = reader.ReadString();

@@ -71,14 +71,6 @@ namespace TALLENEX.Shared.Geometry
 				&& point.Z >= MinPoint.Z && point.Z <= MaxPoint.Z;
 		}
 
-		public bool Intersects(Box other)
-		{
-			return IsDefined && other != null && other.IsDefined
-				&& MinPoint.X <= other.MaxPoint.X && MaxPoint.X >= other.MinPoint.X
-				&& MinPoint.Y <= other.MaxPoint.Y && MaxPoint.Y >= other.MinPoint.Y
-				&& MinPoint.Z <= other.MaxPoint.Z && MaxPoint.Z >= other.MinPoint.Z;
-		}
-
 		/// <summary>The eight corners.</summary>
 		public Vector3[] GetCorners()
 		{
@@ -100,41 +92,6 @@ namespace TALLENEX.Shared.Geometry
 					result.Expand(transform * corner);
 			}
 			return result;
-		}
-
-		/// <summary>Entry distance along the ray where it meets the box, or false if it misses.</summary>
-		public bool Intersects(Ray ray, out double distance)
-		{
-			distance = 0;
-			if (!IsDefined)
-				return false;
-			double tMin = double.NegativeInfinity, tMax = double.PositiveInfinity;
-			for (int axis = 0; axis < 3; axis++)
-			{
-				double origin = ray.Position[axis], direction = ray.Direction[axis];
-				double min = MinPoint[axis], max = MaxPoint[axis];
-				if (Math.Abs(direction) < 1e-15)
-				{
-					if (origin < min || origin > max)
-						return false;
-					continue;
-				}
-				double t1 = (min - origin) / direction, t2 = (max - origin) / direction;
-				if (t1 > t2)
-				{
-					double swap = t1;
-					t1 = t2;
-					t2 = swap;
-				}
-				tMin = Math.Max(tMin, t1);
-				tMax = Math.Min(tMax, t2);
-				if (tMin > tMax)
-					return false;
-			}
-			if (tMax < 0)
-				return false;
-			distance = tMin >= 0 ? tMin : 0;
-			return true;
 		}
 	}
 }

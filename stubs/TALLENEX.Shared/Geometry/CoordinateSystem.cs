@@ -14,11 +14,5 @@ namespace TALLENEX.Shared.Geometry
 		public Vector3 XAxis { get { return Axes.GetColumn(0); } }
 		public Vector3 YAxis { get { return Axes.GetColumn(1); } }
 		public Vector3 ZAxis { get { return Axes.GetColumn(2); } }
-
-		public Matrix4 ToMatrix() { return new Matrix4(Axes, Origin); }
-
-		public Vector3 ToWorld(Vector3 local) { return Axes * local + Origin; }
-
-		public Vector3 ToLocal(Vector3 world) { return Axes.Inverse() * (world - Origin); }
 	}
 }

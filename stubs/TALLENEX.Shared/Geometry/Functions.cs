@@ -1,4 +1,4 @@
-// Stand-in for the maker's TALLENEX.Shared.Geometry: free geometric functions (line intersections, closest points).
+// Stand-in for the maker's TALLENEX.Shared.Geometry: free geometric functions (closest approach of two lines).
 using System;
 
 namespace TALLENEX.Shared.Geometry
@@ -25,20 +25,6 @@ namespace TALLENEX.Shared.Geometry
 			fractionA = (b * f - c * e) / denominator;
 			fractionB = (a * f - b * c) / denominator;
 			return true;
-		}
-
-		/// <summary>Angle in radians between two directions, 0 to PI.</summary>
-		public static double AngleBetween(Vector3 a, Vector3 b) { return a.AngleTo(b); }
-
-		/// <summary>Shortest distance between the segments a0-a1 and b0-b1.</summary>
-		public static double SegmentSegmentDistance(Vector3 a0, Vector3 a1, Vector3 b0, Vector3 b1)
-		{
-			Segment3 a = new Segment3(a0, a1), b = new Segment3(b0, b1);
-			double best = Math.Min(Math.Min(a.DistanceToPoint(b0), a.DistanceToPoint(b1)), Math.Min(b.DistanceToPoint(a0), b.DistanceToPoint(a1)));
-			double s, t;
-			if (LineLineIntersectionFractions(a0, a1, b0, b1, out s, out t, 1e-12) && s >= 0 && s <= 1 && t >= 0 && t <= 1)
-				best = Math.Min(best, a.GetPoint(s).DistanceToPoint(b.GetPoint(t)));
-			return best;
 		}
 	}
 }

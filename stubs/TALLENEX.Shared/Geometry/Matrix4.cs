@@ -29,15 +29,6 @@ namespace TALLENEX.Shared.Geometry
 			return new Matrix4(new Matrix3(scale.X, 0, 0, 0, scale.Y, 0, 0, 0, scale.Z), Vector3.Zero);
 		}
 
-		public Matrix4 Inverse()
-		{
-			Matrix3 inverse = Matrix3.Inverse();
-			return new Matrix4(inverse, -(inverse * Translation));
-		}
-
-		/// <summary>Turns a direction (no translation).</summary>
-		public Vector3 TransformDirection(Vector3 direction) { return Matrix3 * direction; }
-
 		/// <summary>The 16 elements column by column, as a renderer takes them.</summary>
 		public double[] ToColumnMajorArray()
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the maker's TALLENEX.Shared.Geometry: a point with double coordinates, convertible to Vector3.
+// Stand-in for the maker's TALLENEX.Shared.Geometry: a point with double coordinates.
 using System;
 
 namespace TALLENEX.Shared.Geometry
@@ -16,8 +16,5 @@ namespace TALLENEX.Shared.Geometry
 			Y = y;
 			Z = z;
 		}
-
-		public static implicit operator Vector3(Point3d p) { return new Vector3(p.X, p.Y, p.Z); }
-		public static implicit operator Point3d(Vector3 v) { return new Point3d(v.X, v.Y, v.Z); }
 	}
 }

@@ -38,7 +38,5 @@ namespace TALLENEX.Shared.Geometry
 			pointOnRay = Position;
 			return false;
 		}
-
-		public double DistanceToPoint(Vector3 point) { return GetClosestPointOnRay(point).DistanceToPoint(point); }
 	}
 }

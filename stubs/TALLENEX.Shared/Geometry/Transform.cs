@@ -7,7 +7,5 @@ namespace TALLENEX.Shared.Geometry
 	public class Transform
 	{
 		public Matrix4 Matrix = Matrix4.Identity;
-
-		public Vector3 Apply(Vector3 point) { return Matrix * point; }
 	}
 }

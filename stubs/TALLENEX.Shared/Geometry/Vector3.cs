@@ -72,15 +72,6 @@ namespace TALLENEX.Shared.Geometry
 			return new Vector3(Y * other.Z - Z * other.Y, Z * other.X - X * other.Z, X * other.Y - Y * other.X);
 		}
 
-		/// <summary>Angle in radians between this vector and another, 0 to PI.</summary>
-		public double AngleTo(Vector3 other)
-		{
-			double lengths = Length() * other.Length();
-			if (lengths == 0)
-				return 0;
-			return Math.Atan2(Cross(other).Length(), Dot(other));
-		}
-
 		/// <summary>The shortest rotation that turns this direction onto the other.</summary>
 		public Quaternion GetRotationTo(Vector3 other)
 		{

@@ -22,7 +22,6 @@ namespace TALLENEX.Shared.Utility
 		public double Millimeters { get { return mMillimeters; } }
 		public double InMeters { get { return mMillimeters / 1000.0; } }
 		public double Inches { get { return mMillimeters / MillimetresPerInch; } }
-		public double Feet { get { return Inches / 12.0; } }
 
 		// Both ways implicit: a length mixes with plain millimetre numbers, and its arithmetic and comparisons are done on them.
 		public static implicit operator Length(double millimeters) { return new Length(millimeters); }

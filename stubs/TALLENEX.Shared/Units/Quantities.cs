@@ -50,7 +50,6 @@ namespace TALLENEX.Shared.Utility
 			mSquareMillimetres = squareMillimetres;
 		}
 
-		public double SquareMillimetres { get { return mSquareMillimetres; } }
 		public double MetersSquared { get { return mSquareMillimetres / 1e6; } }
 
 		public static implicit operator Area(double squareMillimetres) { return new Area(squareMillimetres); }
@@ -87,7 +86,6 @@ namespace TALLENEX.Shared.Utility
 			mCubicMillimetres = cubicMillimetres;
 		}
 
-		public double CubicMillimetres { get { return mCubicMillimetres; } }
 		public double MetersCubed { get { return mCubicMillimetres / 1e9; } }
 
 		public static implicit operator Volume(double cubicMillimetres) { return new Volume(cubicMillimetres); }

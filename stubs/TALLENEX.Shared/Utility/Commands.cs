@@ -23,8 +23,6 @@ namespace TALLENEX.Shared.Utility.Commands
 		/// <summary>Done commands, oldest first: the last one is undone next.</summary>
 		public IList<ICommand> UndoCommandList { get { return mUndoCommands.AsReadOnly(); } }
 
-		public IList<ICommand> RedoCommandList { get { return mRedoCommands.AsReadOnly(); } }
-
 		public bool CanUndo { get { return mUndoCommands.Count > 0; } }
 		public bool CanRedo { get { return mRedoCommands.Count > 0; } }
 

@@ -1,6 +1,5 @@
 // Stand-in for the maker's TALLENEX.Shared.Controls: ACUltraGrid, the Infragistics grid with units, column formatting, header localisation and batch editing.
 using System;
-using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
@@ -28,7 +27,7 @@ namespace TALLENEX.Shared.Controls
 		public UltraGridColumn Column { get; }
 	}
 
-	public class ACUltraGrid : UltraGrid
+	public class ACUltraGrid : UltraGrid, IUnitsProvider
 	{
 		private static readonly string[] MassSymbols = { "kg", "t", "lb", "sh tn", "LT" };
 		private static readonly string[] AreaSymbols = { "mm²", "m²", "in²", "ft²" };
@@ -55,6 +54,7 @@ namespace TALLENEX.Shared.Controls
 		public UnitsOfArea UnitsOfArea { get; set; }
 		public UnitsOfMass UnitsOfMass { get; set; }
 		public UnitsOfVolume UnitsOfVolume { get; set; }
+		public UnitsOfNthPower UnitsOfNthPower { get; set; }
 		public int ImperialPrecision { get; set; } = 16;
 		public InchDisplayStyle InchesDisplayStyle { get; set; }
 
@@ -113,8 +113,7 @@ namespace TALLENEX.Shared.Controls
 		public void AssignGridColumnSorters()
 		{
 			foreach (UltraGridColumn column in Columns())
-				if (typeof(IComparable).IsAssignableFrom(column.DataType))
-					column.SortComparer = Comparer.Default;
+				column.SortComparer = new GridColumnSorter();
 		}
 
 		/// <summary>Asks for a column and a value and writes the value into that column of the selected rows (all rows when none is selected).</summary>

@@ -86,6 +86,7 @@ namespace Infragistics.Win
 		public Color ForeColor { get; set; }
 		public Color ForeColorDisabled { get; set; }
 		public Color BorderColor { get; set; }
+		public Color BorderColor2 { get; set; }
 		public GradientStyle BackGradientStyle { get; set; }
 		public GradientAlignment BackGradientAlignment { get; set; }
 		/// <summary>An Image, or the index/key of an image in the owner's image list.</summary>

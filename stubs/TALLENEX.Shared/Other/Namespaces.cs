@@ -9,7 +9,6 @@ namespace TALLENEX.Applications.Cam.Machines { internal static class NamespaceMa
 namespace TALLENEX.Applications.Cam.StruCad { internal static class NamespaceMarker { } }
 namespace TALLENEX.Applications.Cam.Tests { internal static class NamespaceMarker { } }
 namespace TALLENEX.Applications.Cam.TransRapid { internal static class NamespaceMarker { } }
-namespace TALLENEX.Applications.DrawingViewer.Controls { internal static class NamespaceMarker { } }
 namespace TALLENEX.Applications.DrawingViewer.Schedule.Primavera.XER { internal static class NamespaceMarker { } }
 namespace TALLENEX.Applications.DrawingViewer.Schedule.Primavera.XML { internal static class NamespaceMarker { } }
 namespace TALLENEX.CAD { internal static class NamespaceMarker { } }

@@ -51,7 +51,8 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>The editor that holds this button.</summary>
 		internal UltraTextEditor Owner { get; set; }
 
-		internal abstract string Caption { get; }
+		/// <summary>Draws the button's mark on a 12 by 12 image when its appearance has no image.</summary>
+		internal abstract void DrawGlyph(Graphics graphics);
 
 		internal abstract void PerformClick();
 
@@ -60,10 +61,13 @@ namespace Infragistics.Win.UltraWinEditors
 			var button = new Button { Dock = DockStyle.Right, Width = 20, Cursor = Cursors.Default, FlatStyle = FlatStyle.Flat, TabStop = false };
 			button.FlatAppearance.BorderSize = ButtonStyle == UIElementButtonStyle.Borderless ? 0 : 1;
 			Image image = Appearance.GetImage(null);
-			if (image != null)
-				button.Image = image;
-			else
-				button.Text = Caption;
+			if (image == null)
+			{
+				image = new Bitmap(12, 12);
+				using (Graphics graphics = Graphics.FromImage(image))
+					DrawGlyph(graphics);
+			}
+			button.Image = image;
 			button.Click += (sender, e) => PerformClick();
 			return button;
 		}
@@ -82,7 +86,11 @@ namespace Infragistics.Win.UltraWinEditors
 
 		public event EditorButtonEventHandler Click;
 
-		internal override string Caption => "...";
+		internal override void DrawGlyph(Graphics graphics)
+		{
+			for (int x = 1; x < 12; x += 4)
+				graphics.FillRectangle(Brushes.Black, x, 8, 2, 2);
+		}
 
 		internal override void PerformClick()
 		{
@@ -99,7 +107,10 @@ namespace Infragistics.Win.UltraWinEditors
 
 		public Control Control { get; set; }
 
-		internal override string Caption => "\u25BE";
+		internal override void DrawGlyph(Graphics graphics)
+		{
+			graphics.FillPolygon(Brushes.Black, new[] { new Point(2, 4), new Point(10, 4), new Point(6, 8) });
+		}
 
 		internal override void PerformClick()
 		{

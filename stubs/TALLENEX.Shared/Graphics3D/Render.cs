@@ -208,7 +208,7 @@ namespace TALLENEX.Shared.Graphics3D
 				if (box == null || !box.IsDefined)
 					return;
 				sColor = color;
-				Vector3[] c = box.GetCorners();
+				Vector3[] c = SceneMath.Corners(box);
 				for (int i = 0; i < 4; i++)
 				{
 					DrawLine3d(c[i], c[(i + 1) % 4]);
@@ -245,7 +245,7 @@ namespace TALLENEX.Shared.Graphics3D
 			public static void Draw3DRotationArrow(Vector3 position, Quaternion rotation, double radius, double angle, double rodRadius, double rodLength, double coneRadius, Color color)
 			{
 				sColor = color;
-				Vector3 x = rotation * Vector3.XAxis, y = rotation * Vector3.YAxis;
+				Vector3 x = SceneMath.Rotate(rotation, Vector3.XAxis), y = SceneMath.Rotate(rotation, Vector3.YAxis);
 				const int steps = 24;
 				for (int i = 0; i < steps; i++)
 				{
@@ -258,9 +258,9 @@ namespace TALLENEX.Shared.Graphics3D
 			public static void DrawCoordinateSystem(CoordinateSystem coordinateSystem)
 			{
 				double length = Camera == null ? 1 : Camera.GetScalePerPixel(Transform(coordinateSystem.Origin)) * 60;
-				DrawLine3d(coordinateSystem.Origin, coordinateSystem.Origin + coordinateSystem.XAxis.GetNormalizedCopy() * length, Color.Red);
-				DrawLine3d(coordinateSystem.Origin, coordinateSystem.Origin + coordinateSystem.YAxis.GetNormalizedCopy() * length, Color.Green);
-				DrawLine3d(coordinateSystem.Origin, coordinateSystem.Origin + coordinateSystem.ZAxis.GetNormalizedCopy() * length, Color.Blue);
+				Color[] colors = { Color.Red, Color.Green, Color.Blue };
+				for (int axis = 0; axis < 3; axis++)
+					DrawLine3d(coordinateSystem.Origin, coordinateSystem.Origin + coordinateSystem.Axes.GetColumn(axis).GetNormalizedCopy() * length, colors[axis]);
 			}
 
 			public static void DrawTextWithBox(Vector3 position, string text, FontManager.HorizontalAlignment horizontal, FontManager.VerticalAlignment vertical, Color textColor, Color boxColor, Color borderColor, bool screen)
@@ -309,7 +309,7 @@ namespace TALLENEX.Shared.Graphics3D
 				foreach (Plane plane in sClipPlanes)
 					if (plane.DistanceToPoint(point) < 0)
 						return true;
-				return sSectionBox != null && sSectionBox.Contains(point) == sSectionInverted;
+				return sSectionBox != null && SceneMath.Contains(sSectionBox, point) == sSectionInverted;
 			}
 
 			/// <summary>The parts of a segment left by the clip planes and the section box.</summary>
@@ -336,7 +336,8 @@ namespace TALLENEX.Shared.Graphics3D
 				double s0 = 0, s1 = 1;
 				for (int axis = 0; axis < 3 && s0 <= s1; axis++)
 				{
-					double d = b[axis] - a[axis], min = sSectionBox.MinPoint[axis] - a[axis], max = sSectionBox.MaxPoint[axis] - a[axis];
+					double start = SceneMath.Coordinate(a, axis), d = SceneMath.Coordinate(b, axis) - start;
+					double min = SceneMath.Coordinate(sSectionBox.MinPoint, axis) - start, max = SceneMath.Coordinate(sSectionBox.MaxPoint, axis) - start;
 					if (Math.Abs(d) < 1e-12)
 					{
 						if (min > 0 || max < 0)

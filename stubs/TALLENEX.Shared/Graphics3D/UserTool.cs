@@ -74,7 +74,7 @@ namespace TALLENEX.Shared.Graphics3D
 			double distance;
 			if (!plane.GetIntersection(mControl.Camera.GetCameraRay(mousePosition), out hit, out distance))
 				return 0;
-			Vector3 from = plane.ProjectPoint(pickPosition) - centre, to = hit - centre;
+			Vector3 from = pickPosition - plane.Normal * plane.DistanceToPoint(pickPosition) - centre, to = hit - centre;
 			return Math.Atan2((from * to) % plane.Normal, from % to);
 		}
 

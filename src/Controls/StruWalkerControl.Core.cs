@@ -319,10 +319,21 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public bool DisplayCentreOfGravity { get { return mDisplayCentreOfGravity; } set { mDisplayCentreOfGravity = value; InvalidateView(); } }
 		public bool DisplayGroundPlane { get { return mDisplayGroundPlane; } set { mDisplayGroundPlane = value; InvalidateView(); } }
 		public bool DisplayPlanes { get { return mDisplayPlanes; } set { mDisplayPlanes = value; InvalidateView(); } }
-		/// <summary>Kept for the options and ribbon; the wireframe view draws no shadows, reflections or terrain.</summary>
+		/// <summary>Kept for the options and ribbon; the wireframe view draws no shadows or reflections.</summary>
 		public bool DisplayShadows { get; set; }
 		public bool DisplayReflections { get; set; }
-		public bool DisplayTerrain { get; set; }
+
+		public bool DisplayTerrain
+		{
+			get { return mStruWalkerDocument.DisplayTerrain; }
+			set
+			{
+				mStruWalkerDocument.DisplayTerrain = value;
+				if (value && !mStruWalkerDocument.TerrainBox.IsDefined)
+					mStruWalkerDocument.RegenerateTerrain();
+				InvalidateView();
+			}
+		}
 		private bool mDisplayGrid, mDisplayAxes, mDisplayClashes, mDisplayClashResultLabels, mClashResultsAlwaysOnTop;
 		private bool mDisplayCentreOfGravity, mDisplayGroundPlane, mDisplayPlanes;
 
@@ -1092,8 +1103,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
 		/// <summary>
 		/// Draws the scene background, the visible entities of the visible models (the edges of
-		/// their boxes), then the annotations, clashes, centres of gravity and axes, inside the
-		/// document's clip planes and sectioning box.
+		/// their boxes), then the annotations, clashes, centres of gravity, ground, terrain and
+		/// axes, inside the document's clip planes and sectioning box.
 		/// </summary>
 		private View3DControl.DrawResult DrawCallback(View3DControl view)
 		{
@@ -1132,6 +1143,14 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				}
 			}
 
+			if (DisplayGroundPlane)
+			{
+				Box ground = mStruWalkerDocument.GetFootprint(GroundPlane.Elevation);
+				if (ground.IsDefined)
+					Render.Impl.DrawBoxOutline(ground, GroundPlaneColor);
+			}
+			if (DisplayTerrain && mStruWalkerDocument.TerrainBox.IsDefined)
+				Render.Impl.DrawBoxOutline(mStruWalkerDocument.TerrainBox, Color.SaddleBrown);
 			if (DisplayAxes)
 				Render.Impl.DrawCoordinateSystem(new CoordinateSystem());
 			return View3DControl.DrawResult.Completed;

@@ -54,6 +54,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			SectioningBox = new Box();
 			HighlightColor = Color.Yellow;
 			GroundPlane = new GroundPlane();
+			TerrainBox = new Box();
 		}
 
 		/// <summary>
@@ -134,6 +135,38 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public UnitsOfMass UnitsOfMass { get; set; }
 		public Color HighlightColor { get; set; }
 		[field: NonSerialized] public GroundPlane GroundPlane { get; private set; }
+
+		public bool DisplayTerrain { get; set; }
+		public double TerrainElevation { get; private set; }
+
+		/// <summary>The flat area the terrain covers, or an undefined box before it is generated.</summary>
+		[field: NonSerialized] public Box TerrainBox { get; private set; }
+
+		public void SetTerrainElevation(double elevation)
+		{
+			TerrainElevation = elevation;
+			RegenerateTerrain();
+		}
+
+		/// <summary>Spreads the terrain round the models' footprint at the terrain elevation.</summary>
+		public void RegenerateTerrain()
+		{
+			TerrainBox = GetFootprint(TerrainElevation);
+		}
+
+		/// <summary>
+		/// The models' plan area, widened by half its larger side all round, as a flat box at the
+		/// given height (undefined when there are no models).
+		/// </summary>
+		public Box GetFootprint(double elevation)
+		{
+			Box box = BoundingBox;
+			if (!box.IsDefined)
+				return box;
+			double margin = Math.Max(box.Size.X, box.Size.Y) / 2;
+			return new Box(new Vector3(box.MinPoint.X - margin, box.MinPoint.Y - margin, elevation),
+				new Vector3(box.MaxPoint.X + margin, box.MaxPoint.Y + margin, elevation));
+		}
 
 		/// <summary>
 		/// The brightness (0 to 1) of the scene background, so overlays can pick a readable colour.

@@ -47,7 +47,10 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 				new XAttribute("UnitsOfMass", document.UnitsOfMass),
 				new XAttribute("HighlightColor", document.HighlightColor.ToArgb()),
 				new XAttribute("SectioningInverted", document.SectioningInverted),
-				new XAttribute("HideMeasurements", document.HideMeasurements));
+				new XAttribute("HideMeasurements", document.HideMeasurements),
+				new XAttribute("GroundElevation", document.GroundPlane.Elevation),
+				new XAttribute("DisplayTerrain", document.DisplayTerrain),
+				new XAttribute("TerrainElevation", document.TerrainElevation));
 			if (document.LastLoadedGridLayout != null)
 				root.Add(new XAttribute("LastLoadedGridLayout", document.LastLoadedGridLayout));
 
@@ -75,6 +78,14 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			root.Add(new XElement("MarkUps", document.MarkUps.Select(WriteMarkUp)));
 			root.Add(new XElement("Annotations", document.Annotations.Select(WriteAnnotation)));
 			root.Add(WriteBinary("ClipPlanes", writer => BinaryParts.WriteObject(writer, document.ClipPlanes.ToArray())));
+			if (document.Logo != null && document.Logo.Image != null)
+			{
+				root.Add(WriteBinary("Logo", writer =>
+				{
+					writer.Write(document.Logo.Filename ?? string.Empty);
+					BinaryParts.WriteImage(writer, document.Logo.Image);
+				}));
+			}
 			if (additionalData != null && additionalData.Camera != null)
 				root.Add(WriteBinary("Camera", writer => BinaryParts.WriteObject(writer, additionalData.Camera.CameraSetup)));
 
@@ -277,6 +288,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			document.SectioningInverted = (bool)root.Attribute("SectioningInverted");
 			document.HideMeasurements = (bool)root.Attribute("HideMeasurements");
 			document.LastLoadedGridLayout = (string)root.Attribute("LastLoadedGridLayout");
+			document.GroundPlane.Elevation = (double)root.Attribute("GroundElevation");
+			document.DisplayTerrain = (bool)root.Attribute("DisplayTerrain");
 			document.DocumentPath = fileName;
 
 			foreach (XElement modelElement in root.Elements("Model"))
@@ -336,6 +349,10 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 				});
 			}
 			ReadBinary(root.Element("ClipPlanes"), reader => document.ClipPlanes.AddRange((ClipPlane[])BinaryParts.ReadObject(reader)));
+
+			if (root.Element("Logo") != null)
+				ReadBinary(root.Element("Logo"), reader => document.Logo = new Texture(reader.ReadString(), BinaryParts.ReadImage(reader)));
+			document.SetTerrainElevation((double)root.Attribute("TerrainElevation"));
 
 			CameraSetup? setup = null;
 			if (root.Element("Camera") != null)

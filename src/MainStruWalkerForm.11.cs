@@ -22,7 +22,6 @@ using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.DatabaseAccess;
 using TALLENEX.Shared.Geometry;
-using TALLENEX.Shared.StruCad.DialogBoxes;
 using TALLENEX.Shared.ModelObjects;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Controls.Forms;

@@ -1,8 +1,6 @@
 using TALLENEX.Applications.StruWalker.Presenters;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Controls.Forms;
-using TALLENEX.Shared.Imports.IFC2x3;
-using TALLENEX.Shared.Imports.IFC4;
 using TALLENEX.Shared.Utility;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -20,7 +20,6 @@ using TALLENEX.Applications.StruWalker.Core.Model;
 using TALLENEX.Applications.StruWalker.Core.BIMConnect;
 using TALLENEX.Applications.StruWalker.Controls.BIMConnect.Data;
 using TALLENEX.Applications.StruWalker.Core.IFC;
-using TALLENEX.Shared.Utility.Logging;
 using TALLENEX.Applications.StruWalker.Core.Geometry;
 using TALLENEX.Applications.StruWalker.Diagnostics;
 using TALLENEX.Shared.StruCad;

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinDock;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Controls.Forms;
-using TALLENEX.Shared.Controls.Printing;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Graphics3D.Material;

@@ -8,10 +8,6 @@ namespace TALLENEX.Applications.StruWalker
     using System.Timers;
     using System.Windows.Forms;
     using TALLENEX.Applications.Cam;
-    using TALLENEX.Applications.Cam.Controls.StruCadModelData;
-    using TALLENEX.Applications.Cam.TransRapid;
-    using TALLENEX.Applications.DrawingViewer.Schedule.Primavera.XER;
-    using TALLENEX.Applications.DrawingViewer.Schedule.Primavera.XML;
     using TALLENEX.Applications.StruWalker.Controls;
     using TALLENEX.Applications.StruWalker.Controls.Welding;
     using TALLENEX.Applications.StruWalker.Forms;

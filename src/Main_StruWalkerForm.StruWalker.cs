@@ -8,15 +8,11 @@ using System.Xml.Serialization;
 
 using TALLENEX.Shared.Controls.Forms;
 using TALLENEX.Shared.Geometry;
-using TALLENEX.Shared.Geometry.Extensions;
 using TALLENEX.Shared.Graphics;
 using TALLENEX.Shared.ModelObjects;
 using TALLENEX.Shared.ModelObjects.Section;
 using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.Utility.Extensions;
-using TALLENEX.Shared.Controls.ComparisonForm;
-using TALLENEX.Shared.Drawing;
-using TALLENEX.Shared.Geometry.Speedy3D;
 using TALLENEX.Shared.Graphics.Speedy3D;
 using TALLENEX.Shared.Imports;
 
@@ -32,18 +28,13 @@ using static TALLENEX.Applications.StruWalker.Controls.Input.InputConfiguration;
 using TALLENEX.Applications.StruWalker.Controls.Barchart;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 
-using TALLENEX.Shared.ModelObjects.Section.Profiled.Provider;
 using TALLENEX.Shared.Utility.Documentation;
-using TALLENEX.Shared.Utility.Documentation.Controls.Selection;
-using TALLENEX.Shared.Utility.Extensions.Colours;
 
 using TALLENEX.Applications.StruWalker.Forms;
 using Infragistics.Win.UltraWinMaskedEdit;
 using TALLENEX.Applications.StruWalker.Interop;
-using TALLENEX.Shared.Utility.String;
 using System.Windows.Forms;
 using TALLENEX.Applications.StruWalker.Controls.Cell_Beam;
-using TALLENEX.Shared.ModelObjects.BrivoRix;
 using TALLENEX.Applications.StruWalker.Controls.LicenseChecker;
 
 namespace TALLENEX.Applications.StruWalker

@@ -11,7 +11,6 @@ using Infragistics.Win.UltraWinDataSource;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Applications.StruWalker.Controls.Properties;
-using TALLENEX.Shared.InfragisticsLanguage;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Applications.DrawingViewer;
 using TALLENEX.Shared.Graphics3D;

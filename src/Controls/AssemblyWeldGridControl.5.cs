@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Infragistics.Win;
-using Infragistics.Win.HighlightFilters;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
@@ -17,12 +16,10 @@ using Infragistics.Win.UltraWinGanttView;
 using Infragistics.Shared.Serialization;
 
 using TALLENEX.Shared.Controls;
-using TALLENEX.Shared.Controls.Fabrication;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.ModelObjects;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Utility;
-using TALLENEX.Shared.Geometry.NonSolid3D;
 using TALLENEX.Applications.Cam;
 using TALLENEX.Applications.DrawingViewer;
 using TALLENEX.Applications.StruWalker.Interop;
@@ -42,12 +39,8 @@ using TALLENEX.Applications.StruWalker.MS_Auto_Conn.Tasks_Manager;
 using TALLENEX.Applications.StruWalker.Properties;
 using TALLENEX.Applications.StruWalker.Tasks.Tasks.Utilities.StruWalker;
 using TALLENEX.Applications.StruWalker.Tasks.Utils;
-using TALLENEX.Shared.Utility.Cam;
-using TALLENEX.Shared.Controls.Events_Params;
 using Ionic.Zip;
-using OfflineProgrammingInterop.Logic;
 using TALLENEX.Shared.DatabaseAccess;
-using StruWalker.ASTA_GUI.Supports;
 using static TALLENEX.Shared.Utility.Common;
 
 

@@ -9,7 +9,6 @@ using Infragistics.Win.UltraWinListView;
 using System.Data;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Controls;
-using StruCad;
 using TALLENEX.Applications.StruWalker.Controls.UserTools;
 using BIMConnect;
 using TALLENEX.Shared.Utility;

@@ -11,7 +11,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
 
 using TALLENEX.Shared.Controls;
-using TALLENEX.Shared.CopyProperty;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Imports;
 using TALLENEX.Shared.StruCad;

@@ -13,7 +13,6 @@ using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.ModelObjects;
 using TALLENEX.Applications.StruWalker.Controls.Configuration;
 using TALLENEX.Shared.Imports;
-using TALLENEX.Applications.Cam.StruCad;
 
 using Infragistics.Win;
 using Infragistics.Win.Layout;

@@ -20,11 +20,9 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using TALLENEX.Shared.Imports;
-using DSTV;
 using TALLENEX.Shared.Graphics3D.Buttons;
 using TALLENEX.Applications.DrawingViewer;
 using Infragistics.Win.Misc;
-using TALLENEX.Applications.Cam.Tests;
 using Infragistics.Win.UltraWinListView;
 
 namespace TALLENEX.Applications.StruWalker.Controls

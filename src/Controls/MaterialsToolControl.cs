@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using Ionic.Zip;
 using TALLENEX.Shared.Controls;
-using TALLENEX.Shared.Database;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Graphics3D.Render;

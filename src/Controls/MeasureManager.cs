@@ -1,13 +1,9 @@
-using TALLENEX.StruCad;
-using TALLENEX.Geometry;
 using TALLENEX.Applications.StruWalker.Controls.MeasureOld;
 using System.Windows.Forms;
 using TALLENEX.Applications.StruWalker.Controls.Properties;
-using TALLENEX.Utility;
 using TALLENEX.Graphics;
 using TALLENEX.Graphics.Controls;
 using TALLENEX.Graphics.Properties;
-using TALLENEX.Shared.BaseClasses;
 
 namespace TALLENEX.Applications.StruWalker.Controls
 {

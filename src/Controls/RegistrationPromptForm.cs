@@ -1,6 +1,5 @@
 using System;
 using Infragistics.Win;
-using TALLENEX.Shared.StruCad.Constants;
 using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.StruCad;
 using System.Diagnostics;

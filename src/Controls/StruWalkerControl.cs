@@ -24,7 +24,6 @@ using Infragistics.Shared;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinSchedule;
 
-using DSTV;
 
 using TALLENEX.Applications.StruWalker.Controls.MarkUps;
 using TALLENEX.Applications.StruWalker.Controls.Clash;

@@ -5,12 +5,10 @@ using System.Windows.Forms;
 
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using TALLENEX.Shared.Controls.Forms;
-using TALLENEX.Shared.Controls.Forms.GUI.Tools;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Geometry.SolidModel;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.StruCad;
-using TALLENEX.Shared.StruCad.Style;
 
 namespace TALLENEX.Applications.StruWalker.Controls
 {

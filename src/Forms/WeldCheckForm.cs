@@ -19,10 +19,7 @@ using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Utility;
-using TALLENEX.Shared.Utility.IO;
 
-using TALLENEX.Shared.StruCad.Plugins;
-using TALLENEX.Shared.StruCad.ViewPortHandling;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;

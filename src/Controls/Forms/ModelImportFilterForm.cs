@@ -1,6 +1,5 @@
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
-using TALLENEX.DrawingViewer.Controls;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Controls.Forms;
 using TALLENEX.Shared.StruCad;

@@ -7,10 +7,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
     using TALLENEX.Applications.StruWalker.Interop;
 
     using TALLENEX.Shared.Controls;
-    using TALLENEX.Shared.Controls.Classes;
     using TALLENEX.Shared.Controls.Forms;
 
-    using TALLENEX.Shared.Geometry.Interactive;
 
     using TALLENEX.Shared.ModelObjects;
 
@@ -25,7 +23,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
     using Infragistics.Win.UltraWinGrid;
     using TALLENEX.Shared.Utility.Graphics3D;
     using Infragistics.Win.UltraWinDataSource;
-    using TALLENEX.Shared.Utility.Graphics3D.Interactions;
 
     #region Public Class
 

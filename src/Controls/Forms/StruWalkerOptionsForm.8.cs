@@ -4,8 +4,6 @@ using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Applications.Cam;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Shared.Geometry;
-using TALLENEX.Shared.MachineSettings;
-using TALLENEX.Shared.UI;
 using TALLENEX.Shared.Utility;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinMaskedEdit;

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using TALLENEX.Shared.Controls.Forms.GUI.Tools;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Geometry.SolidModel;

@@ -4,7 +4,6 @@ using System.Drawing;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Geometry.SolidModel;
-using TALLENEX.Shared.Controls.Forms.GUI.Tools;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Controls.Forms;
 

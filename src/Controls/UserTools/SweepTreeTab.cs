@@ -1,7 +1,5 @@
 using TALLENEX.Applications.StruWalker.Controls.UserTools;
 using TALLENEX.Applications.StruWalker.Properties;
-using TALLENEX.Geometry;
-using TALLENEX.StruCad;
 using Infragistics.Win.UltraWinTree;
 using System.Windows.Forms;
 

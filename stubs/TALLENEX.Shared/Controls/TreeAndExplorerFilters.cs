@@ -1,4 +1,4 @@
-// Stand-in for the maker's UI filters on Infragistics controls: BorderSidesCreationFilter and UltraTreeDropHightLightDrawFilter.
+// Stand-in for the maker's TALLENEX.Shared.StruCad and TALLENEX.Shared.Controls: BorderSidesCreationFilter and UltraTreeDropHightLightDrawFilter.
 using System;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;

@@ -1,6 +1,6 @@
-// Stand-in for the maker's StruCad constants: status-bar keys, theme colours, folder and file names.
-// It sits in the root namespace TALLENEX because callers reach it both through TALLENEX.Shared.StruCad
-// (which also holds a namespace named Constants) and from files that import neither.
+// Stand-in for the maker's TALLENEX.Shared.StruCad constants: status-bar keys, theme colours, folder and file names.
+// It sits in the root namespace TALLENEX, which every caller's namespace lies in: a class Constants in TALLENEX.Shared.StruCad
+// would clash with the namespace TALLENEX.Shared.StruCad.Constants that src/ also imports.
 using System.Drawing;
 
 namespace TALLENEX

@@ -68,7 +68,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// A tool. The manager's Tools hold one root tool per key; toolbars, ribbon groups and menus hold instances
 	/// whose shared state (SharedProps, Checked, values, items, events) is that of the root with the same key.
 	/// </summary>
-	public abstract class ToolBase
+	public abstract class ToolBase : Infragistics.Shared.KeyedSubObjectBase
 	{
 		SharedProps sharedProps;
 		object tag;
@@ -80,14 +80,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		ToolDropdownEventHandler afterToolDropdown;
 		ToolDropdownEventHandler afterToolCloseup;
 
-		protected ToolBase(string key)
+		protected ToolBase(string key) : base(key)
 		{
-			Key = key;
 			sharedProps = new SharedProps { Tool = this };
 			InstanceProps = new InstanceProps { Tool = this };
 		}
 
-		public string Key { get; }
 		/// <summary>Kept for the designer's resource code.</summary>
 		public string ForceApplyResources { get; set; }
 		public SharedProps SharedPropsInternal { get { return sharedProps; } }

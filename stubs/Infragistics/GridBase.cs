@@ -48,10 +48,17 @@ namespace Infragistics.Win.UltraWinGrid
 			View.CellPainting += View_CellPainting;
 			View.CellContentClick += View_CellContentClick;
 			View.DataError += (s, e) => e.ThrowException = false;
+			View.CellMouseEnter += View_CellMouseEnter;
+			View.CellMouseLeave += View_CellMouseLeave;
+			ActiveRowScrollRegion = new RowScrollRegion(this);
 			Controls.Add(View);
 		}
 
 		public UltraGridLayout DisplayLayout { get; }
+		public IUIElementCreationFilter CreationFilter { get; set; }
+		public Infragistics.Win.UltraWinCalcManager.UltraCalcManager CalcManager { get; set; }
+		public GridKeyActionMappings KeyActionMappings { get; } = new GridKeyActionMappings();
+		public RowScrollRegion ActiveRowScrollRegion { get; }
 		public Selected Selected { get; }
 		public RowsCollection Rows => DisplayLayout.Rows;
 		public string DataMember { get => mDataMember; set { mDataMember = value ?? ""; Rebind(); } }
@@ -96,6 +103,9 @@ namespace Infragistics.Win.UltraWinGrid
 		public event RowEventHandler AfterRowExpanded;
 		public event RowEventHandler AfterRowCollapsed;
 		public event RowEventHandler AfterRowUpdate;
+		public event UIElementEventHandler MouseEnterElement;
+		public event UIElementEventHandler MouseLeaveElement;
+		public event AfterHeaderCheckStateChangedEventHandler AfterHeaderCheckStateChanged;
 
 		internal bool ShowsRowsAsUltraGrid => true;
 
@@ -350,6 +360,75 @@ namespace Infragistics.Win.UltraWinGrid
 			finally { mSyncing = false; }
 		}
 
+		internal void ScrollRowIntoView(UltraGridRow row)
+		{
+			for (UltraGridRow parent = row.ParentRow; parent != null; parent = parent.ParentRow) if (!parent.Expanded) parent.Expanded = true;
+			int index = mShown.IndexOf(row);
+			if (index < 0 || index >= View.RowCount) return;
+			if (index < View.FirstDisplayedScrollingRowIndex || index >= View.FirstDisplayedScrollingRowIndex + View.DisplayedRowCount(false))
+				View.FirstDisplayedScrollingRowIndex = index;
+		}
+
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			UltraGridState state = View.IsCurrentCellInEditMode ? UltraGridState.InEdit : 0;
+			foreach (GridKeyActionMapping mapping in KeyActionMappings)
+				if (mapping.Matches(keyData, state) && PerformAction(mapping.ActionCode)) return true;
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
+		/// <summary>The main element: an element per displayed row, each with an element per cell.</summary>
+		internal UIElement BuildElements()
+		{
+			UIElement root = new UIElement(null, this, ClientRectangle) { Control = this };
+			int first = Math.Max(0, View.FirstDisplayedScrollingRowIndex);
+			for (int i = first; i < Math.Min(View.RowCount, first + View.DisplayedRowCount(true)); i++)
+			{
+				RowUIElement rowElement = new RowUIElement(root, mShown[i], View.GetRowDisplayRectangle(i, true));
+				root.ChildElements.Add(rowElement);
+				for (int c = 0; c < View.ColumnCount; c++)
+				{
+					UltraGridCell cell = CellAt(i, c);
+					if (cell != null) rowElement.ChildElements.Add(new CellUIElement(rowElement, cell, View.GetCellDisplayRectangle(c, i, true)));
+				}
+			}
+			return root;
+		}
+
+		private UIElement mEntered;
+
+		private void View_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+		{
+			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
+			if (cell == null) return;
+			RowUIElement rowElement = new RowUIElement(null, cell.Row, View.GetRowDisplayRectangle(e.RowIndex, true)) { Control = this };
+			mEntered = new CellUIElement(rowElement, cell, View.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true));
+			MouseEnterElement?.Invoke(this, new UIElementEventArgs(mEntered));
+		}
+
+		private void View_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
+		{
+			if (mEntered == null) return;
+			UIElement left = mEntered;
+			mEntered = null;
+			MouseLeaveElement?.Invoke(this, new UIElementEventArgs(left));
+		}
+
+		/// <summary>A column header's element after the creation filter had its say (for example buttons it adds).</summary>
+		private HeaderUIElement HeaderElement(int columnIndex)
+		{
+			if (CreationFilter == null || !(View.Columns[columnIndex].Tag is UltraGridColumn column)) return null;
+			HeaderUIElement header = new HeaderUIElement(null, column.Header, View.GetCellDisplayRectangle(columnIndex, -1, true)) { Control = this };
+			if (!CreationFilter.BeforeCreateChildElements(header)) CreationFilter.AfterCreateChildElements(header);
+			return header;
+		}
+
+		private static string HeaderCheckText(UltraGridColumn column, IEnumerable<UltraGridRow> rows)
+		{
+			if (column.Header.CheckBoxVisibility != HeaderCheckBoxVisibility.Always || !column.IsCheckBox) return "";
+			return rows.All(r => r.Cells[column].Value is bool b && b) ? "[x] " : "[ ] ";
+		}
+
 		private void View_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
 		{
 			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
@@ -359,6 +438,27 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
+			if (e.RowIndex == -1 && e.ColumnIndex >= 0)
+			{
+				HeaderUIElement header = HeaderElement(e.ColumnIndex);
+				UltraGridColumn column = View.Columns[e.ColumnIndex].Tag as UltraGridColumn;
+				string check = column == null ? "" : HeaderCheckText(column, Rows);
+				if (header == null && check.Length == 0) return;
+				e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+				int left = e.CellBounds.X + 2;
+				if (header != null)
+					foreach (UIElement child in header.ChildElements)
+						if (child is ButtonUIElement button)
+						{
+							ButtonRenderer.DrawButton(e.Graphics, button.Rect, button.Text, View.Font, false, System.Windows.Forms.VisualStyles.PushButtonState.Normal);
+							left = Math.Max(left, button.Rect.Right + 2);
+						}
+				TextRenderer.DrawText(e.Graphics, check + View.Columns[e.ColumnIndex].HeaderText, View.ColumnHeadersDefaultCellStyle.Font ?? View.Font,
+					new Rectangle(left, e.CellBounds.Y, e.CellBounds.Right - left, e.CellBounds.Height), View.ColumnHeadersDefaultCellStyle.ForeColor,
+					TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+				e.Handled = true;
+				return;
+			}
 			if (e.ColumnIndex != -1 || e.RowIndex < 0) return;
 			UltraGridRow row = RowAt(e.RowIndex);
 			if (row == null) return;
@@ -435,6 +535,27 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private void View_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
+			UltraGridColumn clicked = View.Columns[e.ColumnIndex].Tag as UltraGridColumn;
+			Rectangle cellRect = View.GetCellDisplayRectangle(e.ColumnIndex, -1, true);
+			Point point = new Point(cellRect.X + e.X, cellRect.Y + e.Y);
+			if (e.Button == MouseButtons.Left && HeaderElement(e.ColumnIndex)?.ElementFromPoint(point) is ButtonUIElement button)
+			{
+				button.PerformClick();
+				return;
+			}
+			if (e.Button == MouseButtons.Right && clicked != null && this is UltraGrid grid && clicked.FilteringAllowed)
+			{
+				Infragistics.Win.SupportDialogs.FilterUIProvider.FilterMenu.Show(grid, clicked, point);
+				return;
+			}
+			if (e.Button == MouseButtons.Left && clicked != null && HeaderCheckText(clicked, Rows).Length > 0 && e.X < 24)
+			{
+				bool value = HeaderCheckText(clicked, Rows).StartsWith("[ ]");
+				foreach (UltraGridRow row in Rows) if (row.Cells[clicked].CanEdit || clicked.CellActivation == Activation.AllowEdit) row.Cells[clicked].Value = value;
+				View.Invalidate();
+				AfterHeaderCheckStateChanged?.Invoke(this, new AfterHeaderCheckStateChangedEventArgs(clicked));
+				return;
+			}
 			HeaderClickAction action = DisplayLayout.Override.HeaderClickAction;
 			if (action != HeaderClickAction.SortSingle && action != HeaderClickAction.SortMulti || e.Button != MouseButtons.Left) return;
 			UltraGridColumn column = View.Columns[e.ColumnIndex].Tag as UltraGridColumn;
@@ -491,13 +612,17 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Applies a new filter to a column filter, raising the filter events around it.</summary>
 		internal bool ChangeRowFilter(ColumnFilter filter, IEnumerable<FilterCondition> conditions)
 		{
-			ColumnFilter proposed = new ColumnFilter(filter.Column);
+			ColumnFilter proposed = new ColumnFilter(filter.Column) { Suspended = true, LogicalOperator = filter.LogicalOperator };
 			foreach (FilterCondition condition in conditions) proposed.FilterConditions.Add(condition);
 			BeforeRowFilterChangedEventArgs before = new BeforeRowFilterChangedEventArgs(proposed);
 			BeforeRowFilterChanged?.Invoke(this, before);
 			if (before.Cancel) return false;
+			filter.Suspended = true;
 			filter.ClearFilterConditions();
 			foreach (FilterCondition condition in proposed.FilterConditions) filter.FilterConditions.Add(condition);
+			filter.LogicalOperator = proposed.LogicalOperator;
+			filter.Suspended = false;
+			filter.Changed();
 			AfterRowFilterChanged?.Invoke(this, new AfterRowFilterChangedEventArgs(filter));
 			return true;
 		}

@@ -42,13 +42,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public int SpanX { get; set; }
 		public int SpanY { get; set; }
 		public UltraGridGroup ParentGroup { get; set; }
+		public UltraGridGroup ParentGroup1 { get; set; }
 		public int ParentGroupIndex { get; set; }
 		public string ParentGroupKey { get; set; }
 		public Size PreferredCellSize { get; set; }
 		public Size PreferredLabelSize { get; set; }
 	}
 
-	public class UltraGridColumn
+	public class UltraGridColumn : Infragistics.Win.UltraWinCalcManager.IFormulaProvider
 	{
 		private PropertyDescriptor mProperty;
 		private Type mDataType;
@@ -94,11 +95,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public DefaultableBoolean AllowRowFiltering { get; set; }
 		public AllowRowSummaries AllowRowSummaries { get; set; }
 		public FilterComparisonStyle FilterComparisonStyle { get; set; }
-		public object FilterOperatorDropDownItems { get; set; }
+		public FilterOperatorDropDownItems FilterOperatorDropDownItems { get; set; } = FilterOperatorDropDownItems.All;
 		public ExcludeFromColumnChooser ExcludeFromColumnChooser { get; set; }
 		public EmbeddableEditorBase Editor { get; set; }
 		public object EditorComponent { get; set; }
 		public string Formula { get; set; }
+		public string MaskInput { get; set; }
+		public string ForceApplyResources { get; set; }
+		public Infragistics.Win.UltraWinCalcManager.UltraCalcManager CalcManager => Band?.Layout?.Grid.CalcManager;
 		public bool IsBound => mProperty != null;
 		public bool IsReadOnly => CellActivation == Activation.NoEdit || CellActivation == Activation.Disabled || mProperty != null && mProperty.IsReadOnly
 			|| Band?.Layout?.Override.AllowUpdate == DefaultableBoolean.False;
@@ -123,6 +127,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void SetSort(SortIndicator value) { mSortIndicator = value; }
 		internal bool IsTemplateOrBound => !mUnbound;
+
+		internal bool FilteringAllowed => AllowRowFiltering == DefaultableBoolean.True || AllowRowFiltering == DefaultableBoolean.Default
+			&& ((Band?.Override.AllowRowFiltering ?? DefaultableBoolean.Default) == DefaultableBoolean.True || Band?.Layout?.Override.AllowRowFiltering == DefaultableBoolean.True);
 		internal bool IsCheckBox => Style == ColumnStyle.CheckBox || Style == ColumnStyle.Default && (DataType == typeof(bool) || DataType == typeof(bool?));
 
 		internal static UltraGridColumn Unbound(string key) => new UltraGridColumn(key) { mUnbound = true };

@@ -10,4 +10,7 @@ namespace Infragistics.Win
 	}
 
 	public enum TipStyle { Default, Show, Hide }
+
+	[System.Flags]
+	public enum SpecialKeys { Shift = 1, Ctrl = 2, Alt = 4, ShiftCtrl = 3, ShiftAlt = 5, AltCtrl = 6, All = 7 }
 }

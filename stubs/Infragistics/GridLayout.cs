@@ -30,8 +30,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public DefaultableBoolean AllowDelete { get; set; }
 		public DefaultableBoolean AllowGroupBy { get; set; }
 		public DefaultableBoolean AllowRowFiltering { get; set; }
-		public DefaultableBoolean AllowRowLayoutCellSizing { get; set; }
-		public DefaultableBoolean AllowRowLayoutCellSpanSizing { get; set; }
+		public RowLayoutSizing AllowRowLayoutCellSizing { get; set; }
+		public Infragistics.Win.Layout.GridBagLayoutAllowSpanSizing AllowRowLayoutCellSpanSizing { get; set; }
 		public AllowRowSummaries AllowRowSummaries { get; set; }
 		public DefaultableBoolean AllowUpdate { get; set; }
 		public UIElementBorderStyle BorderStyleCell { get; set; }
@@ -58,12 +58,10 @@ namespace Infragistics.Win.UltraWinGrid
 		public TipStyle TipStyleScroll { get; set; }
 	}
 
-	public class GroupByBox
+	public class GroupByBox : SpecialBoxBase
 	{
-		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance BandLabelAppearance { get; set; } = new Appearance();
 		public Appearance PromptAppearance { get; set; } = new Appearance();
-		public UIElementBorderStyle BorderStyle { get; set; }
 		public bool Hidden { get; set; } = true;
 		public GroupByBoxStyle Style { get; set; }
 	}
@@ -183,23 +181,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private static bool IsChildList(Type type) => typeof(IList).IsAssignableFrom(type) && !type.IsArray;
 
-		public UIElementStandIn UIElement => new UIElementStandIn(Grid);
-	}
-
-	/// <summary>The grid's main element: finds the element under a point of the grid.</summary>
-	public class UIElementStandIn
-	{
-		private readonly UltraGridBase mGrid;
-		internal UIElementStandIn(UltraGridBase grid) { mGrid = grid; }
-
-		public UIElement ElementFromPoint(System.Drawing.Point point)
-		{
-			System.Windows.Forms.DataGridView.HitTestInfo hit = mGrid.View.HitTest(point.X, point.Y);
-			UltraGridCell cell = mGrid.CellAt(hit.RowIndex, hit.ColumnIndex);
-			UltraGridRow row = cell?.Row ?? mGrid.RowAt(hit.RowIndex);
-			UIElement rowElement = row == null ? null : new UIElement(null, row, System.Drawing.Rectangle.Empty) { Control = mGrid };
-			return cell == null ? rowElement : new UIElement(rowElement, cell, System.Drawing.Rectangle.Empty) { Control = mGrid };
-		}
+		/// <summary>The grid's main element, with an element for each displayed row and its cells.</summary>
+		public UIElement UIElement => Grid.BuildElements();
 	}
 
 	public class BandsSerializer
@@ -260,6 +243,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public ColumnsCollection Columns { get; }
 		public SortedColumnsCollection SortedColumns { get; }
 		public ColumnFiltersCollection ColumnFilters { get; }
+		public SummarySettingsCollection Summaries { get; } = new SummarySettingsCollection();
 		public UltraGridOverride Override { get; private set; } = new UltraGridOverride();
 		public HeaderBase Header { get; } = new HeaderBase();
 		public bool ColHeadersVisible { get; set; } = true;
@@ -321,6 +305,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public CardStyle Style { get; set; }
 		public bool ShowCaption { get; set; } = true;
 		public int MaxCardAreaCols { get; set; }
+		public int MaxCardAreaRows { get; set; }
+		public bool AutoFit { get; set; }
 		public int Width { get; set; }
 	}
 

@@ -239,6 +239,8 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public void Activate() { Row.Grid.ActiveCell = this; }
+
+		public void SetValue(object value, bool storeInUndo) { Value = value; }
 	}
 
 	public class CellsCollection : IEnumerable<UltraGridCell>
@@ -372,6 +374,8 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Rows of the given band (all bands when null) in this collection and below it.</summary>
+		public IEnumerable GetRowEnumerator(GridRowType rowTypes) => GetRowEnumerator(rowTypes, null, null);
+
 		public IEnumerable GetRowEnumerator(GridRowType rowTypes, UltraGridBand band, UltraGridBand lowestLevelBand)
 		{
 			foreach (UltraGridRow row in Rows.ToList())
@@ -407,7 +411,8 @@ namespace Infragistics.Win.UltraWinGrid
 			row.IsDeleted = true;
 		}
 
-		public IEnumerator<UltraGridRow> GetEnumerator() => Rows.ToList().GetEnumerator();
+		public RowEnumerator GetEnumerator() => new RowEnumerator(Rows.ToList());
+		IEnumerator<UltraGridRow> IEnumerable<UltraGridRow>.GetEnumerator() => GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
@@ -461,7 +466,8 @@ namespace Infragistics.Win.UltraWinGrid
 			return true;
 		}
 
-		public IEnumerator<UltraGridRow> GetEnumerator() => mRows.ToList().GetEnumerator();
+		public RowEnumerator GetEnumerator() => new RowEnumerator(mRows.ToList());
+		IEnumerator<UltraGridRow> IEnumerable<UltraGridRow>.GetEnumerator() => GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 }

@@ -537,6 +537,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		MenuStrip menuStrip;
 		bool ownsMenuStrip;
 		UltraToolbarsManager attachedTo;
+		readonly List<UltraToolbarsManager> attachedChildren = new List<UltraToolbarsManager>();
 		readonly List<ToolStrip> toolbarStrips = new List<ToolStrip>();
 		readonly Dictionary<string, ContextMenuStrip> popups = new Dictionary<string, ContextMenuStrip>(StringComparer.OrdinalIgnoreCase);
 		readonly List<ToolStripItem> ribbonItems = new List<ToolStripItem>();
@@ -757,6 +758,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (parent == null)
 				return;
 			attachedTo = parent;
+			parent.attachedChildren.Add(this);
 			foreach (RibbonTab tab in Ribbon.Tabs)
 			{
 				RibbonTab attached = new RibbonTab(tab.Key) { UnderlyingTab = tab };
@@ -776,6 +778,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				tab.AttachedParentTab = null;
 			}
 			UltraToolbarsManager parent = attachedTo;
+			parent.attachedChildren.Remove(this);
 			attachedTo = null;
 			parent.BuildRibbon();
 			BuildRibbon();
@@ -814,6 +817,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 			menuStrip.Visible = true;
 			ToolbarsUI.AddTools(menuStrip.Items, Ribbon.QuickAccessToolbar.Tools, true);
+			foreach (UltraToolbarsManager child in attachedChildren)
+				ToolbarsUI.AddTools(menuStrip.Items, child.Ribbon.QuickAccessToolbar.Tools, true);
 			foreach (ToolStripItem item in menuStrip.Items)
 				if (item.Tag is ToolBase && !ribbonItems.Contains(item))
 					ribbonItems.Add(item);

@@ -572,6 +572,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		public DefaultableBoolean UseOsThemes { get; set; }
 		public DefaultableBoolean AlwaysShowMenusExpanded { get; set; }
 		public bool LockToolbars { get; set; }
+		/// <summary>False keeps an MDI child's ribbon on the child instead of the parent's menu.</summary>
+		public bool MdiMergeable { get; set; } = true;
 		public ImageList ImageListSmall { get; set; }
 		public ImageList ImageListLarge { get; set; }
 		public Size ImageSizeLarge { get; set; }
@@ -751,7 +753,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>On an MDI child: shows this ribbon's tabs in the parent's menu as attached tabs.</summary>
 		void AttachToMdiParent()
 		{
-			UltraToolbarsManager parent = Ribbon.Visible ? MdiParentManager : null;
+			UltraToolbarsManager parent = Ribbon.Visible && MdiMergeable ? MdiParentManager : null;
 			if (parent == attachedTo)
 				return;
 			Detach();

@@ -9,6 +9,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public enum ToolDisplayStyle { DefaultForToolType, ImageOnlyOnToolbars, TextOnlyAlways, TextOnlyInMenus, ImageAndText }
 	public enum DropDownArrowStyle { Default, None, Standard, Segmented, Large }
+	public enum StateButtonMenuDisplayStyle { Default, DisplayCheckmark, DisplayToolImage }
 
 	public class AppearancesHolder
 	{
@@ -237,6 +238,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		public string OptionSetKey { get; set; }
+		public StateButtonMenuDisplayStyle MenuDisplayStyle { get; set; }
 
 		/// <summary>Setting a new state raises ToolClick, as a click does.</summary>
 		public bool Checked
@@ -488,8 +490,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		public KeysCollection Groups { get; } = new KeysCollection();
 	}
 
-	public class GalleryToolItemGroupFilterCollection : List<GalleryToolItemGroupFilter>
+	/// <summary>Filters, keyed by their text.</summary>
+	public class GalleryToolItemGroupFilterCollection : KeyedList<GalleryToolItemGroupFilter>
 	{
+		internal GalleryToolItemGroupFilterCollection() : base(f => f.Text)
+		{
+		}
+
 		public GalleryToolItemGroupFilter Add(string text)
 		{
 			GalleryToolItemGroupFilter filter = new GalleryToolItemGroupFilter(text);
@@ -544,12 +551,19 @@ namespace Infragistics.Win.UltraWinToolbars
 		public GalleryToolItemGroupCollection Groups { get { return RootGallery.groups; } }
 		public GalleryToolItemGroupFilterCollection GroupFilters { get { return RootGallery.groupFilters; } }
 		public GalleryToolGroupSettings GroupSettings { get; } = new GalleryToolGroupSettings();
+		public int MinDropDownColumns { get; set; }
 		public GalleryToolSettings Settings { get; } = new GalleryToolSettings();
 
 		public GalleryToolItem SelectedItem
 		{
 			get { return RootGallery.selectedItem; }
 			set { RootGallery.selectedItem = value; }
+		}
+
+		/// <summary>Opens the gallery at the mouse position.</summary>
+		public void DropDown()
+		{
+			ToolbarsManager?.ShowPopup(Key);
 		}
 
 		public event GalleryToolItemEventHandler GalleryToolItemClick { add { RootGallery.itemClick += value; } remove { RootGallery.itemClick -= value; } }

@@ -1117,10 +1117,12 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			{
 				foreach (Entity entity in model.GetVisibleEntities().Where(e => e.ShowEdges || e.ShowFaces))
 				{
-					bool highlighted = entity.Selected || entity.Highlighted;
-					Color face = Color.FromArgb(entity.Transparency, highlighted ? HighlightColor : entity.DisplayColor);
-					Color edge = entity.ShowEdges ? Color.FromArgb(entity.EdgeTransparency, highlighted ? HighlightColor : entity.EdgeDisplayColor) : Color.Empty;
-					entity.Body.GetHighDetailSolid().Draw(entity.WorldTransform, face, edge);
+					// The wireframe shows a body in its display colour; one shown by its edges alone
+					// takes its edge colour.
+					Color color = entity.Selected || entity.Highlighted ? HighlightColor
+						: entity.ShowFaces ? Color.FromArgb(entity.Transparency, entity.DisplayColor)
+						: Color.FromArgb(entity.EdgeTransparency, entity.EdgeDisplayColor);
+					entity.Body.GetHighDetailSolid().Draw(entity.WorldTransform, color, Color.Empty);
 				}
 				if (DisplayCentreOfGravity)
 				{

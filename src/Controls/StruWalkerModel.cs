@@ -210,6 +210,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		{
 			entity.ParentModel = this;
 			mEntities.Add(entity);
+			AdoptAttributes(entity);
+			AdoptAttributes(entity.Body);
 			OnBoundsChanged();
 		}
 
@@ -227,6 +229,31 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		{
 			assembly.ParentModel = this;
 			mAssemblies.Add(assembly);
+			AdoptAttributes(assembly);
+		}
+
+		/// <summary>
+		/// Makes the owner's attributes use this model's definitions (matched by key), adding the
+		/// definitions the model lacks.
+		/// </summary>
+		private void AdoptAttributes(AttributeOwner owner)
+		{
+			foreach (AttributeDefinition definition in owner.Attributes.Keys.ToList())
+			{
+				if (mAttributeDefinitions.Contains(definition))
+					continue;
+				AttributeDefinition own = GetAttributeDefinition(definition.Key);
+				if (own == null)
+				{
+					mAttributeDefinitions.Add(definition);
+				}
+				else
+				{
+					object value = owner.Attributes[definition];
+					owner.Attributes.Remove(definition);
+					owner.Attributes[own] = value;
+				}
+			}
 		}
 
 		public void RemoveAssembly(Assembly assembly)

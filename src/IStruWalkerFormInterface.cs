@@ -1,8 +1,5 @@
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Forms;
-using TALLENEX.Applications.StruWalker.Controls.MeasureOld;
-using TALLENEX.Applications.StruWalker.Controls.SequenceViewer;
-using TALLENEX.Applications.StruWalker.Controls.SequenceViewerNew;
 using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 using System.Windows.Forms;
 

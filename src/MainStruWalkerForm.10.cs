@@ -9,7 +9,7 @@ using TALLENEX.Applications.Cam;
 using TALLENEX.Applications.DrawingViewer.Controls;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
-using TALLENEX.Applications.StruWalker.Controls.LicenseChecker;
+using static TALLENEX.Applications.StruWalker.Controls.LicenseChecker;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;

@@ -1,4 +1,3 @@
-using TALLENEX.Applications.StruWalker.Presenters;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Controls.Forms;
 using TALLENEX.Shared.Utility;
@@ -19,13 +18,7 @@ using System.Linq;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Applications.Cam;
-using TALLENEX.Applications.StruWalker.Controls.Services;
-using TALLENEX.Applications.StruWalker.Controls.Cache;
 using TALLENEX.Shared.Graphics3D;
-using TALLENEX.Applications.StruWalker.Model.Importers.IFC;
-using TALLENEX.Applications.StruWalker.Model.Importers.StruCad;
-using TALLENEX.Applications.StruWalker.Reports;
-using TALLENEX.Applications.StruWalker.Controls.ReadWriters;
 using TALLENEX.Applications.StruWalker.Controls.AttributeTemplates;
 using Infragistics.Win.UltraWinDataSource;
 

@@ -11,7 +11,6 @@ using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.UserTools;
-using TALLENEX.Applications.StruWalker.Controls.Animator;
 using TALLENEX.Shared.Controls.Forms;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Utility;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Controls.Forms;
 using TALLENEX.Shared.Graphics3D;
-using TALLENEX.Shared.Graphics3D.Menu;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
@@ -11,21 +10,10 @@ using System.Linq;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinListView;
 using TALLENEX.Applications.StruWalker.Common;
-using TALLENEX.Applications.StruWalker.Core.Common;
 using TALLENEX.Applications.StruWalker.Core;
-using TALLENEX.Applications.StruWalker.Core.Annotations;
 using Infragistics.Win.UltraWinDock;
-using TALLENEX.Applications.StruWalker.Core.ClashDetection;
-using TALLENEX.Applications.StruWalker.Core.Model;
-using TALLENEX.Applications.StruWalker.Core.BIMConnect;
-using TALLENEX.Applications.StruWalker.Controls.BIMConnect.Data;
-using TALLENEX.Applications.StruWalker.Core.IFC;
-using TALLENEX.Applications.StruWalker.Core.Geometry;
-using TALLENEX.Applications.StruWalker.Diagnostics;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.ModelObjects;
-using TALLENEX.Applications.StruWalker.Utils;
-using TALLENEX.Applications.StruWalker.Core.BIMConnect.REST;
 
 namespace TALLENEX.Applications.StruWalker
 {

@@ -6,7 +6,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Drawing;
 
-using TALLENEX.Applications.StruWalker.Properties;
 
 using TALLENEX.Applications.StruWalker.Core.Properties;
 
@@ -19,11 +18,7 @@ using TALLENEX.Shared.Controls.Forms;
 using TALLENEX.Shared.Geometry;
 
 using TALLENEX.Applications.StruWalker.Controls;
-using TALLENEX.Applications.StruWalker.Controls.Assemblies;
-using TALLENEX.Applications.StruWalker.Controls.Dialogs;
-using TALLENEX.Applications.StruWalker.Controls.Ifc.Erection;
-using TALLENEX.Applications.StruWalker.Controls.LicenseChecker;
-using TALLENEX.Applications.StruWalker.Controls.Options;
+using static TALLENEX.Applications.StruWalker.Controls.LicenseChecker;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 
 using Infragistics.Win;

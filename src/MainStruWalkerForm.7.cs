@@ -4,7 +4,6 @@ using TALLENEX.Shared.Controls.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Applications.StruWalker.Controls;
-using TALLENEX.Applications.StruWalker.Controls.StruWalkerModel;
 
 namespace TALLENEX.Applications.StruWalker
 {

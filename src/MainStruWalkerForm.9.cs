@@ -6,7 +6,6 @@ namespace TALLENEX.Applications.StruWalker
     using System.IO;
     using System.Reflection;
     using System.Windows.Forms;
-    using Properties;
     using Shared.Controls;
     using Shared.Geometry;
     using Shared.Graphics3D;

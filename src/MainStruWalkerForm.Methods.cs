@@ -14,9 +14,7 @@ using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Utility;
-using TALLENEX.Applications.StruWalker.Dialogs;
 using TALLENEX.Applications.StruWalker.Controls;
-using TALLENEX.Applications.StruWalker.States.Picking;
 using TALLENEX.Shared.DatabaseAccess;
 
 namespace TALLENEX.Applications.StruWalker

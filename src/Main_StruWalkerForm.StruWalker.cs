@@ -8,12 +8,10 @@ using System.Xml.Serialization;
 
 using TALLENEX.Shared.Controls.Forms;
 using TALLENEX.Shared.Geometry;
-using TALLENEX.Shared.Graphics;
 using TALLENEX.Shared.ModelObjects;
 using TALLENEX.Shared.ModelObjects.Section;
 using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.Utility.Extensions;
-using TALLENEX.Shared.Graphics.Speedy3D;
 using TALLENEX.Shared.Imports;
 
 using Infragistics.Win.UltraWinGrid;
@@ -25,17 +23,15 @@ using TALLENEX.Applications.StruWalker.Controls;
 
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using static TALLENEX.Applications.StruWalker.Controls.Input.InputConfiguration;
-using TALLENEX.Applications.StruWalker.Controls.Barchart;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 
 using TALLENEX.Shared.Utility.Documentation;
 
 using TALLENEX.Applications.StruWalker.Forms;
 using Infragistics.Win.UltraWinMaskedEdit;
-using TALLENEX.Applications.StruWalker.Interop;
 using System.Windows.Forms;
 using TALLENEX.Applications.StruWalker.Controls.Cell_Beam;
-using TALLENEX.Applications.StruWalker.Controls.LicenseChecker;
+using static TALLENEX.Applications.StruWalker.Controls.LicenseChecker;
 
 namespace TALLENEX.Applications.StruWalker
 {

@@ -10,7 +10,6 @@ using Infragistics.Win.SupportDialogs.FilterUIProvider;
 using Infragistics.Win.UltraWinDataSource;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.StruCad;
-using TALLENEX.Applications.StruWalker.Controls.Properties;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Applications.DrawingViewer;
 using TALLENEX.Shared.Graphics3D;

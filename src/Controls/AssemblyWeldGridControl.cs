@@ -16,7 +16,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.SupportDialogs.FilterUIProvider;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
-using TALLENEX.Applications.StruWalker.Controls.Analyze;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Profiles;

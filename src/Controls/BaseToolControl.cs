@@ -13,9 +13,6 @@ using Infragistics.Win.UltraWinGrid;
 
 using TALLENEX.Shared.Controls.BaseControls;
 using TALLENEX.Shared.Utility;
-using TALLENEX.Applications.StruWalker.Interop;
-using TALLENEX.Applications.StruWalker.Controls.Auto_Connect;
-using TALLENEX.Applications.StruWalker.Logic;
 
 namespace TALLENEX.Applications.StruWalker.Controls
 {

@@ -5,7 +5,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
-using TALLENEX.Applications.StruWalker.Shared;
 using TALLENEX.Shared.Controls;
 namespace TALLENEX.Applications.StruWalker.Controls
 {

@@ -1,10 +1,7 @@
 using TALLENEX.Applications.Cam;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
-using TALLENEX.Applications.StruWalker.Controls.Clash.Constants;
-using TALLENEX.Applications.StruWalker.Interop.Constants;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
-using TALLENEX.Shared.Graphics3D.Constants;
 using TALLENEX.Shared.ModelObjects;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Utility;

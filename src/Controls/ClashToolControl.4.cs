@@ -14,7 +14,6 @@ using Infragistics.Shared;
 using TALLENEX.Shared.ModelObjects;
 using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.Graphics3D;
-using TALLENEX.Applications.StruWalker.Interop;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 
 namespace TALLENEX.Applications.StruWalker.Controls

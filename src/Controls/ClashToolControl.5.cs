@@ -1,6 +1,5 @@
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
-using TALLENEX.Applications.StruWalker.Interop.StruWalkerCadInterface;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.StruCad;

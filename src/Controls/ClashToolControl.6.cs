@@ -11,7 +11,6 @@ using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.ModelObjects;
-using TALLENEX.Applications.StruWalker.Controls.Configuration;
 using TALLENEX.Shared.Imports;
 
 using Infragistics.Win;

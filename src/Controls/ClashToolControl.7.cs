@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 
 using TALLENEX.Applications.StruWalker.Controls.Clash;
-using TALLENEX.Applications.StruWalker.Interop;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;

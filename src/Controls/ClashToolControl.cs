@@ -20,7 +20,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using TALLENEX.Shared.Imports;
-using TALLENEX.Shared.Graphics3D.Buttons;
 using TALLENEX.Applications.DrawingViewer;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinListView;

@@ -1,4 +1,3 @@
-using TALLENEX.Applications.StruWalker.Interop;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Utility;

@@ -7,7 +7,6 @@ using Ionic.Zip;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
-using TALLENEX.Shared.Graphics3D.Render;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Utility;
 

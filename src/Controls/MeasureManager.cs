@@ -1,9 +1,4 @@
-using TALLENEX.Applications.StruWalker.Controls.MeasureOld;
 using System.Windows.Forms;
-using TALLENEX.Applications.StruWalker.Controls.Properties;
-using TALLENEX.Graphics;
-using TALLENEX.Graphics.Controls;
-using TALLENEX.Graphics.Properties;
 
 namespace TALLENEX.Applications.StruWalker.Controls
 {

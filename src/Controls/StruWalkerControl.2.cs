@@ -12,7 +12,6 @@ using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Graphics3D.Primitives;
-using TALLENEX.Shared.Graphics3D.Render;
 using TALLENEX.Shared.Controls.BaseControls;
 using TALLENEX.Shared.ModelObjects;
 using TALLENEX.Shared.ModelObjects.PieceImplementations;
@@ -22,7 +21,6 @@ using TALLENEX.Applications.StruWalker.Export;
 using TALLENEX.Applications.StruWalker.Controls.AWS;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 using TALLENEX.Applications.StruWalker.Controls.Cell_Beam;
-using TALLENEX.Applications.StruWalker.Controls.Cable;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using System.Text.RegularExpressions;
 

@@ -8,9 +8,6 @@ using System.Resources;
 using System.Windows.Forms;
 
 using TALLENEX.Applications.StruWalker.Controls;
-using TALLENEX.Applications.StruWalker.Controls.TreeNodes;
-using TALLENEX.Applications.StruWalker.Controls.TypeConverters;
-using TALLENEX.Applications.StruWalker.Controls.TypeEditors;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Controls.Forms;

@@ -2,7 +2,6 @@ namespace TALLENEX.Applications.StruWalker.Forms
 {
     using System.Windows.Forms;
     using TALLENEX.Applications.StruWalker.Controls.Welding;
-    using TALLENEX.Applications.StruWalker.Controls.Welding.Weld;
     using TALLENEX.Shared.Controls.Forms;
 
     public class WeldStandardChangeForm : BaseForm

@@ -14,27 +14,16 @@ using TALLENEX.Applications.StruWalker.Core.Properties;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using TALLENEX.Applications.StruWalker.Controls.WeldMarking;
 using System.Text;
-using TALLENEX.Applications.StruWalker.Addins;
 using Infragistics.Win.UltraWinEditors.PropertySheet;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 using Infragistics.Win.UltraWinGrid;
-using TALLENEX.Applications.StruWalker.Core.Helpers;
 using TALLENEX.Applications.StruWalker.Forms;
 using Infragistics.Win.UltraWinTree;
-using TALLENEX.Applications.StruWalker.KeyboardShortcuts;
-using TALLENEX.Applications.StruWalker.Controls.DrawingGenerator;
-using TALLENEX.Applications.StruWalker.Controls.Drawings;
-using TALLENEX.Applications.StruWalker.Controls.DetailDrawingGenerator;
-using TALLENEX.Applications.StruWalker.Controls.Selection;
-using TALLENEX.Applications.StruWalker.Controls.ElementInformation;
-using TALLENEX.Applications.StruWalker.Controls.Manager;
 using Infragistics.Win.UltraWinListView;
-using StruWalker.Classes;
 using System.Globalization;
 using TALLENEX.Applications.Cam;
 using Infragistics.Win.UltraWinEditors.Calculator;
-using TALLENEX.Applications.StruWalker.Controls.ModelManager;
 
 namespace TALLENEX.Applications.StruWalker.Controls.Forms
 {

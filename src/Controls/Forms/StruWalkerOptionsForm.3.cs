@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using TALLENEX.Applications.StruWalker.Core;
 using TALLENEX.Applications.StruWalker.Core.Properties;
-using TALLENEX.Applications.StruWalker.Utility;
-using TALLENEX.Applications.StruWalker.Utility.Language;
 using TALLENEX.DSTV;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Controls.Forms;

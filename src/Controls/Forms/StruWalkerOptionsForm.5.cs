@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using TALLENEX.DSTV;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Graphics3D;
-using TALLENEX.Shared.Graphics3D.Common;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinMaskedEdit;

@@ -4,7 +4,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
     using System.ComponentModel;
     using System.Windows.Forms;
     using System.Drawing;
-    using TALLENEX.Applications.StruWalker.Interop;
 
     using TALLENEX.Shared.Controls;
     using TALLENEX.Shared.Controls.Forms;
@@ -14,7 +13,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
 
     using TALLENEX.Shared.DatabaseAccess;
 
-    using TALLENEX.Applications.StruWalker.Controls.Classes;
 
     using TALLENEX.Shared.Utility;
 

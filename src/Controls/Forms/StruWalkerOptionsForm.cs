@@ -19,10 +19,7 @@ using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.StruCad;
 using TALLENEX.Applications.Cam;
 using TALLENEX.Applications.DrawingViewer;
-using TALLENEX.Applications.StruWalker.Core.Data;
-using TALLENEX.Applications.StruWalker.Core.Data.Types;
 using TALLENEX.Applications.StruWalker.Core.Properties;
-using TALLENEX.Applications.StruWalker.Core.Utility;
 
 namespace TALLENEX.Applications.StruWalker.Controls.Forms
 {

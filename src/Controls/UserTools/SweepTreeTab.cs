@@ -1,5 +1,4 @@
 using TALLENEX.Applications.StruWalker.Controls.UserTools;
-using TALLENEX.Applications.StruWalker.Properties;
 using Infragistics.Win.UltraWinTree;
 using System.Windows.Forms;
 

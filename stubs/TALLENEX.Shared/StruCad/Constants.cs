@@ -1,9 +1,7 @@
 // Stand-in for the maker's TALLENEX.Shared.StruCad constants: status-bar keys, theme colours, folder and file names.
-// It sits in the root namespace TALLENEX, which every caller's namespace lies in: a class Constants in TALLENEX.Shared.StruCad
-// would clash with the namespace TALLENEX.Shared.StruCad.Constants that src/ also imports.
 using System.Drawing;
 
-namespace TALLENEX
+namespace TALLENEX.Shared.StruCad
 {
 	public static class Constants
 	{

@@ -20,7 +20,7 @@ namespace TALLENEX.Shared.Controls.Forms
 		{
 			mToolbarsManager = new UltraToolbarsManager(mBaseComponents) { DockWithinContainer = this };
 			mStatusBar = new UltraStatusBar { Dock = DockStyle.Bottom };
-			mStatusBar.Panels.Add(Constants.StatusBar.ChildTextPanel);
+			mStatusBar.Panels.Add(StruCad.Constants.StatusBar.ChildTextPanel);
 			Controls.Add(mStatusBar);
 		}
 
@@ -30,7 +30,7 @@ namespace TALLENEX.Shared.Controls.Forms
 		/// <summary>Whether the window may close; the shell reads it when it closes its children.</summary>
 		public bool ClosePermitted { get; protected set; } = true;
 
-		public void SetStatusBarText(string text) => mStatusBar.Panels[Constants.StatusBar.ChildTextPanel].Text = text;
+		public void SetStatusBarText(string text) => mStatusBar.Panels[StruCad.Constants.StatusBar.ChildTextPanel].Text = text;
 
 		protected override void Dispose(bool disposing)
 		{

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 
 using TALLENEX.Shared.Geometry;
+using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Utility;
 
 namespace TALLENEX.Applications.StruWalker.Controls.Welding
@@ -35,10 +37,90 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 			Message
 		}
 
+		public enum WeldTypeEnum
+		{
+			ContinuousFillet,
+			IntermittentFillet,
+			SquareButt,
+			VButt,
+			BevelButt,
+			UButt,
+			JButt,
+			Plug
+		}
+
+		public enum WeldContourEnum
+		{
+			None,
+			Flush,
+			Convex,
+			Concave
+		}
+
+		public enum WeldFinishEnum
+		{
+			None,
+			Chip,
+			Grind,
+			Hammer,
+			Machine,
+			Roll
+		}
+
+		public enum WeldElectrodeClassificationEnum
+		{
+			None,
+			E60,
+			E70,
+			E80,
+			E90,
+			E100,
+			E110
+		}
+
+		public enum WeldNDTInspectionEnum
+		{
+			None,
+			Visual,
+			MagneticParticle,
+			DyePenetrant,
+			Ultrasonic,
+			Radiographic
+		}
+
+		public enum WeldProcessEnum
+		{
+			None,
+			SMAW,
+			GMAW,
+			FCAW,
+			SAW,
+			GTAW
+		}
+
+		/// <summary>Whether a weld came with the model or was added or changed since.</summary>
+		public enum WeldHistoryEnum
+		{
+			Imported,
+			Added,
+			Modified
+		}
+
+		/// <summary>Whether a weld size gives the leg length or the throat.</summary>
+		public enum WeldSizeDefinitionEnum
+		{
+			Leg,
+			Throat
+		}
+
+		public static readonly Color ms_WeldPredictAboveColor = Color.Lime;
+		public static readonly Color ms_WeldPredictBelowColor = Color.Cyan;
+		public static readonly Color ms_WeldErrorColor = Color.Red;
+
 		public Weld()
 		{
 			Type = ElementType.WELD;
-			Finish = ElectrodeClassification = NDTInspection = ReferenceText = string.Empty;
+			ReferenceText = string.Empty;
 		}
 
 		public Entity MainPart { get; set; }
@@ -50,13 +132,49 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 		public WeldStandard Standard { get; set; }
 		public WeldStatusEnum Status { get; set; }
 		public int ErrorCount { get; set; }
-		public string Finish { get; set; }
-		public string ElectrodeClassification { get; set; }
-		public string NDTInspection { get; set; }
+		public WeldFinishEnum Finish { get; set; }
+		public WeldElectrodeClassificationEnum ElectrodeClassification { get; set; }
+		public WeldNDTInspectionEnum NDTInspection { get; set; }
 		public string ReferenceText { get; set; }
 		public Length RootFace { get; set; }
 		public Length RootOpening { get; set; }
 		public bool ShopWeld { get; set; }
+
+		/// <summary>The status as the weld grid shows it, e.g. "Not OK".</summary>
+		public static string FormatStatus(WeldStatusEnum status)
+		{
+			switch (status)
+			{
+				case WeldStatusEnum.OK: return "OK";
+				case WeldStatusEnum.NotOK: return "Not OK";
+				default: return string.Empty;
+			}
+		}
+
+		/// <summary>Draws the weld lines, the one above the arrow and the one below in their colours.</summary>
+		public void Draw(View3DControl view, Color aboveColor, Color belowColor)
+		{
+			Render.Impl.PushMatrix();
+			if (ParentModel != null)
+				Render.Impl.MultMatrix(ParentModel.ModelTransform);
+			DrawPath(AbovePath, aboveColor);
+			DrawPath(BelowPath, belowColor);
+			Render.Impl.PopMatrix();
+		}
+
+		private static void DrawPath(WeldPath path, Color color)
+		{
+			if (path == null || path.Points.Count < 2)
+				return;
+			Render.Impl.SetColor(color);
+			Render.Impl.BeginPrimitive(RenderConst.PrimitiveType.Lines);
+			for (int i = 1; i < path.Points.Count; i++)
+			{
+				Render.Impl.Vertex3(path.Points[i - 1]);
+				Render.Impl.Vertex3(path.Points[i]);
+			}
+			Render.Impl.EndPrimitive();
+		}
 	}
 
 	/// <summary>
@@ -66,11 +184,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 	public class WeldPath
 	{
 		private readonly List<Vector3> mPoints = new List<Vector3>();
-
-		public WeldPath()
-		{
-			Contour = WeldType = string.Empty;
-		}
 
 		public List<Vector3> Points
 		{
@@ -84,8 +197,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 		public Length StitchPitch { get; set; }
 		/// <summary>In degrees.</summary>
 		public double GrooveAngle { get; set; }
-		public string Contour { get; set; }
-		public string WeldType { get; set; }
+		public Weld.WeldContourEnum Contour { get; set; }
+		public Weld.WeldTypeEnum WeldType { get; set; }
 
 		/// <summary>
 		/// The length of the line where the model places it (its transform may scale it).

@@ -93,7 +93,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public Infragistics.Win.UltraWinScrollBar.ScrollBarLook ScrollBarLook { get; set; } = new Infragistics.Win.UltraWinScrollBar.ScrollBarLook();
 		public AutoFitStyle AutoFitStyle { get; set; }
 		public UIElementBorderStyle BorderStyle { get; set; }
-		public bool CaptionVisible { get; set; }
+		public DefaultableBoolean CaptionVisible { get; set; }
 		public int MaxColScrollRegions { get; set; }
 		public int MaxRowScrollRegions { get; set; }
 		public int MaxBandDepth { get; set; } = 100;
@@ -337,6 +337,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridColumn this[int index] => mColumns[index];
 
 		public void Add(UltraGridColumn column, bool descending) => Add(column, descending, false);
+		public void Add(string key, bool descending) => Add(mBand.Columns[key], descending, false);
 
 		internal void Add(UltraGridColumn column, bool descending, bool clearOthers)
 		{

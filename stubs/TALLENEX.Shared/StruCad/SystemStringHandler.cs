@@ -12,12 +12,13 @@ namespace TALLENEX.Shared.StruCad
 		/// <summary>The StruCadSystemStrings caption of that name, or the name itself.</summary>
 		public static string GetString(string name) => (string)Field(name)?.GetValue(null) ?? name;
 
-		/// <summary>An enum value as words: "NotAClash" gives "Not a clash".</summary>
+		/// <summary>An enum value as words, acronyms kept: "NotAClash" gives "Not a clash", "NewIFCModel" "New IFC model".</summary>
 		public static string GetLocalisedEnumValue(object value)
 		{
-			string[] words = Regex.Split(Convert.ToString(value) ?? string.Empty, @"(?<=[a-z0-9])(?=[A-Z])|_");
+			string[] words = Regex.Split(Convert.ToString(value) ?? string.Empty, @"(?<=[a-z0-9])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])|_");
 			for (int i = 1; i < words.Length; i++)
-				words[i] = words[i].ToLowerInvariant();
+				if (words[i].Length == 1 || words[i] != words[i].ToUpperInvariant())
+					words[i] = words[i].ToLowerInvariant();
 			return string.Join(" ", words);
 		}
 

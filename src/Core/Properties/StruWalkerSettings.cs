@@ -2,6 +2,7 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.Drawing;
 
+using TALLENEX.DSTV;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Utility;
 
@@ -111,6 +112,8 @@ namespace TALLENEX.Applications.StruWalker.Core.Properties
 		public int Language { get { return (int)this["Language"]; } set { this["Language"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("False")]
 		public bool LayoutSIForText { get { return (bool)this["LayoutSIForText"]; } set { this["LayoutSIForText"] = value; } }
+		[UserScopedSetting, DefaultSettingValue("AlwaysOutputActual")]
+		public LengthSettings.LengthOutput LengthOption { get { return (LengthSettings.LengthOutput)this["LengthOption"]; } set { this["LengthOption"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("False")]
 		public bool LiteMode { get { return (bool)this["LiteMode"]; } set { this["LiteMode"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("<?xml version=\"1.0\" encoding=\"utf-16\"?><ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
@@ -157,6 +160,8 @@ namespace TALLENEX.Applications.StruWalker.Core.Properties
 		public double ScribinglineMinLength { get { return (double)this["ScribinglineMinLength"]; } set { this["ScribinglineMinLength"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("0")]
 		public double ScribinglineSpacelength { get { return (double)this["ScribinglineSpacelength"]; } set { this["ScribinglineSpacelength"] = value; } }
+		[UserScopedSetting, DefaultSettingValue("TopLeft")]
+		public DstvHoleSettings.SquareHoleOrigin SquareHoleOrigin { get { return (DstvHoleSettings.SquareHoleOrigin)this["SquareHoleOrigin"]; } set { this["SquareHoleOrigin"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("<?xml version=\"1.0\" encoding=\"utf-16\"?><ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
 		public StringCollection StampingOptionsList { get { return (StringCollection)this["StampingOptionsList"]; } set { this["StampingOptionsList"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("20")]

@@ -86,7 +86,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			DisplayPlanes = StruWalkerSettings.Default.DisplayPlanes;
 			DisplayGroundPlane = StruWalkerSettings.Default.DisplayGroundPlane;
 			DisplayTerrain = StruWalkerSettings.Default.DisplayTerrain;
-			UpdateDocumentUnits();
+			UpdateDocumentSettings();
 			StruWalkerSettings.Default.PropertyChanged += Settings_PropertyChanged;
 		}
 
@@ -123,8 +123,16 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public event EventHandler<TaskEventArgs> TaskUpdated;
 		public event EventHandler<ModelImportCompleteEventArgs> AlternateModelImportCompleted;
 
+		/// <summary>
+		/// Tells the view and the listeners that the document or its models changed. A document
+		/// that has just replaced the old one takes the control's units and highlight colour here
+		/// and reports its box changes to the view.
+		/// </summary>
 		public void OnModelChanged()
 		{
+			mStruWalkerDocument.BoundingBoxChanged -= StruWalkerDocument_BoundingBoxChanged;
+			mStruWalkerDocument.BoundingBoxChanged += StruWalkerDocument_BoundingBoxChanged;
+			UpdateDocumentSettings();
 			if (mView3DControl != null)
 			{
 				mView3DControl.Camera.UpdateModelSize(mStruWalkerDocument.BoundingBox);
@@ -290,7 +298,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
 		private void OnUnitsChanged()
 		{
-			UpdateDocumentUnits();
+			UpdateDocumentSettings();
 			if (mView3DControl != null)
 				mView3DControl.Invalidate();
 			EventHandler handler = UnitsChanged;
@@ -298,13 +306,14 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				handler(this, EventArgs.Empty);
 		}
 
-		private void UpdateDocumentUnits()
+		private void UpdateDocumentSettings()
 		{
 			mStruWalkerDocument.Units = mUnits;
 			mStruWalkerDocument.ImperialPrecision = mImperialPrecision;
 			mStruWalkerDocument.UnitsOfMass = mUnitsOfMass;
 			mStruWalkerDocument.UnitsOfArea = UnitsOfArea;
 			mStruWalkerDocument.UnitsOfVolume = UnitsOfVolume;
+			mStruWalkerDocument.HighlightColor = mHighlightColor;
 		}
 
 		#endregion
@@ -345,13 +354,14 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
 		public Color HighlightColor
 		{
-			get { return mStruWalkerDocument.HighlightColor; }
+			get { return mHighlightColor; }
 			set
 			{
-				mStruWalkerDocument.HighlightColor = value;
+				mHighlightColor = mStruWalkerDocument.HighlightColor = value;
 				InvalidateView();
 			}
 		}
+		private Color mHighlightColor;
 
 		public GroundPlane GroundPlane
 		{
@@ -972,8 +982,6 @@ namespace TALLENEX.Applications.StruWalker.Controls
 					return;
 				mStruWalkerDocument.BoundingBoxChanged -= StruWalkerDocument_BoundingBoxChanged;
 				mStruWalkerDocument = document;
-				mStruWalkerDocument.BoundingBoxChanged += StruWalkerDocument_BoundingBoxChanged;
-				UpdateDocumentUnits();
 				ChangesMade = false;
 			}
 

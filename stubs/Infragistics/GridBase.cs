@@ -191,9 +191,22 @@ namespace Infragistics.Win.UltraWinGrid
 		private void SourceChanged()
 		{
 			DisplayLayout.SourceVersion++;
+			ScheduleView();
+		}
+
+		/// <summary>Refreshes the inner view once, after the current run of changes.</summary>
+		internal void ScheduleView()
+		{
 			if (mRefreshQueued || !IsHandleCreated) return;
 			mRefreshQueued = true;
-			BeginInvoke((Action)(() => { mRefreshQueued = false; DataChanged(); }));
+			BeginInvoke((Action)(() => { mRefreshQueued = false; ForgetDeleted(); RefreshView(); }));
+		}
+
+		private void ForgetDeleted()
+		{
+			_ = Rows.Count;
+			if (mActiveRow != null && mActiveRow.IsDeleted) { mActiveRow = null; mActiveCell = null; }
+			Selected.Rows.RemoveDeleted();
 		}
 
 		protected override void OnHandleCreated(EventArgs e)
@@ -206,8 +219,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal void DataChanged()
 		{
 			DisplayLayout.SourceVersion++;
-			if (mActiveRow != null && mActiveRow.IsDeleted) { mActiveRow = null; mActiveCell = null; }
-			Selected.Rows.RemoveDeleted();
+			ForgetDeleted();
 			RefreshView();
 		}
 
@@ -225,13 +237,13 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void OnSelectChange(Type type)
 		{
-			SyncSelection();
+			ScheduleView();
 			AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(type));
 		}
 
 		internal void OnExpandedChanged(UltraGridRow row)
 		{
-			RefreshView();
+			ScheduleView();
 			if (row.Expanded) AfterRowExpanded?.Invoke(this, new RowEventArgs(row));
 			else AfterRowCollapsed?.Invoke(this, new RowEventArgs(row));
 		}
@@ -337,11 +349,10 @@ namespace Infragistics.Win.UltraWinGrid
 			try
 			{
 				View.ClearSelection();
+				Dictionary<UltraGridRow, int> shown = new Dictionary<UltraGridRow, int>();
+				for (int i = 0; i < mShown.Count; i++) shown[mShown[i]] = i;
 				foreach (UltraGridRow row in Selected.Rows)
-				{
-					int index = mShown.IndexOf(row);
-					if (index >= 0) View.Rows[index].Selected = true;
-				}
+					if (shown.TryGetValue(row, out int index)) View.Rows[index].Selected = true;
 			}
 			finally { mSyncing = false; }
 		}
@@ -479,13 +490,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private void View_SelectionChanged(object sender, EventArgs e)
 		{
 			if (mSyncing) return;
-			List<UltraGridRow> rows = new List<UltraGridRow>();
-			foreach (DataGridViewRow viewRow in View.SelectedRows)
-			{
-				UltraGridRow row = RowAt(viewRow.Index);
-				if (row != null) rows.Add(row);
-			}
-			rows.Sort((a, b) => mShown.IndexOf(a).CompareTo(mShown.IndexOf(b)));
+			List<UltraGridRow> rows = View.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).Select(RowAt).Where(r => r != null).ToList();
 			if (Selected.Rows.SetAll(rows)) AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
 		}
 

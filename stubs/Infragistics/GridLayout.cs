@@ -114,7 +114,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public void RefreshFilters()
 		{
 			Rows.ApplyFilterAndSort();
-			Grid.RefreshView();
+			Grid.ScheduleView();
 		}
 
 		/// <summary>Builds the bands from the list's item properties (child lists give child bands) and loads the rows.</summary>
@@ -130,7 +130,7 @@ namespace Infragistics.Win.UltraWinGrid
 				mRows = null;
 				return;
 			}
-			BindBand(list, new PropertyDescriptor[0], System.Windows.Forms.ListBindingHelper.GetListName(list, null), null, pool);
+			BindBand(list, new PropertyDescriptor[0], list is ITypedList typed ? typed.GetListName(null) : System.Windows.Forms.ListBindingHelper.GetListName(list, null), null, pool);
 			mRows = new RowsCollection(this, Bands[0], null, list);
 		}
 
@@ -369,7 +369,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (mBand.Layout == null) return;
 			mBand.Layout.Rows.ApplyFilterAndSort();
-			mBand.Layout.Grid.RefreshView();
+			mBand.Layout.Grid.ScheduleView();
 		}
 
 		public IEnumerator<UltraGridColumn> GetEnumerator() => mColumns.GetEnumerator();

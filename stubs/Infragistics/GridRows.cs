@@ -45,7 +45,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool Hidden
 		{
 			get => mHidden;
-			set { if (mHidden != value) { mHidden = value; Grid.RefreshView(); } }
+			set { if (mHidden != value) { mHidden = value; Grid.ScheduleView(); } }
 		}
 
 		public bool Expanded
@@ -110,7 +110,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (action == RefreshRow.FireInitializeRow) Grid.OnInitializeRow(this, true);
 			if (action == RefreshRow.ReloadData) mChildBands = null;
-			Grid.RefreshView();
+			Grid.ScheduleView();
 		}
 	}
 

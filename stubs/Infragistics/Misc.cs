@@ -72,10 +72,22 @@ namespace Infragistics.Win.Misc
 			base.OnHandleCreated(e);
 		}
 
+		protected override void OnPaint(PaintEventArgs pevent)
+		{
+			ApplyImage();
+			base.OnPaint(pevent);
+		}
+
 		void ApplyAppearance()
 		{
 			AppearanceApplier.Apply(appearance, this);
-			if (appearance.Image is Image image)
+			ApplyImage();
+		}
+
+		/// <summary>Shows the appearance's image (it may be changed after the appearance was assigned).</summary>
+		void ApplyImage()
+		{
+			if (appearance.Image is Image image && Image != image)
 			{
 				Image = image;
 				ImageAlign = AppearanceApplier.Alignment(appearance.ImageHAlign, appearance.ImageVAlign, ContentAlignment.MiddleLeft);
@@ -92,6 +104,7 @@ namespace Infragistics.Win.Misc
 		public IPopupItemProvider PopupItemProvider { get; set; }
 		public string PopupItemKey { get; set; }
 		public SplitButtonDisplayStyle Style { get; set; }
+		public AppearanceBase PressedAppearance { get; } = new Appearance();
 
 		public event CancelEventHandler DroppingDown;
 		public event EventHandler ClosedUp;

@@ -34,12 +34,14 @@ namespace Infragistics.Win.Misc
 
 	public class TileStateChangedEventArgs : EventArgs
 	{
-		public TileStateChangedEventArgs(UltraTile tile)
+		public TileStateChangedEventArgs(UltraTile tile, TileState oldState)
 		{
 			Tile = tile;
+			OldState = oldState;
 		}
 
 		public UltraTile Tile { get; }
+		public TileState OldState { get; }
 	}
 
 	public delegate void TileStateChangingEventHandler(object sender, TileStateChangingEventArgs e);
@@ -167,6 +169,7 @@ namespace Infragistics.Win.Misc
 		public TilesCollection Tiles { get; }
 		public List<UltraTile> LargeTiles { get { return Tiles.FindAll(t => t.State == TileState.Large); } }
 		public int MaximumColumns { get; set; }
+		public Size NormalModeDimensions { get; set; }
 		public int MaximumVisibleLargeTiles { get; set; }
 		public TileOrientation LargeTileOrientation { get; set; }
 		public LargeTilePosition LargeTilePosition { get; set; }
@@ -185,7 +188,7 @@ namespace Infragistics.Win.Misc
 			TileStateChanging?.Invoke(this, changing);
 			if (changing.Cancel)
 				return;
-			List<UltraTile> changed = new List<UltraTile> { tile };
+			List<KeyValuePair<UltraTile, TileState>> changed = new List<KeyValuePair<UltraTile, TileState>> { new KeyValuePair<UltraTile, TileState>(tile, tile.State) };
 			tile.SetState(value);
 			if (value == TileState.Large && MaximumVisibleLargeTiles > 0)
 			{
@@ -194,13 +197,13 @@ namespace Infragistics.Win.Misc
 				{
 					if (large[i] == tile)
 						continue;
+					changed.Add(new KeyValuePair<UltraTile, TileState>(large[i], large[i].State));
 					large[i].SetState(TileState.Normal);
-					changed.Add(large[i]);
 				}
 			}
 			PerformLayout();
-			foreach (UltraTile t in changed)
-				TileStateChanged?.Invoke(this, new TileStateChangedEventArgs(t));
+			foreach (KeyValuePair<UltraTile, TileState> t in changed)
+				TileStateChanged?.Invoke(this, new TileStateChangedEventArgs(t.Key, t.Value));
 		}
 
 		internal void OnTileMouseEnter(UltraTile tile)

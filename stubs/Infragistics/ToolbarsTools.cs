@@ -406,6 +406,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public string Key { get; }
 		public string Title { get; set; }
 		public string Description { get; set; }
+		public string ToolTipText { get; set; }
 		public object Tag { get; set; }
 		public GalleryToolItemSettings Settings { get; } = new GalleryToolItemSettings();
 	}
@@ -595,7 +596,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Title ?? item.Key, item.Settings.Appearance.Image as Image);
 			menuItem.Checked = item == SelectedItem;
-			menuItem.ToolTipText = item.Description;
+			menuItem.ToolTipText = item.ToolTipText ?? item.Description;
 			menuItem.Click += (s, e) =>
 			{
 				SelectedItem = item;

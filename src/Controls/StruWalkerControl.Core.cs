@@ -122,6 +122,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public event EventHandler<LoadFileEventArgs> ShowCamFile;
 		public event EventHandler<TaskEventArgs> TaskUpdated;
 		public event EventHandler<ModelImportCompleteEventArgs> AlternateModelImportCompleted;
+		/// <summary>Occurs when a file could not be loaded.</summary>
+		public event EventHandler ModelLoadFailed;
+		/// <summary>Occurs when the view has drawn the document.</summary>
+		public event EventHandler DrawComplete;
 
 		/// <summary>
 		/// Tells the view and the listeners that the document or its models changed. A document
@@ -947,6 +951,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			catch (Exception exception)
 			{
 				MessageBox.Show(this, exception.Message, StruCadSystemStrings.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				OnModelLoadFailed();
 				return;
 			}
 			if (selectionResult.HasValue)
@@ -1024,85 +1029,102 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			}
 		}
 
+		/// <summary>
+		/// Hands a file of another format to the maker's importer, which can't read it in this
+		/// build, so nothing is loaded.
+		/// </summary>
+		private void ImportForeignFile(string fileName)
+		{
+			ModelImporter.Import(fileName);
+			OnModelLoadFailed();
+		}
+
+		private void OnModelLoadFailed()
+		{
+			EventHandler handler = ModelLoadFailed;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
 		/// <summary>The older binary .bsw format is read by the maker's importer.</summary>
 		public void LoadDocumentFromBsw(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling, ImportSelectionResult? selectionResult = null)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromVrml(string fileName, StruWalkerModel targetModel, bool importToExistingDocument, double scale, bool waitUntilFinished, bool useAlternateImportHandling, ImportSelectionResult? selectionResult = null)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromCis2(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromSTEP(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromIFC(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromSdsXml(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromBocadXml(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromMbsXml(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromIGES(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromIModel(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromOpenDWG(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromGtc(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromSat(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromSharedProject(string fileName, bool waitUntilFinished)
 		{
-			ModelImporter.Import(fileName);
+			ImportForeignFile(fileName);
 		}
 
 		public void LoadDocumentFromSellarioTextXml(string textXml, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import("Sellario.xml");
+			ImportForeignFile("Sellario.xml");
 		}
 
 		public void LoadDocumentFromSellarioMemoryStream(MemoryStream stream, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling)
 		{
-			ModelImporter.Import("Sellario.xml");
+			ImportForeignFile("Sellario.xml");
 		}
 
 		#endregion
@@ -1163,6 +1185,9 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				Render.Impl.DrawBoxOutline(mStruWalkerDocument.TerrainBox, Color.SaddleBrown);
 			if (DisplayAxes)
 				Render.Impl.DrawCoordinateSystem(new CoordinateSystem());
+			EventHandler handler = DrawComplete;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
 			return View3DControl.DrawResult.Completed;
 		}
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 
 using TALLENEX.Shared.Geometry;
-using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Utility;
 
 namespace TALLENEX.Applications.StruWalker.Controls.Welding
@@ -113,10 +111,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 			Throat
 		}
 
-		public static readonly Color ms_WeldPredictAboveColor = Color.Lime;
-		public static readonly Color ms_WeldPredictBelowColor = Color.Cyan;
-		public static readonly Color ms_WeldErrorColor = Color.Red;
-
 		public Weld()
 		{
 			Type = ElementType.WELD;
@@ -139,42 +133,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 		public Length RootFace { get; set; }
 		public Length RootOpening { get; set; }
 		public bool ShopWeld { get; set; }
-
-		/// <summary>The status as the weld grid shows it, e.g. "Not OK".</summary>
-		public static string FormatStatus(WeldStatusEnum status)
-		{
-			switch (status)
-			{
-				case WeldStatusEnum.OK: return "OK";
-				case WeldStatusEnum.NotOK: return "Not OK";
-				default: return string.Empty;
-			}
-		}
-
-		/// <summary>Draws the weld lines, the one above the arrow and the one below in their colours.</summary>
-		public void Draw(View3DControl view, Color aboveColor, Color belowColor)
-		{
-			Render.Impl.PushMatrix();
-			if (ParentModel != null)
-				Render.Impl.MultMatrix(ParentModel.ModelTransform);
-			DrawPath(AbovePath, aboveColor);
-			DrawPath(BelowPath, belowColor);
-			Render.Impl.PopMatrix();
-		}
-
-		private static void DrawPath(WeldPath path, Color color)
-		{
-			if (path == null || path.Points.Count < 2)
-				return;
-			Render.Impl.SetColor(color);
-			Render.Impl.BeginPrimitive(RenderConst.PrimitiveType.Lines);
-			for (int i = 1; i < path.Points.Count; i++)
-			{
-				Render.Impl.Vertex3(path.Points[i - 1]);
-				Render.Impl.Vertex3(path.Points[i]);
-			}
-			Render.Impl.EndPrimitive();
-		}
 	}
 
 	/// <summary>

@@ -99,7 +99,7 @@ namespace Infragistics.Win.SupportDialogs.FilterUIProvider
 			foreach (UltraGridRow row in column.Band.GetRowEnumerator(GridRowType.DataRow))
 			{
 				UltraGridCell cell = row.Cells[column];
-				if (cell.Value == null || cell.Value == DBNull.Value || !seen.Add(cell.Text)) continue;
+				if (cell.Value == null || cell.Value == DBNull.Value || cell.Text.Length == 0 || !seen.Add(cell.Text)) continue;
 				found.Add(new ValueListItem(cell.Value, cell.Text));
 			}
 			foreach (ValueListItem item in found.OrderBy(i => i.DataValue is IComparable ? i.DataValue : i.DisplayText, new LooseComparer())) values.ValueListItems.Add(item);

@@ -81,7 +81,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			Grid = grid;
 			Bands = new BandsCollection(this);
-			BandsSerializer = new BandsSerializer(mTemplates);
+			BandsSerializer = new BandsSerializer(mTemplates, () => { mSignature = null; SourceVersion++; });
 		}
 
 		public UltraGridBase Grid { get; }
@@ -164,7 +164,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (mCheckedVersion == SourceVersion) return;
 			mCheckedVersion = SourceVersion;
-			if (mList != null && Signature(mList, new PropertyDescriptor[0]) != mSignature) Bind(mList);
+			if (mList != null && (mSignature == null || Signature(mList, new PropertyDescriptor[0]) != mSignature)) Bind(mList);
 		}
 
 		private static string Signature(IList list, PropertyDescriptor[] path)
@@ -185,11 +185,18 @@ namespace Infragistics.Win.UltraWinGrid
 		public UIElement UIElement => Grid.BuildElements();
 	}
 
+	/// <summary>Takes the designer's bands; a bound grid binds again so that they apply.</summary>
 	public class BandsSerializer
 	{
 		private readonly List<UltraGridBand> mTemplates;
-		internal BandsSerializer(List<UltraGridBand> templates) { mTemplates = templates; }
-		public void Add(UltraGridBand band) { mTemplates.Add(band); }
+		private readonly Action mChanged;
+		internal BandsSerializer(List<UltraGridBand> templates, Action changed) { mTemplates = templates; mChanged = changed; }
+
+		public void Add(UltraGridBand band)
+		{
+			mTemplates.Add(band);
+			mChanged();
+		}
 	}
 
 	public class BandsCollection : IEnumerable<UltraGridBand>
@@ -274,13 +281,26 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (UltraGridColumn column in Columns) column.Reset();
 		}
 
+		/// <summary>Designer or bound columns whose field the current source lacks; they come back with their settings when it has it again.</summary>
+		private readonly List<UltraGridColumn> mDormant = new List<UltraGridColumn>();
+
 		internal void BindColumns(List<PropertyDescriptor> properties)
 		{
 			foreach (UltraGridColumn column in Columns.ToList())
-				if (column.IsTemplateOrBound && !properties.Any(p => p.Name == column.Key)) Columns.Remove(column);
+				if (column.IsTemplateOrBound && !properties.Any(p => p.Name == column.Key))
+				{
+					Columns.Remove(column);
+					mDormant.Add(column);
+				}
 			foreach (PropertyDescriptor property in properties)
 			{
-				UltraGridColumn column = Columns.Exists(property.Name) ? Columns[property.Name] : Columns.AddBound(property.Name);
+				UltraGridColumn column = Columns[property.Name];
+				if (column == null)
+				{
+					column = mDormant.FirstOrDefault(c => c.Key == property.Name);
+					if (column != null) { mDormant.Remove(column); Columns.AddRange(new object[] { column }); }
+					else column = Columns.AddBound(property.Name);
+				}
 				column.Bind(property);
 			}
 		}

@@ -9,7 +9,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 	/// <summary>
 	/// A text label on an entity: a leader from a point on the entity to the text.
 	/// </summary>
-	public class Annotation
+	public partial class Annotation
 	{
 		public Annotation(Entity entity, Vector3 startPosition, Vector3 endPosition)
 		{

@@ -7,7 +7,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 	/// A group of entities of a model, which may sit inside a parent assembly.
 	/// </summary>
 	[Serializable]
-	public class Assembly : AttributeOwner
+	public partial class Assembly : AttributeOwner
 	{
 		private readonly List<Entity> mEntities = new List<Entity>();
 

@@ -10,7 +10,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 	/// The geometry of an entity, a box in entity space, with the attributes of the body.
 	/// </summary>
 	[Serializable]
-	public class Body : AttributeOwner
+	public partial class Body : AttributeOwner
 	{
 		public enum BodyType
 		{

@@ -13,7 +13,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 	/// assembly tree, its attributes and how it is displayed.
 	/// </summary>
 	[Serializable]
-	public class Entity : AttributeOwner
+	public partial class Entity : AttributeOwner
 	{
 		[Flags]
 		public enum DisplayFlag

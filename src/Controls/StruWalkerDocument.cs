@@ -21,7 +21,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 	/// It is saved as a .bswx file.
 	/// </summary>
 	[Serializable]
-	public class StruWalkerDocument
+	public partial class StruWalkerDocument
 	{
 		public enum FileFormat
 		{

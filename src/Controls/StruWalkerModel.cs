@@ -19,7 +19,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 	/// drawings and CAM files, and where it sits in the document.
 	/// </summary>
 	[Serializable]
-	public class StruWalkerModel
+	public partial class StruWalkerModel
 	{
 		public enum ModelSource
 		{

@@ -69,6 +69,11 @@ namespace Infragistics.Win.Misc
 			MouseEnter += (s, e) => Owner?.OnTileMouseEnter(this);
 		}
 
+		public UltraTile(string caption) : this()
+		{
+			Caption = caption;
+		}
+
 		public string Caption
 		{
 			get { return header.Text; }

@@ -24,7 +24,7 @@ namespace Infragistics.Win
 	public enum ToolTipTextStyle { Default, Raw, Formatted }
 	public enum ToolTipDisplayStyle { Default, Standard, BalloonTip, Office2007, WindowsVista }
 	public enum ItemCheckArea { Default, CheckBox, Item }
-	public enum Office2007ColorScheme { Default, Blue, Black, Silver, SystemColors }
+	public enum Office2007ColorScheme { Default, Blue, Black, Silver, SystemColors, BlueGrey }
 
 	/// <summary>The colour scheme the Office 2007 styled controls paint with.</summary>
 	public static class Office2007ColorTable

@@ -127,6 +127,12 @@ namespace Infragistics.Win
 			ValueListItems = new ValueListItemsCollection(this);
 		}
 
+		/// <summary>The designer's form: the number is the list's key.</summary>
+		public ValueList(int key) : this()
+		{
+			Key = key.ToString();
+		}
+
 		int selectedIndex = -1;
 
 		public ValueListItemsCollection ValueListItems { get; }

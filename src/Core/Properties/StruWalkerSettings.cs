@@ -9,9 +9,10 @@ using TALLENEX.Shared.Utility;
 namespace TALLENEX.Applications.StruWalker.Core.Properties
 {
 	/// <summary>
-	/// The user settings of StruWalker, kept per user by the .NET settings provider.
+	/// The user settings of StruWalker, kept per user by the .NET settings provider. Settings whose
+	/// types belong to a feature of their own (weld marking) go in a partial file beside it.
 	/// </summary>
-	public sealed class StruWalkerSettings : ApplicationSettingsBase
+	public sealed partial class StruWalkerSettings : ApplicationSettingsBase
 	{
 		private static readonly StruWalkerSettings ms_Default = (StruWalkerSettings)Synchronized(new StruWalkerSettings());
 

@@ -50,6 +50,10 @@ namespace Infragistics.Win.UltraWinGrid
 			View.DataError += (s, e) => e.ThrowException = false;
 			View.CellMouseEnter += View_CellMouseEnter;
 			View.CellMouseLeave += View_CellMouseLeave;
+			View.MouseDown += (s, e) => OnMouseDown(e);
+			View.MouseUp += (s, e) => OnMouseUp(e);
+			View.Click += (s, e) => OnClick(e);
+			View.KeyDown += View_KeyDown;
 			ActiveRowScrollRegion = new RowScrollRegion(this);
 			Controls.Add(View);
 		}
@@ -569,10 +573,43 @@ namespace Infragistics.Win.UltraWinGrid
 			column.Band.SortedColumns.Add(column, column.SortIndicator == SortIndicator.Ascending, !multi);
 		}
 
+		private void View_KeyDown(object sender, KeyEventArgs e)
+		{
+			OnKeyDown(e);
+			AllowAddNew add = DisplayLayout.Override.AllowAddNew;
+			if (e.Handled || e.KeyCode != Keys.Insert || add == AllowAddNew.Default || add == AllowAddNew.No || !(this is UltraGrid grid)) return;
+			UltraGridBand band = ActiveRow?.Band ?? DisplayBand;
+			if (band != null) grid.InsertRow(band, ActiveRow?.ParentRow);
+			e.Handled = true;
+		}
+
+		/// <summary>Shows the cell's value list under the cell; picking an item sets the cell.</summary>
+		private void ShowValueList(UltraGridCell cell, int rowIndex, int columnIndex)
+		{
+			List<KeyValuePair<object, string>> items = ValueLists.Items(cell.ValueListOrColumn);
+			ContextMenuStrip menu = new ContextMenuStrip();
+			for (int i = 0; i < items.Count; i++)
+			{
+				int index = i;
+				ToolStripMenuItem item = new ToolStripMenuItem(items[i].Value) { Checked = Equals(items[i].Key, cell.Value) };
+				item.Click += (s, e) => cell.PickFromList(items, index);
+				menu.Items.Add(item);
+			}
+			menu.Closed += (s, e) => BeginInvoke((Action)menu.Dispose);
+			Rectangle bounds = View.GetCellDisplayRectangle(columnIndex, rowIndex, true);
+			menu.Show(View, new Point(bounds.Left, bounds.Bottom));
+		}
+
 		private void View_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
 			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell == null || !cell.CanEdit) { e.Cancel = true; return; }
+			if (cell.ValueListOrColumn != null && (cell.Style == ColumnStyle.DropDownList || cell.Style == ColumnStyle.Default && cell.Column.Style != ColumnStyle.Edit))
+			{
+				e.Cancel = true;
+				if (ValueLists.Items(cell.ValueListOrColumn).Count > 0) BeginInvoke((Action)(() => ShowValueList(cell, e.RowIndex, e.ColumnIndex)));
+				return;
+			}
 			CancelEventArgs args = new CancelEventArgs();
 			BeforeEnterEditMode?.Invoke(this, args);
 			e.Cancel = args.Cancel;

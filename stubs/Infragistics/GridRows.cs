@@ -238,6 +238,15 @@ namespace Infragistics.Win.UltraWinGrid
 			if (!Equals(before, Value)) Row.Grid.OnCellUpdated(this);
 		}
 
+		/// <summary>The user picked item <paramref name="index"/> of the cell's value list.</summary>
+		internal void PickFromList(List<KeyValuePair<object, string>> items, int index)
+		{
+			object before = Value;
+			Value = items[index].Key;
+			mResolved = new ValueListAdapter(items, index);
+			if (!Equals(before, Value)) Row.Grid.OnCellUpdated(this);
+		}
+
 		public void Activate() { Row.Grid.ActiveCell = this; }
 
 		public void SetValue(object value, bool storeInUndo) { Value = value; }

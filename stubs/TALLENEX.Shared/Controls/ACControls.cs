@@ -48,9 +48,15 @@ namespace TALLENEX.Shared.Controls
 		}
 	}
 
-	public class ACUltraColorPicker : UltraColorPicker { }
+	public class ACUltraColorPicker : UltraColorPicker
+	{
+		public string BindingColumnName { get; set; }
+	}
 
-	public class ACUltraNumericEditor : UltraNumericEditor { }
+	public class ACUltraNumericEditor : UltraNumericEditor
+	{
+		public string BindingColumnName { get; set; }
+	}
 
 	public class ACUltraMaskedEdit : UltraMaskedEdit { }
 

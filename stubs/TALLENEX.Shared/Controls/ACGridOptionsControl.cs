@@ -1,4 +1,5 @@
 // Stand-in for the maker's TALLENEX.Shared.Controls: ACGridOptionsControl, a panel with a grid-options toolbar acting on its bound grid.
+using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -8,6 +9,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Shared.Controls.BaseControls;
 using TALLENEX.Shared.Controls.Forms;
+using TALLENEX.Shared.StruCad;
 
 namespace TALLENEX.Shared.Controls
 {
@@ -58,33 +60,64 @@ namespace TALLENEX.Shared.Controls
 
 		public void SetToolVisible(string key, bool visible) => mGridOptionsToolbarsManager.Tools[key].SharedProps.Visible = visible;
 
-		/// <summary>Asks for a file and writes each column's band, key, hidden state and width to it.</summary>
+		/// <summary>True while the FilterColumns tool has row filtering switched on.</summary>
+		public bool FilterColumnsEnabled => ((StateButtonTool)mGridOptionsToolbarsManager.Tools["FilterColumns"]).Checked;
+
+		/// <summary>Asks for a file and saves the bound grid's layout to it.</summary>
 		public virtual void userSaveGridLayout()
 		{
 			using (var dialog = new SaveFileDialog { Filter = LayoutFilter })
-				if (BoundGrid != null && dialog.ShowDialog() == DialogResult.OK)
-					File.WriteAllLines(dialog.FileName, BoundGrid.DisplayLayout.Bands.Cast<UltraGridBand>().SelectMany(band =>
-						band.Columns.Select(column => string.Join("\t", band.Key, column.Key, column.Hidden, column.Width))));
+				if (dialog.ShowDialog() == DialogResult.OK)
+					SaveGridLayout(dialog.FileName);
 		}
 
-		/// <summary>Asks for a file written by userSaveGridLayout and applies it to the columns it names.</summary>
+		/// <summary>Asks for a file saved by SaveGridLayout and applies it to the bound grid.</summary>
 		public virtual void userLoadGridLayout()
 		{
 			using (var dialog = new OpenFileDialog { Filter = LayoutFilter })
+				if (dialog.ShowDialog() == DialogResult.OK)
+					LoadGridLayout(dialog.FileName);
+		}
+
+		/// <summary>
+		/// Writes each band's header placement and each column's hidden state and width, one line each, to the file
+		/// (a bare file name goes to the grid layouts folder in the temporary folder).
+		/// </summary>
+		protected void SaveGridLayout(string fileName)
+		{
+			if (BoundGrid == null)
+				return;
+			fileName = LayoutPath(fileName);
+			Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+			File.WriteAllLines(fileName, BoundGrid.DisplayLayout.Bands.Cast<UltraGridBand>().SelectMany(band =>
+				new[] { string.Join("\t", "B", band.Key, band.Override.HeaderPlacement) }.Concat(
+				band.Columns.Select(column => string.Join("\t", "C", band.Key, column.Key, column.Hidden, column.Width)))));
+		}
+
+		/// <summary>Applies a file written by SaveGridLayout to the bands and columns it names; false when there is no such file.</summary>
+		protected bool LoadGridLayout(string fileName)
+		{
+			fileName = LayoutPath(fileName);
+			if (BoundGrid == null || !File.Exists(fileName))
+				return false;
+			foreach (string[] field in File.ReadAllLines(fileName).Select(line => line.Split('\t')))
 			{
-				if (BoundGrid == null || dialog.ShowDialog() != DialogResult.OK)
-					return;
-				foreach (string[] field in File.ReadAllLines(dialog.FileName).Select(line => line.Split('\t')).Where(field => field.Length == 4))
+				UltraGridBand band = BoundGrid.DisplayLayout.Bands.Cast<UltraGridBand>().FirstOrDefault(b => field.Length > 2 && b.Key == field[1]);
+				if (band == null)
+					continue;
+				if (field[0] == "B")
+					band.Override.HeaderPlacement = (HeaderPlacement)Enum.Parse(typeof(HeaderPlacement), field[2]);
+				else if (field.Length == 5 && band.Columns[field[2]] is UltraGridColumn column)
 				{
-					UltraGridColumn column = BoundGrid.DisplayLayout.Bands.Cast<UltraGridBand>().FirstOrDefault(band => band.Key == field[0])?.Columns[field[1]];
-					if (column != null)
-					{
-						column.Hidden = bool.Parse(field[2]);
-						column.Width = int.Parse(field[3]);
-					}
+					column.Hidden = bool.Parse(field[3]);
+					column.Width = int.Parse(field[4]);
 				}
 			}
+			return true;
 		}
+
+		private static string LayoutPath(string fileName) =>
+			Path.IsPathRooted(fileName) ? fileName : Path.Combine(ApplicationFolders.GetTemporaryFolder(), Constants.Directories.GridLayouts, fileName);
 
 		protected virtual void OnResetGridLayout() => ResetLayout();
 

@@ -129,9 +129,11 @@ namespace Infragistics.Win.UltraWinGrid
 			AfterRowUpdate?.Invoke(this, new RowEventArgs(row));
 		}
 
+		/// <summary>Reads the bound lists again (plain lists do not report changes) and redraws.</summary>
 		public override void Refresh()
 		{
-			DisplayLayout.Rows.ApplyFilterAndSort();
+			DisplayLayout.SourceVersion++;
+			ForgetDeleted();
 			RefreshView();
 			base.Refresh();
 		}
@@ -298,7 +300,7 @@ namespace Infragistics.Win.UltraWinGrid
 					UltraGridColumn column = columns[i];
 					viewColumn.HeaderText = column.Header.Caption;
 					viewColumn.Width = Math.Max(column.Width, 20);
-					viewColumn.ReadOnly = column.IsReadOnly;
+					viewColumn.ReadOnly = column.IsReadOnly || column.CellActivation != Activation.AllowEdit;
 					viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
 					viewColumn.HeaderCell.SortGlyphDirection = column.SortIndicator == SortIndicator.Ascending ? SortOrder.Ascending
 						: column.SortIndicator == SortIndicator.Descending ? SortOrder.Descending : SortOrder.None;

@@ -104,8 +104,9 @@ namespace Infragistics.Win.UltraWinGrid
 		public string ForceApplyResources { get; set; }
 		public Infragistics.Win.UltraWinCalcManager.UltraCalcManager CalcManager => Band?.Layout?.Grid.CalcManager;
 		public bool IsBound => mProperty != null;
-		public bool IsReadOnly => CellActivation == Activation.NoEdit || CellActivation == Activation.Disabled || mProperty != null && mProperty.IsReadOnly
-			|| Band?.Layout?.Override.AllowUpdate == DefaultableBoolean.False;
+		/// <summary>True when the data can't be changed: a read-only field, or updates switched off.</summary>
+		public bool IsReadOnly => mProperty != null && mProperty.IsReadOnly
+			|| Band?.Override.AllowUpdate == DefaultableBoolean.False || Band?.Layout?.Override.AllowUpdate == DefaultableBoolean.False;
 
 		public Type DataType
 		{

@@ -193,7 +193,11 @@ namespace Infragistics.Win.UltraWinGrid
 			get
 			{
 				Activation activation = IgnoreRowColActivation ? Activation : (Activation)Math.Max((int)Activation, Math.Max((int)Row.Activation, (int)Column.CellActivation));
-				return activation == Activation.AllowEdit && !Column.IsReadOnly && Column.Style != ColumnStyle.Button;
+				CellClickAction click = Column.CellClickAction;
+				if (click == CellClickAction.Default) click = Band.Override.CellClickAction;
+				if (click == CellClickAction.Default) click = Band.Layout.Override.CellClickAction;
+				return activation == Activation.AllowEdit && !Column.IsReadOnly && Column.Style != ColumnStyle.Button
+					&& click != CellClickAction.RowSelect && click != CellClickAction.CellSelect;
 			}
 		}
 

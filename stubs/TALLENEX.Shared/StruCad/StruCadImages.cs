@@ -9,7 +9,7 @@ namespace TALLENEX.Shared.StruCad
 		public static Bitmap BIMCenter24 => Blank(24);
 		public static Bitmap BIMCenterNewInfo16 => Blank(16);
 		public static Bitmap BIMCenterNewInfo24 => Blank(24);
-		public static Bitmap BIMREVIEW => Blank(16);
+		public static Icon BIMREVIEW => BlankIcon();
 		public static Bitmap CHECK16 => Blank(16);
 		public static Bitmap COG24 => Blank(24);
 		public static Bitmap COLOUR16 => Blank(16);
@@ -19,7 +19,7 @@ namespace TALLENEX.Shared.StruCad
 		public static Bitmap FLAGRED16 => Blank(16);
 		public static Bitmap FONT16 => Blank(16);
 		public static Bitmap FORBIDDEN24 => Blank(24);
-		public static Bitmap GANTTCHART => Blank(16);
+		public static Icon GANTTCHART => BlankIcon();
 		public static Bitmap Grid_Intersection => Blank(16);
 		public static Bitmap LANDSCAPE16 => Blank(16);
 		public static Bitmap REFRESH16 => Blank(16);
@@ -39,5 +39,8 @@ namespace TALLENEX.Shared.StruCad
 
 		/// <summary>A transparent square bitmap of the given size.</summary>
 		internal static Bitmap Blank(int size) => new Bitmap(size, size);
+
+		/// <summary>A 16-pixel icon made from a blank bitmap.</summary>
+		internal static Icon BlankIcon() => Icon.FromHandle(Blank(16).GetHicon());
 	}
 }

@@ -16,6 +16,6 @@ namespace TALLENEX.Shared.StruCad
 			return StruCadImages.Blank(size.Success ? int.Parse(size.Value) : 16);
 		}
 
-		public static Icon GetIcon(string name) => Icon.FromHandle(((Bitmap)GetImage(name)).GetHicon());
+		public static Icon GetIcon(string name) => StruCadImages.BlankIcon();
 	}
 }

@@ -110,7 +110,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	public delegate void ActiveGroupChangingEventHandler(object sender, CancelableGroupEventArgs e);
 
 	/// <summary>Draws the group headers itself (so Controls holds only the group containers) and shows the active group's container.</summary>
-	public class UltraExplorerBar : Control
+	public class UltraExplorerBar : Control, ISupportInitialize
 	{
 		const int HeaderHeight = 24;
 		UltraExplorerBarGroup activeGroup;
@@ -132,6 +132,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public DefaultableBoolean UseLargeGroupHeaderImages { get; set; }
 
 		public event ActiveGroupChangingEventHandler ActiveGroupChanging;
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 
 		public UltraExplorerBarGroup ActiveGroup
 		{

@@ -126,18 +126,34 @@ namespace Infragistics.Win.Misc
 		}
 	}
 
-	public class UltraGroupBox : GroupBox
+	public class UltraGroupBox : GroupBox, ISupportInitialize
 	{
 		public GroupBoxViewStyle ViewStyle { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 	}
 
 	public class UltraExpandableGroupBoxPanel : Panel
 	{
 	}
 
-	public class UltraExpandableGroupBox : GroupBox
+	public class UltraExpandableGroupBox : GroupBox, ISupportInitialize
 	{
 		public Size ExpandedSize { get; set; }
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 	}
 
 	/// <summary>A panel whose child controls live in its ClientArea.</summary>

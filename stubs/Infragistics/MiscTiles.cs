@@ -161,7 +161,7 @@ namespace Infragistics.Win.Misc
 	}
 
 	/// <summary>Lays its tiles out in a grid of at most MaximumColumns columns; large tiles take the top part.</summary>
-	public class UltraTilePanel : Panel
+	public class UltraTilePanel : Panel, ISupportInitialize
 	{
 		UltraTile entered;
 
@@ -186,6 +186,14 @@ namespace Infragistics.Win.Misc
 		public event UIElementEventHandler MouseEnterElement;
 		public event UIElementEventHandler MouseLeaveElement;
 		public event MouseEventHandler MouseClickClient;
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
 
 		internal void ChangeState(UltraTile tile, TileState value)
 		{

@@ -38,7 +38,6 @@ namespace Infragistics.Win.UltraWinGrid
 			View.SelectionChanged += View_SelectionChanged;
 			View.CurrentCellChanged += View_CurrentCellChanged;
 			View.CellClick += View_CellClick;
-			View.CellDoubleClick += View_CellDoubleClick;
 			View.RowHeaderMouseClick += View_RowHeaderMouseClick;
 			View.ColumnHeaderMouseClick += View_ColumnHeaderMouseClick;
 			View.CellBeginEdit += View_CellBeginEdit;
@@ -530,14 +529,6 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		internal virtual void OnDoubleClickRow(UltraGridRow row) { }
-
-		private void View_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-		{
-			UltraGridRow row = RowAt(e.RowIndex);
-			if (row != null) OnDoubleClickRow(row);
-		}
-
 		private void View_RowHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
 			UltraGridRow row = RowAt(e.RowIndex);
@@ -643,7 +634,6 @@ namespace Infragistics.Win.UltraWinGrid
 	public class UltraGrid : UltraGridBase
 	{
 		public event ClickCellEventHandler ClickCell;
-		public event DoubleClickRowEventHandler DoubleClickRow;
 		public event BeforeRowFilterDropDownEventHandler BeforeRowFilterDropDown;
 		public event BeforeRowFilterChangedEventHandler BeforeRowFilterChanged;
 		public event AfterRowFilterChangedEventHandler AfterRowFilterChanged;
@@ -651,7 +641,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public event RowEventHandler AfterRowInsert;
 
 		internal override void OnClickCell(UltraGridCell cell) => ClickCell?.Invoke(this, new ClickCellEventArgs(cell));
-		internal override void OnDoubleClickRow(UltraGridRow row) => DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(row));
 
 		/// <summary>Applies a new filter to a column filter, raising the filter events around it.</summary>
 		internal bool ChangeRowFilter(ColumnFilter filter, IEnumerable<FilterCondition> conditions)

@@ -41,7 +41,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public int OriginY { get; set; }
 		public int SpanX { get; set; }
 		public int SpanY { get; set; }
-		public UltraGridGroup ParentGroup { get; set; }
 		public UltraGridGroup ParentGroup1 { get; set; }
 		public int ParentGroupIndex { get; set; }
 		public string ParentGroupKey { get; set; }
@@ -83,9 +82,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public object ValueList { get; set; }
 		public IComparer SortComparer { get; set; }
 		public string Format { get; set; }
-		public IFormatProvider FormatInfo { get; set; }
 		public object Tag { get; set; }
-		public string NullText { get; set; } = "";
 		public Activation CellActivation { get; set; }
 		public CellClickAction CellClickAction { get; set; }
 		public CellDisplayStyle CellDisplayStyle { get; set; }
@@ -103,7 +100,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public string MaskInput { get; set; }
 		public string ForceApplyResources { get; set; }
 		public Infragistics.Win.UltraWinCalcManager.UltraCalcManager CalcManager => Band?.Layout?.Grid.CalcManager;
-		public bool IsBound => mProperty != null;
+		internal bool IsBound => mProperty != null;
 		/// <summary>True when the data can't be changed: a read-only field, or updates switched off.</summary>
 		public bool IsReadOnly => mProperty != null && mProperty.IsReadOnly
 			|| Band?.Override.AllowUpdate == DefaultableBoolean.False || Band?.Layout?.Override.AllowUpdate == DefaultableBoolean.False;
@@ -181,7 +178,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The text a cell of this column shows for a value.</summary>
 		internal string FormatValue(object value)
 		{
-			if (value == null || value == DBNull.Value) return NullText;
+			if (value == null || value == DBNull.Value) return "";
 			if (Editor != null)
 			{
 				object shown = Editor.ConvertValue(ConversionDirection.EditorToDisplay, value, typeof(string));
@@ -189,7 +186,7 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 			object text = ValueLists.TextFor(ValueList, value);
 			if (text != null) return text.ToString();
-			if (!string.IsNullOrEmpty(Format) && value is IFormattable formattable) return formattable.ToString(Format, FormatInfo);
+			if (!string.IsNullOrEmpty(Format) && value is IFormattable formattable) return formattable.ToString(Format, null);
 			return value.ToString();
 		}
 	}

@@ -57,28 +57,27 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class GridKeyActionMapping
 	{
+		private readonly Keys mKeyCode;
+		private readonly UltraGridState mStateDisallowed, mStateRequired;
+		private readonly SpecialKeys mSpecialKeysDisallowed, mSpecialKeysRequired;
+
 		public GridKeyActionMapping(Keys keyCode, UltraGridAction actionCode, UltraGridState stateDisallowed, UltraGridState stateRequired, SpecialKeys specialKeysDisallowed, SpecialKeys specialKeysRequired)
 		{
-			KeyCode = keyCode;
+			mKeyCode = keyCode;
 			ActionCode = actionCode;
-			StateDisallowed = stateDisallowed;
-			StateRequired = stateRequired;
-			SpecialKeysDisallowed = specialKeysDisallowed;
-			SpecialKeysRequired = specialKeysRequired;
+			mStateDisallowed = stateDisallowed;
+			mStateRequired = stateRequired;
+			mSpecialKeysDisallowed = specialKeysDisallowed;
+			mSpecialKeysRequired = specialKeysRequired;
 		}
 
-		public Keys KeyCode { get; }
-		public UltraGridAction ActionCode { get; }
-		public UltraGridState StateDisallowed { get; }
-		public UltraGridState StateRequired { get; }
-		public SpecialKeys SpecialKeysDisallowed { get; }
-		public SpecialKeys SpecialKeysRequired { get; }
+		internal UltraGridAction ActionCode { get; }
 
 		internal bool Matches(Keys keyData, UltraGridState state)
 		{
-			if ((keyData & Keys.KeyCode) != KeyCode || (state & StateRequired) != StateRequired || (state & StateDisallowed) != 0) return false;
+			if ((keyData & Keys.KeyCode) != mKeyCode || (state & mStateRequired) != mStateRequired || (state & mStateDisallowed) != 0) return false;
 			SpecialKeys special = ((keyData & Keys.Shift) != 0 ? SpecialKeys.Shift : 0) | ((keyData & Keys.Control) != 0 ? SpecialKeys.Ctrl : 0) | ((keyData & Keys.Alt) != 0 ? SpecialKeys.Alt : 0);
-			return (special & SpecialKeysRequired) == SpecialKeysRequired && (special & SpecialKeysDisallowed) == 0;
+			return (special & mSpecialKeysRequired) == mSpecialKeysRequired && (special & mSpecialKeysDisallowed) == 0;
 		}
 	}
 

@@ -34,12 +34,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public ClickCellEventArgs(UltraGridCell cell) : base(cell) { }
 	}
 
-	public class DoubleClickRowEventArgs : EventArgs
-	{
-		public DoubleClickRowEventArgs(UltraGridRow row) { Row = row; }
-		public UltraGridRow Row { get; }
-	}
-
 	public class RowEventArgs : EventArgs
 	{
 		public RowEventArgs(UltraGridRow row) { Row = row; }
@@ -93,7 +87,6 @@ namespace Infragistics.Win.UltraWinGrid
 	public delegate void AfterSelectChangeEventHandler(object sender, AfterSelectChangeEventArgs e);
 	public delegate void CellEventHandler(object sender, CellEventArgs e);
 	public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
-	public delegate void DoubleClickRowEventHandler(object sender, DoubleClickRowEventArgs e);
 	public delegate void RowEventHandler(object sender, RowEventArgs e);
 	public delegate void BeforeRowsDeletedEventHandler(object sender, BeforeRowsDeletedEventArgs e);
 	public delegate void BeforeExitEditModeEventHandler(object sender, BeforeExitEditModeEventArgs e);

@@ -181,12 +181,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public ColumnFilter this[string key] => this[mBand.Columns[key]];
 		public int Count => mBand.Columns.Count;
 
-		public void ClearAllFilters()
-		{
-			ClearAll();
-			mBand.Layout?.RefreshFilters();
-		}
-
 		internal void ClearAll() { foreach (ColumnFilter filter in mFilters.Values) filter.FilterConditions.Clear(); }
 
 		internal bool FiltersOut(UltraGridRow row)

@@ -37,7 +37,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool IsFilteredOut => Band.ColumnFilters.FiltersOut(this);
 		public bool IsExpanded => Expanded;
 		public int Index => ParentCollection.IndexOf(this);
-		public int ListIndex => ParentCollection.ListIndexOf(this);
 		public bool HasChild() => HasChild(null);
 		public bool HasChild(UltraGridBand band) => ChildBands.Cast<UltraGridChildBand>().Any(c => (band == null || c.Band == band) && c.Rows.Count > 0);
 		internal bool HiddenResolved => mHidden || IsFilteredOut;
@@ -316,7 +315,6 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		internal int IndexOf(UltraGridRow row) => Rows.IndexOf(row);
-		internal int ListIndexOf(UltraGridRow row) { _ = Rows; return mListOrder.IndexOf(row); }
 
 		public UltraGridRow GetRowWithListIndex(int listIndex)
 		{

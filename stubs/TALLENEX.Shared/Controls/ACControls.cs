@@ -35,7 +35,7 @@ namespace TALLENEX.Shared.Controls
 		public string BindingColumnName { get; set; }
 		/// <summary>True refuses to leave the box while its text is not an e-mail address.</summary>
 		public bool IsEmailAddress { get; set; }
-		/// <summary>Hint for an empty box.</summary>
+		/// <summary>Hint text for an empty box; src/ sets none, and this stand-in draws none.</summary>
 		public string Watermark { get; set; }
 		public Color WatermarkColor { get; set; }
 		public bool WatermarkItalic { get; set; }

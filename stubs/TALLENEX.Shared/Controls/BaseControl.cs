@@ -15,7 +15,7 @@ namespace TALLENEX.Shared.Controls.BaseControls
 		/// <summary>Help topic of the control.</summary>
 		public int ContextHelpID { get; set; }
 
-		/// <summary>True lets the parent show through: the control paints no background of its own.</summary>
+		/// <summary>True lets the parent show through: the control paints its parent's background instead of its own.</summary>
 		public bool TransparentBackground
 		{
 			get => mTransparentBackground;
@@ -31,8 +31,11 @@ namespace TALLENEX.Shared.Controls.BaseControls
 
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
-			if (mTransparentBackground)
+			if (mTransparentBackground && Parent != null)
+			{
+				ButtonRenderer.DrawParentBackground(e.Graphics, ClientRectangle, this);
 				return;
+			}
 			if (mFormBackgroundStyle == BackgroundStyle.NONE || mFormBackgroundStyle == BackgroundStyle.WinForm || Width == 0 || Height == 0)
 			{
 				base.OnPaintBackground(e);

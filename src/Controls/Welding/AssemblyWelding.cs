@@ -570,12 +570,18 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 				OnWeldEvent(new WeldEventArgs(WeldEventArgs.ActionEnum.Refresh, CurrentAssembly.Entities.OfType<Weld>()));
 		}
 
+		/// <summary>Asks for the view to be redrawn (after the welds' selection changed).</summary>
+		public void InvalidateView()
+		{
+			if (InvalidateViewEvent != null)
+				InvalidateViewEvent(this, EventArgs.Empty);
+		}
+
 		private void OnWeldEvent(WeldEventArgs e)
 		{
 			if (WeldEvent != null)
 				WeldEvent(this, e);
-			if (InvalidateViewEvent != null)
-				InvalidateViewEvent(this, EventArgs.Empty);
+			InvalidateView();
 		}
 
 		#endregion

@@ -126,6 +126,22 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 			Assemblies = assemblies.ToList();
 		}
 
+		/// <summary>One command doing what the (already done) commands did, in their order.</summary>
+		public static PartOrderCommand Combine(string caption, IList<PartOrderCommand> commands)
+		{
+			PartOrderCommand combined = new PartOrderCommand(caption, new Dictionary<Entity, int?>(), commands.SelectMany(c => c.Assemblies).Distinct());
+			foreach (PartOrderCommand command in commands)
+			{
+				foreach (KeyValuePair<Entity, int?> pair in command.mNewValues)
+				{
+					if (!combined.mOldValues.ContainsKey(pair.Key))
+						combined.mOldValues[pair.Key] = command.mOldValues[pair.Key];
+					combined.mNewValues[pair.Key] = pair.Value;
+				}
+			}
+			return combined;
+		}
+
 		public string Caption { get; private set; }
 		public List<Assembly> Assemblies { get; private set; }
 

@@ -131,7 +131,8 @@ namespace TALLENEX.Shared.Controls
 				foreach (UltraGridColumn column in band.Columns)
 					column.Hidden = false;
 				band.SortedColumns.Clear();
-				band.ColumnFilters.ClearAllFilters();
+				foreach (ColumnFilter filter in band.ColumnFilters)
+					filter.ClearFilterConditions();
 			}
 		}
 

@@ -272,7 +272,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void RefreshView()
 		{
-			if (mUpdateDepth > 0 || mSyncing) return;
+			// Rows are made (and InitializeRow raised) when first shown or asked for, not while a form is still being built.
+			if (mUpdateDepth > 0 || mSyncing || !IsHandleCreated) return;
 			mSyncing = true;
 			try
 			{
@@ -480,8 +481,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if (row == null) return;
 			e.PaintBackground(e.CellBounds, true);
 			int x = e.CellBounds.X + 4 + 8 * row.Band.Depth;
-			if (row.HasChild())
-				TextRenderer.DrawText(e.Graphics, row.Expanded ? "-" : "+", View.Font, new Point(x, e.CellBounds.Y + 2), View.ForeColor);
+			string mark = row.HasChild() ? (row.Expanded ? "-" : "+") : row.Band.Depth > 0 ? "\u00b7" : "";
+			TextRenderer.DrawText(e.Graphics, mark, View.Font, new Point(x, e.CellBounds.Y + 2), View.ForeColor);
 			e.Handled = true;
 		}
 

@@ -131,9 +131,9 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 						foreach (DataRow row in table.Rows)
 						{
 							if ((Weld.WeldTypeEnum)row["Type"] != path.WeldType
-								|| !(Convert.ToDouble(row[bySize ? "FromSize" : "FromThickness"]) < measure && measure <= Convert.ToDouble(row[bySize ? "ToSize" : "ToThickness"])))
+								|| !(WeldCalculator.Millimetres(row[bySize ? "FromSize" : "FromThickness"]) < measure && measure <= WeldCalculator.Millimetres(row[bySize ? "ToSize" : "ToThickness"])))
 								continue;
-							Length size = Convert.ToDouble(row["SetSize"]);
+							Length size = WeldCalculator.Millimetres(row["SetSize"]);
 							if (size < path.Size)
 								reduced = true;
 							path.Size = size;

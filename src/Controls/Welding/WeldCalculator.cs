@@ -1,6 +1,7 @@
 using System;
 
 using TALLENEX.Shared.Geometry;
+using TALLENEX.Shared.Utility;
 
 namespace TALLENEX.Applications.StruWalker.Controls.Welding
 {
@@ -16,6 +17,12 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 		{
 			Matrix3 inverse = matrix.Matrix3.Inverse();
 			return new Matrix4(inverse, -(inverse * matrix.Translation));
+		}
+
+		/// <summary>A table cell's length in millimetres (the cell holds a Length or a number).</summary>
+		public static double Millimetres(object value)
+		{
+			return value is Length ? ((Length)value).Millimeters : Convert.ToDouble(value);
 		}
 
 		/// <summary>Takes a point of a weld line (model space) to world space.</summary>

@@ -232,9 +232,9 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 				return null;
 			foreach (DataRow row in mThicknessData.Rows)
 			{
-				if (Convert.ToDouble(row["FromThickness"]) < thickness && thickness <= Convert.ToDouble(row["ToThickness"])
+				if (WeldCalculator.Millimetres(row["FromThickness"]) < thickness && thickness <= WeldCalculator.Millimetres(row["ToThickness"])
 					&& (Weld.WeldTypeEnum)row["Type"] == type)
-					return (Length)Convert.ToDouble(row["SetSize"]);
+					return (Length)WeldCalculator.Millimetres(row["SetSize"]);
 			}
 			return null;
 		}

@@ -677,6 +677,8 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>A grid used as the drop-down value list of a column: its rows give the items.</summary>
 	public class UltraDropDown : UltraGridBase, IValueList
 	{
+		public UltraDropDown() { Visible = false; }
+
 		public string ValueMember { get; set; }
 		public string DisplayMember { get; set; }
 

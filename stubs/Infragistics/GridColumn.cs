@@ -261,9 +261,14 @@ namespace Infragistics.Win.UltraWinGrid
 			List<KeyValuePair<object, string>> items = new List<KeyValuePair<object, string>>();
 			if (valueList is ValueList list)
 				foreach (ValueListItem item in list.ValueListItems) items.Add(new KeyValuePair<object, string>(item.DataValue, item.DisplayText));
-			else if (valueList is UltraDropDown dropDown && !string.IsNullOrEmpty(dropDown.ValueMember))
+			else if (valueList is UltraDropDown dropDown)
 				foreach (UltraGridRow row in dropDown.Rows)
 				{
+					if (string.IsNullOrEmpty(dropDown.ValueMember))
+					{
+						items.Add(new KeyValuePair<object, string>(row.ListObject, row.ListObject?.ToString() ?? ""));
+						continue;
+					}
 					object value = row.GetCellValue(dropDown.ValueMember);
 					object text = row.GetCellValue(string.IsNullOrEmpty(dropDown.DisplayMember) ? dropDown.ValueMember : dropDown.DisplayMember);
 					items.Add(new KeyValuePair<object, string>(value, text?.ToString() ?? ""));

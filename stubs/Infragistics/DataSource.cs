@@ -23,9 +23,8 @@ namespace Infragistics.Win.UltraWinDataSource
 		public bool AllowDelete { get; set; } = true;
 		public bool ReadOnly { get; set; }
 
-		/// <summary>Counts changes of rows or values; bound grids reload when it moves.</summary>
-		internal int Version { get; private set; }
-		internal event EventHandler Changed;
+		/// <summary>Raised when rows, columns or bands change (true) or only a value does (false), for bound grids.</summary>
+		internal event Action<bool> Changed;
 
 		public event RowAddedEventHandler RowAdded;
 		public event RowDeletedEventHandler RowDeleted;
@@ -33,11 +32,8 @@ namespace Infragistics.Win.UltraWinDataSource
 		public event CellDataRequestedEventHandler CellDataRequested;
 		public event RowEndEditEventHandler RowEndEdit;
 
-		internal void OnChanged()
-		{
-			Version++;
-			Changed?.Invoke(this, EventArgs.Empty);
-		}
+		internal void OnChanged() => Changed?.Invoke(true);
+		internal void OnValueChanged() => Changed?.Invoke(false);
 
 		internal void OnRowAdded(UltraDataRow row) => RowAdded?.Invoke(this, new RowAddedEventArgs(row));
 		internal void OnRowDeleted(UltraDataRow row) => RowDeleted?.Invoke(this, new RowDeletedEventArgs(row));
@@ -254,7 +250,7 @@ namespace Infragistics.Win.UltraWinDataSource
 			set
 			{
 				mValues[column] = value ?? DBNull.Value;
-				Band.DataSource?.OnChanged();
+				Band.DataSource?.OnValueChanged();
 			}
 		}
 

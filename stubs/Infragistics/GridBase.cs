@@ -190,7 +190,11 @@ namespace Infragistics.Win.UltraWinGrid
 			SourceChanged();
 		}
 
-		private void WatchedSource_Changed(object sender, EventArgs e) => SourceChanged();
+		private void WatchedSource_Changed(bool structural)
+		{
+			if (structural) SourceChanged();
+			else View.Invalidate();
+		}
 
 		/// <summary>The source changed: rows (and bands, if their columns changed) are read again when next used, and the view is refreshed once.</summary>
 		private void SourceChanged()

@@ -41,7 +41,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				ComboBoxTool tool = e.Tool as ComboBoxTool;
 				TALLENEX.Applications.StruWalker.Controls.Welding.Weld.WeldStandard standard = (TALLENEX.Applications.StruWalker.Controls.Welding.Weld.WeldStandard)tool.Value;
 				// This will prompt the user for an option and if selected apply the change
-				using( TALLENEX.Applications.StruWalker.Forms.WeldStandardChangeForm form = new Forms.WeldStandardChangeForm( standard ) )
+				using( TALLENEX.Applications.StruWalker.Forms.WeldStandardChangeForm form = new TALLENEX.Applications.StruWalker.Forms.WeldStandardChangeForm( standard ) )
 				{
 					DialogResult result = form.ShowDialog();
 					if( result == DialogResult.OK )

@@ -2,6 +2,7 @@ namespace TALLENEX.Applications.StruWalker.Forms
 {
     using System.Windows.Forms;
     using TALLENEX.Applications.StruWalker.Controls.Welding;
+    using static TALLENEX.Applications.StruWalker.Controls.Welding.Weld;
     using TALLENEX.Shared.Controls.Forms;
 
     public class WeldStandardChangeForm : BaseForm

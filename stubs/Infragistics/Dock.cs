@@ -103,6 +103,11 @@ namespace Infragistics.Win.UltraWinDock
 		}
 	}
 
+	/// <summary>The window a floating dock area shows in; its Owner is the host form.</summary>
+	public class FloatingWindowContainer : Form
+	{
+	}
+
 	public class DockableWindow : Panel
 	{
 		internal readonly Label Caption = new Label { Dock = DockStyle.Top, Height = 20, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText };
@@ -285,7 +290,7 @@ namespace Infragistics.Win.UltraWinDock
 			}
 			if (floatingForm == null)
 			{
-				floatingForm = new Form { FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Location = FloatingLocation, ClientSize = size, Text = Text };
+				floatingForm = new FloatingWindowContainer { FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Location = FloatingLocation, ClientSize = size, Text = Text };
 				panel.Dock = DockStyle.Fill;
 				floatingForm.Controls.Add(panel);
 				floatingForm.FormClosing += (s, e) =>

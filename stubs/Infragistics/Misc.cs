@@ -128,7 +128,23 @@ namespace Infragistics.Win.Misc
 
 	public class UltraGroupBox : GroupBox, ISupportInitialize
 	{
+		AppearanceBase contentAreaAppearance = new Appearance();
+
 		public GroupBoxViewStyle ViewStyle { get; set; }
+
+		/// <summary>The appearance of the area inside the frame (its back colour is the box's).</summary>
+		public AppearanceBase ContentAreaAppearance
+		{
+			get { return contentAreaAppearance; }
+			set { contentAreaAppearance = value ?? new Appearance(); }
+		}
+
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (!contentAreaAppearance.BackColor.IsEmpty && contentAreaAppearance.BackColor != BackColor)
+				BackColor = contentAreaAppearance.BackColor;
+			base.OnPaintBackground(e);
+		}
 
 		public void BeginInit()
 		{

@@ -810,7 +810,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				menuStrip = form?.MainMenuStrip;
 				if (menuStrip == null)
 				{
-					menuStrip = new MenuStrip { Dock = DockStyle.Top };
+					menuStrip = new MenuStrip { Dock = DockStyle.Top, AllowMerge = false };
 					ownsMenuStrip = true;
 					dockWithinContainer.Controls.Add(menuStrip);
 					if (form != null)

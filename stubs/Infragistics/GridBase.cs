@@ -110,8 +110,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public event UIElementEventHandler MouseLeaveElement;
 		public event AfterHeaderCheckStateChangedEventHandler AfterHeaderCheckStateChanged;
 
-		internal bool ShowsRowsAsUltraGrid => true;
-
 		/// <summary>Commits pending cell edits of every row to the data source.</summary>
 		public void UpdateData()
 		{
@@ -338,7 +336,8 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if (row.HiddenResolved) continue;
 				mShown.Add(row);
-				if (row.Expanded) foreach (RowsCollection childRows in row.ChildRowsCollections) AddShown(childRows);
+				if (row.Expanded && DisplayLayout.ViewStyle != ViewStyle.SingleBand)
+					foreach (RowsCollection childRows in row.ChildRowsCollections) AddShown(childRows);
 			}
 		}
 

@@ -101,7 +101,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (item is ToolStripMenuItem menuItem)
 			{
 				menuItem.Checked = isChecked;
-				if (props.Shortcut != Shortcut.None)
+				if (props.Shortcut != Shortcut.None && ToolStripManager.IsValidShortcut((Keys)props.Shortcut))
 					menuItem.ShortcutKeys = (Keys)props.Shortcut;
 			}
 			else if (item is ToolStripButton button)

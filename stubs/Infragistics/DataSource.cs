@@ -334,6 +334,15 @@ namespace Infragistics.Win.UltraWinDataSource
 			Band.DataSource?.OnChanged();
 		}
 
+		internal bool AllowsDelete
+		{
+			get
+			{
+				UltraDataSource source = Band.DataSource;
+				return source != null && source.AllowDelete && !source.ReadOnly && Band.AllowDelete != DefaultableBoolean.False && Band.ReadOnly != DefaultableBoolean.True;
+			}
+		}
+
 		internal UltraDataRow AddFromGrid()
 		{
 			UltraDataRow row = Add();

@@ -630,8 +630,9 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			e.Cancel = true;
 			if (DisplayLayout.Override.AllowDelete == DefaultableBoolean.False) return;
-			UltraGridRow[] rows = Selected.Rows.Count > 0 ? Selected.Rows.ToArray() : new[] { RowAt(e.Row.Index) };
-			BeginInvoke((Action)(() => DeleteRows(rows.Where(r => r != null).ToArray(), false)));
+			UltraGridRow[] rows = (Selected.Rows.Count > 0 ? Selected.Rows.ToArray() : new[] { RowAt(e.Row.Index) })
+				.Where(r => r != null && r.Band.Override.AllowDelete != DefaultableBoolean.False && r.ParentCollection.AllowsDelete).ToArray();
+			if (rows.Length > 0) BeginInvoke((Action)(() => DeleteRows(rows, false)));
 		}
 	}
 

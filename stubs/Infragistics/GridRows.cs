@@ -413,6 +413,18 @@ namespace Infragistics.Win.UltraWinGrid
 			return row;
 		}
 
+		/// <summary>Whether the source lets the user remove rows of this collection.</summary>
+		internal bool AllowsDelete
+		{
+			get
+			{
+				IList list = mSource();
+				if (list is Infragistics.Win.UltraWinDataSource.UltraDataRowsCollection dataRows) return dataRows.AllowsDelete;
+				if (list is IBindingList bindingList) return bindingList.AllowRemove;
+				return list != null && !list.IsFixedSize && !list.IsReadOnly;
+			}
+		}
+
 		internal void RemoveFromSource(UltraGridRow row)
 		{
 			IList list = mSource();

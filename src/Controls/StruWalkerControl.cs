@@ -810,7 +810,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
                             {
                                 continue;
                             }
-                            file.Extract(outputPath, true);
+                            file.Extract(outputPath, ExtractExistingFileAction.OverwriteSilently);
                             // Only extracted entries are queued for loading. The archive itself is
                             // never passed on to LoadDocument.
                             filenames.Add(Path.Combine(outputPath, file.FileName));

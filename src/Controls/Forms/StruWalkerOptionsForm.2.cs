@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using TALLENEX.Shared.Controls.Forms;
+using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.StruCad;

@@ -10,7 +10,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		{
 			NotLicensed,
 			Demo,
-			DemoMode,
+			/// <summary>The same state as Demo, by the name the feature gates read.</summary>
+			DemoMode = Demo,
 			Invalid,
 			Expired,
 			TrialExpired,
@@ -37,11 +38,11 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
 		/// <summary>
 		/// Without a key the program runs in Demo. A key cannot be verified because no licence
-		/// server answers, so it leaves the program not licensed.
+		/// server answers, so it is refused as invalid.
 		/// </summary>
 		public static LicenseState PerformLicenseChecks(string licenseKey)
 		{
-			CurrentLicenseState = string.IsNullOrEmpty(licenseKey) ? LicenseState.Demo : LicenseState.NotLicensed;
+			CurrentLicenseState = string.IsNullOrEmpty(licenseKey) ? LicenseState.Demo : LicenseState.Invalid;
 			AssemblyWeldingEnabled = false;
 			WeldAndLayoutMarkingEnabled = false;
 			return CurrentLicenseState;

@@ -53,6 +53,8 @@ namespace Infragistics.Win.UltraWinGrid
 			View.MouseUp += (s, e) => OnMouseUp(e);
 			View.Click += (s, e) => OnClick(e);
 			View.KeyDown += View_KeyDown;
+			View.CellFormatting += View_CellFormatting;
+			View.ColumnWidthChanged += (s, e) => { if (!mSyncing && e.Column.Tag is UltraGridColumn column) column.Width = e.Column.Width; };
 			ActiveRowScrollRegion = new RowScrollRegion(this);
 			Controls.Add(View);
 		}
@@ -301,6 +303,7 @@ namespace Infragistics.Win.UltraWinGrid
 					DataGridViewColumn viewColumn = View.Columns[i];
 					UltraGridColumn column = columns[i];
 					viewColumn.HeaderText = column.Header.Caption;
+					viewColumn.ToolTipText = column.Header.ToolTipText ?? "";
 					viewColumn.Width = Math.Max(column.Width, 20);
 					viewColumn.ReadOnly = column.IsReadOnly || column.CellActivation != Activation.AllowEdit;
 					viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
@@ -318,11 +321,6 @@ namespace Infragistics.Win.UltraWinGrid
 				mShown.Clear();
 				AddShown(DisplayLayout.Rows);
 				View.RowCount = mShown.Count;
-				for (int i = 0; i < mShown.Count; i++)
-				{
-					Color back = mShown[i].Appearance.BackColor;
-					if (!back.IsEmpty) View.Rows[i].DefaultCellStyle.BackColor = back;
-				}
 				View.Invalidate();
 			}
 			finally { mSyncing = false; }
@@ -487,6 +485,17 @@ namespace Infragistics.Win.UltraWinGrid
 			string mark = row.HasChild() ? (row.Expanded ? "-" : "+") : row.Band.Depth > 0 ? "\u00b7" : "";
 			TextRenderer.DrawText(e.Graphics, mark, View.Font, new Point(x, e.CellBounds.Y + 2), View.ForeColor);
 			e.Handled = true;
+		}
+
+		/// <summary>Cell and row appearances colour the cell.</summary>
+		private void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
+			if (cell == null) return;
+			Color back = cell.Appearance.BackColor.IsEmpty ? cell.Row.Appearance.BackColor : cell.Appearance.BackColor;
+			Color fore = cell.Appearance.ForeColor.IsEmpty ? cell.Row.Appearance.ForeColor : cell.Appearance.ForeColor;
+			if (!back.IsEmpty) e.CellStyle.BackColor = back;
+			if (!fore.IsEmpty) e.CellStyle.ForeColor = fore;
 		}
 
 		private void View_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)

@@ -10,6 +10,7 @@ using Infragistics.Win.SupportDialogs.FilterUIProvider;
 using Infragistics.Win.UltraWinDataSource;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.StruCad;
+using TALLENEX.Shared.InfragisticsLanguage;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Applications.DrawingViewer;
 using TALLENEX.Shared.Graphics3D;

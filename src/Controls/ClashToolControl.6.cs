@@ -18,6 +18,7 @@ using Infragistics.Win.Layout;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinStatusBar;

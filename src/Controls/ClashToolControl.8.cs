@@ -14,6 +14,7 @@ using TALLENEX.Shared.Graphics3D;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Infragistics.Win.UltraWinEditors;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Clash;

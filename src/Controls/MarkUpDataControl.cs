@@ -2,6 +2,7 @@ using TALLENEX.Applications.StruWalker.Controls.MarkUps;
 using TALLENEX.Shared.Controls.BaseControls;
 using TALLENEX.Shared.StruCad;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

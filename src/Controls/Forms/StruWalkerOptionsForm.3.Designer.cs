@@ -2,6 +2,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
 {
     using TALLENEX.Shared.Controls.Forms;
     using Infragistics.Win;
+    using Appearance = Infragistics.Win.Appearance;
     using System.Windows.Forms;
 
     public partial class StruWalkerOptionsForm : BaseFormLite

@@ -1,4 +1,4 @@
-// Stand-in for Infragistics Infragistics.Win: core types the grid needs (value list interface, tip style).
+// Stand-in for Infragistics Infragistics.Win: core types the grid needs (value list interface, special keys) and the grid's tip style.
 namespace Infragistics.Win
 {
 	/// <summary>A list of items (data value and display text) with a selected item, as a grid cell resolves it.</summary>
@@ -9,8 +9,11 @@ namespace Infragistics.Win
 		string GetText(int index);
 	}
 
-	public enum TipStyle { Default, Show, Hide }
-
 	[System.Flags]
 	public enum SpecialKeys { Shift = 1, Ctrl = 2, Alt = 4, ShiftCtrl = 3, ShiftAlt = 5, AltCtrl = 6, All = 7 }
+}
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	public enum TipStyle { Default, Show, Hide }
 }

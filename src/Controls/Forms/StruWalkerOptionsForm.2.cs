@@ -359,7 +359,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             // Stamping options come straight from the application settings default, not from
             // mSettings. Each entry must be "Shape_Face_Along_Depth". Fewer than four parts, or a
             // name that is not in its enum, throws and stops the rest of the load.
-            foreach (var stampingOption in Properties.StruWalkerSettings.Default.StampingOptionsList)
+            foreach (var stampingOption in Core.Properties.StruWalkerSettings.Default.StampingOptionsList)
             {
                 string[] stampingOptionSplit = stampingOption.Split('_');
                 // Enum.Parse is case-sensitive here, so stored names must match the member names
@@ -376,7 +376,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             this.mProfilesWithoutHolesDataSource.Band.Columns[1].DataType = typeof(PROFILEMARKINGWITHOUTHOLES);
 
             // Each entry is "Shape_Option". Both parts are required and must be valid enum names.
-            foreach (var profileWithoutHole in Properties.StruWalkerSettings.Default.ProfileWithoutHolesList)
+            foreach (var profileWithoutHole in Core.Properties.StruWalkerSettings.Default.ProfileWithoutHolesList)
             {
                 string[] profileWithoutHolesSplit = profileWithoutHole.Split('_');
                 DSTV.DstvUtility.Shape profile = (DSTV.DstvUtility.Shape)Enum.Parse(typeof(DSTV.DstvUtility.Shape), profileWithoutHolesSplit[0]);
@@ -390,7 +390,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             // offer the same choices.
             this.mProfilesWithHolesDataSource.Band.Columns[1].DataType = typeof(PROFILEMARKINGWITHOUTHOLES);
 
-            foreach (var profileWithHole in Properties.StruWalkerSettings.Default.ProfileWithHolesList)
+            foreach (var profileWithHole in Core.Properties.StruWalkerSettings.Default.ProfileWithHolesList)
             {
                 string[] profileWithHolesSplit = profileWithHole.Split('_');
                 DSTV.DstvUtility.Shape profile = (DSTV.DstvUtility.Shape)Enum.Parse(typeof(DSTV.DstvUtility.Shape), profileWithHolesSplit[0]);
@@ -403,7 +403,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             // Entries hold a shape followed by up to eight "True"/"False" flags in fixed order.
             // Any flag missing from the end of a shorter older entry reads as false. For example,
             // "IPE_True" sets only the first flag.
-            foreach (var profileSlotAttachmentOption in Properties.StruWalkerSettings.Default.ProfileAttachmentList)
+            foreach (var profileSlotAttachmentOption in Core.Properties.StruWalkerSettings.Default.ProfileAttachmentList)
             {
                 string[] profileAttachmentOptionSplit = profileSlotAttachmentOption.Split('_');
                 DSTV.DstvUtility.Shape profile = (DSTV.DstvUtility.Shape)Enum.Parse(typeof(DSTV.DstvUtility.Shape), profileAttachmentOptionSplit[0]);

@@ -18,4 +18,7 @@ namespace TALLENEX.Shared.Graphics3D
 
 	/// <summary>The graphics interface a view is asked to use; the stand-in paints with GDI+ whatever is chosen.</summary>
 	public enum RenderAPI { OpenGL, DirectX }
+
+	/// <summary>How bodies are drawn: the display override the options offer.</summary>
+	public enum DisplayStyle { Faces, Edges, EdgesAndFaces }
 }

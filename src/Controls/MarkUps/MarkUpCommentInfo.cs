@@ -3,6 +3,7 @@ using System;
 namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 {
 	/// <summary>One reply to a markup: who wrote what, and when.</summary>
+	[Serializable]
 	public class MarkUpCommentInfo
 	{
 		public MarkUpCommentInfo()

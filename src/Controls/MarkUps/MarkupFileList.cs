@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -5,6 +6,7 @@ using System.Linq;
 namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 {
 	/// <summary>The files attached to a markup.</summary>
+	[Serializable]
 	public class MarkupFileList
 	{
 		public MarkupFileList()
@@ -21,17 +23,13 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 	}
 
 	/// <summary>A file attached to a markup: its name and its contents, read when it is attached.</summary>
+	[Serializable]
 	public class Markup_FileAttachment
 	{
 		public Markup_FileAttachment(string path)
-			: this(Path.GetFileName(path), File.ReadAllBytes(path))
 		{
-		}
-
-		public Markup_FileAttachment(string name, byte[] data)
-		{
-			Name = name;
-			Data = data;
+			Name = Path.GetFileName(path);
+			Data = File.ReadAllBytes(path);
 		}
 
 		public string Name { get; private set; }

@@ -14,6 +14,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 	/// of the view as it was when the line was drawn; a window modifier (the view's size now over
 	/// its size then, per axis) scales them to the view as it is.
 	/// </summary>
+	[Serializable]
 	public abstract class Markup_Shape
 	{
 		protected Markup_Shape()
@@ -112,6 +113,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 		}
 	}
 
+	[Serializable]
 	public class Markup_LineShape : Markup_Shape
 	{
 		public override IEnumerable<Tuple<Point, Point>> GetLineList()
@@ -121,6 +123,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 	}
 
 	/// <summary>A line with an arrow head at its second point.</summary>
+	[Serializable]
 	public class Markup_ArrowedLineShape : Markup_LineShape
 	{
 		private const double HeadLength = 14;
@@ -138,6 +141,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 		}
 	}
 
+	[Serializable]
 	public class Markup_RectangleShape : Markup_Shape
 	{
 		public override IEnumerable<Tuple<Point, Point>> GetLineList()
@@ -146,6 +150,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 		}
 	}
 
+	[Serializable]
 	public class Markup_TriangleShape : Markup_Shape
 	{
 		public override IEnumerable<Tuple<Point, Point>> GetLineList()
@@ -154,6 +159,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 		}
 	}
 
+	[Serializable]
 	public class Markup_FreeHandShape : Markup_Shape
 	{
 		public Markup_FreeHandShape(int lineWidth)
@@ -177,6 +183,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 	/// A revision cloud: a polygon clicked point by point, drawn as a chain of arcs. It stays open
 	/// until the drawing is finished.
 	/// </summary>
+	[Serializable]
 	public class Markup_CloudShape : Markup_Shape
 	{
 		private const double ArcLength = 18;
@@ -210,6 +217,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 		}
 	}
 
+	[Serializable]
 	public class Markup_Circle : Markup_Shape
 	{
 		private const int Segments = 48;
@@ -257,6 +265,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 	}
 
 	/// <summary>A note typed on the view; TextPoints is the top-left corner of the text.</summary>
+	[Serializable]
 	public class Markup_TextShape : Markup_Shape
 	{
 		public Markup_TextShape()
@@ -330,6 +339,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 	/// moves it whole, and the cross beside its top-right corner deletes it. Mouse points are
 	/// window pixels from the bottom-left, as the figure's points are.
 	/// </summary>
+	[Serializable]
 	public class Markup_EditTool
 	{
 		private const int HandleSize = 8;
@@ -340,6 +350,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 		private bool mMoving;
 		private bool mMoved;
 		private Point mLastPoint;
+		[NonSerialized]
 		private MarkUpTextControl mTextBox;
 
 		internal Markup_EditTool(Markup_Shape shape)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -10,6 +11,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 	/// One figure drawn on a markup: its kind, its shape, and the size of the view it was drawn
 	/// on, so it can be drawn to scale when the view has another size.
 	/// </summary>
+	[Serializable]
 	public class RedLine
 	{
 		private readonly Rectangle mWindow;

@@ -22,6 +22,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Measurements
 	/// type. Calculate works out its lines and values; Draw draws them in world space with the
 	/// values as labels in the given units.
 	/// </summary>
+	[Serializable]
 	public class Measurement_Base
 	{
 		public enum MeasurementType

@@ -8,6 +8,7 @@ using TALLENEX.Shared.Utility;
 namespace TALLENEX.Applications.StruWalker.Controls.Measurements
 {
 	/// <summary>A named set of measurements saved in the document's models.</summary>
+	[Serializable]
 	public class Measurement_Group
 	{
 		/// <summary>Keeps a copy of the list, so the caller may go on to clear its own.</summary>

@@ -32,7 +32,11 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 			AISC,
 			DSTV,
 			ISO,
-			Message
+			Message,
+			/// <summary>ISO sizes a fillet weld by its throat.</summary>
+			ThroatDefinition = ISO,
+			/// <summary>AISC sizes a fillet weld by its leg.</summary>
+			LegDefinition = AISC
 		}
 
 		public enum WeldTypeEnum

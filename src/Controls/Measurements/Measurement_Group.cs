@@ -68,9 +68,10 @@ namespace TALLENEX.Applications.StruWalker.Controls.Measurements
 			Measurements[index].IsolateMeasurement(document, true);
 		}
 
+		/// <summary>Draws the visible measurements, thick where selected.</summary>
 		public void Draw(UnitsOfMeasurement units, int imperialPrecision)
 		{
-			foreach (Measurement_Base measurement in Measurements)
+			foreach (Measurement_Base measurement in Measurements.Where(m => m.Visible))
 				measurement.Draw(measurement.Selected ? MeasurementDrawState.Selected : MeasurementDrawState.Available, units, imperialPrecision);
 		}
 

@@ -47,6 +47,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Measurements
 
 		private const int ArcSegments = 16;
 
+		/// <summary>The ids of the entities the points were picked on.</summary>
 		private readonly List<string> mEntityIDs = new List<string>();
 		private Vector3 mDisplayDirection;
 		private readonly List<Vector3[]> mLines = new List<Vector3[]>();
@@ -70,12 +71,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.Measurements
 		public Color Colour { get; set; }
 		public bool Selected { get; set; }
 		public bool Visible { get; set; }
-
-		/// <summary>The ids of the entities the points were picked on.</summary>
-		public IEnumerable<string> EntityIDs
-		{
-			get { return mEntityIDs; }
-		}
 
 		public Box GetBoundingBox
 		{

@@ -75,11 +75,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.Measurements
 				measurement.Draw(measurement.Selected ? MeasurementDrawState.Selected : MeasurementDrawState.Available, units, imperialPrecision);
 		}
 
-		public override string ToString()
-		{
-			return GroupName;
-		}
-
 		internal static void SetAllVisible(StruWalkerDocument document, bool visible)
 		{
 			foreach (Measurement_Group group in document.Models.SelectMany(model => model.MeasurementGroups))

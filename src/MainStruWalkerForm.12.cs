@@ -26,6 +26,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Ionic.Zip;
 using Microsoft.Win32;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 using StruCad = TALLENEX.Shared.StruCad;
 
 namespace TALLENEX.Applications.StruWalker

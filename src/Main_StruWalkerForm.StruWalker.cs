@@ -22,7 +22,6 @@ using Infragistics.Win.UltraWinTree;
 using TALLENEX.Applications.StruWalker.Controls;
 
 using TALLENEX.Applications.StruWalker.Controls.Welding;
-using static TALLENEX.Applications.StruWalker.Controls.Input.InputConfiguration;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 
 using TALLENEX.Shared.Utility.Documentation;

@@ -312,7 +312,7 @@ namespace Infragistics.Win.UltraWinDataSource
 		public UltraDataRow Add() => Add(new object[0]);
 
 		/// <summary>Adds a row whose cells take the values in column order; the rest keep their default.</summary>
-		public UltraDataRow Add(object[] values)
+		public UltraDataRow Add(params object[] values)
 		{
 			UltraDataRow row = new UltraDataRow(this);
 			for (int i = 0; i < values.Length && i < Band.Columns.Count; i++) row.SetCellValue(i, values[i]);

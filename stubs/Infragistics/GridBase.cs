@@ -139,6 +139,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public void BeginUpdate() { mUpdateDepth++; }
 		public void EndUpdate() { if (mUpdateDepth > 0 && --mUpdateDepth == 0) RefreshView(); }
+		public void EndUpdate(bool invalidate) { EndUpdate(); }
 
 		public virtual bool PerformAction(UltraGridAction action)
 		{

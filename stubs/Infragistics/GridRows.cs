@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Infragistics.Win.UltraWinEditors;
 
 namespace Infragistics.Win.UltraWinGrid
 {
@@ -166,8 +167,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public CellDisplayStyle CellDisplayStyle { get; set; }
 		public object Tag { get; set; }
 		public bool IsInEditMode => Row.Grid.ActiveCell == this && Row.Grid.View.IsCurrentCellInEditMode;
-		public EmbeddableEditorBase EditorResolved => Column.Editor ?? DefaultEditor;
-		private static readonly EmbeddableEditorBase DefaultEditor = new EditorWithText();
+		public EmbeddableEditorButtonBase EditorResolved => Column.Editor as EmbeddableEditorButtonBase ?? (Column.EditorComponent as UltraTextEditor)?.Editor ?? DefaultEditor;
+		private static readonly EmbeddableEditorButtonBase DefaultEditor = new EmbeddableEditorButtonBase(new EditorButtonsCollection(null));
 		public object ValueList { get => mValueList; set { mValueList = value; mResolved = null; } }
 		internal object ValueListOrColumn => mValueList ?? Column.ValueList;
 		private ValueListAdapter mResolved;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 
 using TALLENEX.Shared.Graphics3D;
@@ -32,6 +33,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.BIMShare
 		private readonly object mLock = new object();
 		private StruWalkerDocument mDocument;
 		private FileSystemWatcher mWatcher;
+		private SynchronizationContext mContext;
 		private DateTime mSyncedWriteTime;
 
 		public BIMShareProject()
@@ -46,7 +48,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.BIMShare
 			Viewpoints = new BIMShareItems(() => Publish(shared => shared.ViewPoints = CopyViewPoints(mDocument, shared)));
 		}
 
-		/// <summary>Raised (on any thread) when the counts of differences have been worked out again.</summary>
+		/// <summary>Raised when the counts of differences have been worked out again.</summary>
 		public event ChangeDetectedDelegate ChangeDetected;
 		/// <summary>Raised after the shared items have been imported.</summary>
 		public event ChangeDetectedDelegate FileReloaded;
@@ -87,6 +89,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.BIMShare
 		{
 			mDocument = document;
 			FolderPath = folder;
+			mContext = SynchronizationContext.Current;
 			if (File.Exists(ShareFilePath))
 				Compare();
 			else
@@ -141,9 +144,13 @@ namespace TALLENEX.Applications.StruWalker.Controls.BIMShare
 			get { return FolderPath != null && File.Exists(ShareFilePath) && File.GetLastWriteTimeUtc(ShareFilePath) != mSyncedWriteTime; }
 		}
 
+		/// <summary>The comparison runs on the thread that shared the project, as the document's lists are not safe to read from another.</summary>
 		private void Watcher_Changed(object sender, FileSystemEventArgs e)
 		{
-			Compare();
+			if (mContext != null)
+				mContext.Post(state => Compare(), null);
+			else
+				Compare();
 		}
 
 		/// <summary>Reads the shared document and counts its differences from the local one.</summary>
@@ -175,12 +182,12 @@ namespace TALLENEX.Applications.StruWalker.Controls.BIMShare
 				}
 				if (!failed)
 				{
-					Markups.Count(mDocument.MarkUps.ToDictionary(m => m.Identifier, MarkUpContent), shared.MarkUps.ToDictionary(m => m.Identifier, MarkUpContent));
+					Markups.Count(Keyed(mDocument.MarkUps, m => m.Identifier, MarkUpContent), Keyed(shared.MarkUps, m => m.Identifier, MarkUpContent));
 					byte version = mDocument.DocumentFileVersion;
-					Clashes.Count(mDocument.ClashJobs.ToDictionary(j => j.Identifier, j => Content(w => j.Serialize(w, version))),
-						shared.ClashJobs.ToDictionary(j => j.Identifier, j => Content(w => j.Serialize(w, version))));
-					Viewpoints.Count(mDocument.ViewPoints.ToDictionary(v => v.Identifier, v => Content(w => v.Serialize(w, version))),
-						shared.ViewPoints.ToDictionary(v => v.Identifier, v => Content(w => v.Serialize(w, version))));
+					Clashes.Count(Keyed(mDocument.ClashJobs, j => j.Identifier, j => Content(w => j.Serialize(w, version))),
+						Keyed(shared.ClashJobs, j => j.Identifier, j => Content(w => j.Serialize(w, version))));
+					Viewpoints.Count(Keyed(mDocument.ViewPoints, v => v.Identifier, v => Content(w => v.Serialize(w, version))),
+						Keyed(shared.ViewPoints, v => v.Identifier, v => Content(w => v.Serialize(w, version))));
 					foreach (BIMShare_ModelController controller in mModels)
 					{
 						StruWalkerModel local = mDocument.Models.First(m => m.Identifier == controller.ID);
@@ -266,6 +273,19 @@ namespace TALLENEX.Applications.StruWalker.Controls.BIMShare
 		#endregion
 
 		#region Comparing
+
+		/// <summary>Items by identifier (the first of a repeated one) with their content.</summary>
+		private static Dictionary<string, string> Keyed<T>(IEnumerable<T> items, Func<T, string> key, Func<T, string> content)
+		{
+			Dictionary<string, string> keyed = new Dictionary<string, string>();
+			foreach (T item in items)
+			{
+				string itemKey = key(item) ?? string.Empty;
+				if (!keyed.ContainsKey(itemKey))
+					keyed.Add(itemKey, content(item));
+			}
+			return keyed;
+		}
 
 		private static string Content(Action<BinaryWriter> write)
 		{

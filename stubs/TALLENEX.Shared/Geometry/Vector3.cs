@@ -1,11 +1,12 @@
 // Stand-in for the maker's TALLENEX.Shared.Geometry: a 3D vector ("*" is the cross product, "%" the dot product).
 using System;
 using System.Globalization;
+using TALLENEX.Shared.Utility;
 
 namespace TALLENEX.Shared.Geometry
 {
 	[Serializable]
-	public struct Vector3 : IEquatable<Vector3>
+	public struct Vector3 : IEquatable<Vector3>, IFormattable
 	{
 		public double X;
 		public double Y;
@@ -110,6 +111,16 @@ namespace TALLENEX.Shared.Geometry
 		public override string ToString()
 		{
 			return string.Format(CultureInfo.CurrentCulture, "({0}, {1}, {2})", X, Y, Z);
+		}
+
+		/// <summary>The coordinates as lengths (millimetres): metric by default, imperial with format "I" and the
+		/// fraction denominator, e.g. "I16".</summary>
+		public string ToString(string format, IFormatProvider formatProvider)
+		{
+			int denominator = 0;
+			bool imperial = !string.IsNullOrEmpty(format) && format[0] == 'I' && int.TryParse(format.Substring(1), NumberStyles.None, CultureInfo.InvariantCulture, out denominator);
+			UnitsOfMeasurement units = imperial ? UnitsOfMeasurement.Imperial : UnitsOfMeasurement.Metric;
+			return "(" + ((Length)X).ToString(units, denominator) + ", " + ((Length)Y).ToString(units, denominator) + ", " + ((Length)Z).ToString(units, denominator) + ")";
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's TALLENEX.Shared.Utility: string.Replace with a StringComparison, which .NET Framework 4.8 lacks.
+// Stand-in for the maker's TALLENEX.Shared.Utility: string.Replace and string.Contains with a StringComparison, which .NET Framework 4.8 lacks.
 using System;
 using System.Text;
 
@@ -22,6 +22,11 @@ namespace TALLENEX.Shared.Utility
 				start = index + oldValue.Length;
 			}
 			return result.Append(text, start, text.Length - start).ToString();
+		}
+
+		public static bool Contains(this string text, string value, StringComparison comparisonType)
+		{
+			return text.IndexOf(value, comparisonType) >= 0;
 		}
 	}
 }

@@ -13,6 +13,10 @@ namespace TALLENEX.Shared.Utility
 		}
 
 		/// <summary>The object, or null once it has been collected.</summary>
-		public T Target { get { return mReference.Target as T; } }
+		public T Target
+		{
+			get { return mReference.Target as T; }
+			set { mReference.Target = value; }
+		}
 	}
 }

@@ -74,6 +74,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
         {
             Panel,
             Tree,
+            Summary = Panel,
+            Full = Tree,
+            Preview = Panel,
+            FullPreview = Tree,
         }
         #endregion Delegates/Events
     }

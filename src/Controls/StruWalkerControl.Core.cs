@@ -1161,8 +1161,21 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				}
 			}
 
-			foreach (Annotation annotation in mStruWalkerDocument.Annotations)
+			foreach (Annotation annotation in mStruWalkerDocument.Annotations.Concat(mStruWalkerDocument.Models.Where(m => m.Visible).SelectMany(m => m.AttributeAnnotations)))
 				annotation.Draw(view, mStruWalkerDocument.BackgroundBrightness);
+			if (!mStruWalkerDocument.HideMeasurements)
+			{
+				foreach (Measurements.Measurement_Group group in mStruWalkerDocument.Models.SelectMany(m => m.MeasurementGroups).Distinct())
+					group.Draw(Units, ImperialPrecision);
+			}
+			foreach (MarkUps.MarkUp markUp in mStruWalkerDocument.MarkUps.Where(m => m.Visible))
+				markUp.Draw(view);
+			if (DisplayGrid)
+			{
+				foreach (StruWalkerModel model in mStruWalkerDocument.Models.Where(m => m.Visible))
+					foreach (Measurements.GridLine line in model.Grid.Lines)
+						line.Draw(model.ModelTransform, model.Grid.CurrentLevel, true);
+			}
 
 			if (DisplayClashes)
 			{

@@ -13,6 +13,7 @@ using TALLENEX.Shared.Utility;
 
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 using TALLENEX.Applications.StruWalker.Controls.MarkUps;
+using TALLENEX.Applications.StruWalker.Controls.Measurements;
 using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 
 namespace TALLENEX.Applications.StruWalker.Controls.IO
@@ -77,6 +78,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			}));
 			root.Add(new XElement("MarkUps", document.MarkUps.Select(WriteMarkUp)));
 			root.Add(new XElement("Annotations", document.Annotations.Select(WriteAnnotation)));
+			root.Add(WriteBinary("Measurements", writer => BinaryParts.WriteObject(writer, document.Models.SelectMany(m => m.MeasurementGroups).Distinct().ToArray())));
 			root.Add(WriteBinary("ClipPlanes", writer => BinaryParts.WriteObject(writer, document.ClipPlanes.ToArray())));
 			if (document.Logo != null && document.Logo.Image != null)
 			{
@@ -216,6 +218,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 				BinaryParts.WriteObject(writer, markUp.Viewpoint);
 				BinaryParts.WriteImage(writer, markUp.ViewPointImage);
 			}));
+			element.Add(new XAttribute("Status", markUp.Status ?? string.Empty), new XAttribute("Overview", markUp.Overview ?? string.Empty));
+			element.Add(WriteBinary("Review", writer => BinaryParts.WriteObject(writer, new object[] { markUp.RedLines.ToArray(), markUp.MarUpReplies.ToArray(), markUp.Attachment })));
 			return element;
 		}
 
@@ -348,6 +352,12 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 					});
 				});
 			}
+			ReadBinary(root.Element("Measurements"), reader =>
+			{
+				foreach (Measurement_Group group in (Measurement_Group[])BinaryParts.ReadObject(reader))
+					foreach (StruWalkerModel model in document.Models)
+						model.MeasurementGroups.Add(group);
+			});
 			ReadBinary(root.Element("ClipPlanes"), reader => document.ClipPlanes.AddRange((ClipPlane[])BinaryParts.ReadObject(reader)));
 
 			if (root.Element("Logo") != null)
@@ -502,6 +512,15 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			{
 				markUp.Viewpoint = (CameraSetup?)BinaryParts.ReadObject(reader);
 				markUp.ViewPointImage = BinaryParts.ReadImage(reader);
+			});
+			markUp.Status = (string)element.Attribute("Status");
+			markUp.Overview = (string)element.Attribute("Overview");
+			ReadBinary(element.Element("Review"), reader =>
+			{
+				object[] review = (object[])BinaryParts.ReadObject(reader);
+				markUp.RedLines.AddRange((RedLine[])review[0]);
+				markUp.MarUpReplies.AddRange((MarkUpCommentInfo[])review[1]);
+				markUp.Attachment = (MarkupFileList)review[2];
 			});
 			return markUp;
 		}

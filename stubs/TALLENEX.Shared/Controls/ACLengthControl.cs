@@ -27,6 +27,11 @@ namespace TALLENEX.Shared.Controls
 
 	public class ACLengthEditControl : TextBox
 	{
+		public ACLengthEditControl()
+		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+		}
+
 		public InchDisplayStyle InchDisplayStyle { get; set; }
 
 		public string LengthString

@@ -1,4 +1,4 @@
-// Stand-in for the maker's geometry library: an infinite plane given by a unit normal and a point on it.
+// Stand-in for the maker's TALLENEX.Shared.Geometry: an infinite plane given by a unit normal and a point on it.
 // It sits in the root namespace TALLENEX because callers reach it both through TALLENEX.Shared.Geometry and through
 // TALLENEX.Shared.Geometry.SolidModel alone (PickPlaneEventArgs), and some import both: from the root every caller finds this one type.
 using System;

@@ -87,6 +87,12 @@ namespace Infragistics.Win.UltraWinDock
 			control?.Focus();
 		}
 
+		/// <summary>Slides an unpinned pane out; panes are always pinned here, so it shows the pane.</summary>
+		public void Flyout(bool activate, bool animate)
+		{
+			Show();
+		}
+
 		public void Close()
 		{
 			if (Closed)

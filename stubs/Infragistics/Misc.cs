@@ -204,6 +204,12 @@ namespace Infragistics.Win.Misc
 
 	public class UltraSplitter : Splitter
 	{
+		public new UIElementBorderStyle BorderStyle
+		{
+			get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? UIElementBorderStyle.None : UIElementBorderStyle.Solid; }
+			set { base.BorderStyle = value == UIElementBorderStyle.None || value == UIElementBorderStyle.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+		}
+
 		public CollapseUIType CollapseUIType { get; set; }
 		public AppearanceBase HotTrackingAppearance { get; set; }
 		public int RestoreExtent { get; set; }

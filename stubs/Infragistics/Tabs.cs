@@ -174,7 +174,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		public SharedControlsCollection SharedControls { get; }
 		public UltraTabSharedControlsPage SharedControlsPage { get; set; }
 		public ViewStyle ViewStyle { get; set; }
-		public DefaultableBoolean ShowButtonSeparators { get; set; }
+		public bool ShowButtonSeparators { get; set; }
 		public TabCloseButtonLocation CloseButtonLocation { get; set; }
 		public TabLayoutStyle TabLayoutStyle
 		{

@@ -9,7 +9,7 @@ namespace Infragistics.Win
 	public enum HAlign { Default, Left, Center, Right }
 	public enum VAlign { Default, Top, Middle, Bottom }
 	public enum Alpha { Default, UseAlphaLevel, Opaque, Transparent }
-	public enum GradientStyle { Default, None, Vertical, Horizontal, BackwardDiagonal, ForwardDiagonal, Elliptical, Rectangular, Circular, VerticalBump, HorizontalBump, GlassTop37, GlassTop50 }
+	public enum GradientStyle { Default, None, Vertical, Horizontal, BackwardDiagonal, ForwardDiagonal, Elliptical, Rectangular, Circular, VerticalBump, HorizontalBump, GlassTop37, GlassTop50, GlassRight37, GlassRight50, GlassBottom37, GlassBottom50, GlassLeft37, GlassLeft50 }
 	public enum GradientAlignment { Default, Element, Client, Form, Container }
 	public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
 	public enum ImageBackgroundStyle { Default, Centered, Stretched, Tiled }
@@ -113,6 +113,11 @@ namespace Infragistics.Win
 		public void ResetBackColor()
 		{
 			BackColor = Color.Empty;
+		}
+
+		public void ResetBackColor2()
+		{
+			BackColor2 = Color.Empty;
 		}
 
 		/// <summary>The image as a bitmap, looked up in <paramref name="images"/> when it is an index or key.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 
@@ -118,6 +119,54 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 			thread.IsBackground = true;
 			thread.Name = "Clash job " + Name;
 			thread.Start();
+		}
+
+		/// <summary>Writes the options and filters, for the job's Serialize.</summary>
+		internal void WriteRunOptions(BinaryWriter writer)
+		{
+			writer.Write(CheckOverlap);
+			writer.Write(CheckMinimumDistance);
+			writer.Write((double)OverlapTolerance);
+			writer.Write((double)MinimumDistance);
+			writer.Write((int)OverlapUnits);
+			writer.Write((int)MinimumDistanceUnits);
+			writer.Write(ExclusionFilesFolderPath);
+			writer.Write(UseStruCadExcludeFiles);
+			writer.Write(Locked);
+			writer.Write(CompletedDataTime.ToBinary());
+			writer.Write(mFilters.Count);
+			foreach (ClashFilter filter in mFilters)
+				filter.Serialize(writer);
+			writer.Write(mClashStatusColours.Count);
+			foreach (KeyValuePair<ClashResult.ResultStatus, Color> colour in mClashStatusColours)
+			{
+				writer.Write((int)colour.Key);
+				writer.Write(colour.Value.ToArgb());
+			}
+		}
+
+		/// <summary>Reads what <see cref="WriteRunOptions"/> wrote, for the job's Deserialize.</summary>
+		internal void ReadRunOptions(BinaryReader reader)
+		{
+			CheckOverlap = reader.ReadBoolean();
+			CheckMinimumDistance = reader.ReadBoolean();
+			OverlapTolerance = reader.ReadDouble();
+			MinimumDistance = reader.ReadDouble();
+			OverlapUnits = (UnitsOfMeasurement)reader.ReadInt32();
+			MinimumDistanceUnits = (UnitsOfMeasurement)reader.ReadInt32();
+			ExclusionFilesFolderPath = reader.ReadString();
+			UseStruCadExcludeFiles = reader.ReadBoolean();
+			Locked = reader.ReadBoolean();
+			CompletedDataTime = DateTime.FromBinary(reader.ReadInt64());
+			mFilters.Clear();
+			for (int count = reader.ReadInt32(); count > 0; count--)
+			{
+				ClashFilter filter = new ClashFilter();
+				filter.Deserialize(reader);
+				mFilters.Add(filter);
+			}
+			for (int count = reader.ReadInt32(); count > 0; count--)
+				mClashStatusColours[(ClashResult.ResultStatus)reader.ReadInt32()] = Color.FromArgb(reader.ReadInt32());
 		}
 
 		internal void ReportProgress(int currentValue, int totalValue, ProgressEventArgs.Phases phase)

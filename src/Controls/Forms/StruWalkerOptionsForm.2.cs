@@ -41,7 +41,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
         private void PopulateIndividualEnumCombo(ACUltraComboEditor comboEditor, Type enumType)
         {
             var i = 0;
-            foreach (var enumString in Enum.GetNames(enumType))
+            // An enum value spelt two ways is listed once, so a list position is its value.
+            foreach (var enumString in Enum.GetValues(enumType).Cast<object>().Distinct().Select(value => Enum.GetName(enumType, value)))
             {
                 comboEditor.Items.Add(i, SystemStringHandler.GetString(enumString + "Caption"));
                 i++;

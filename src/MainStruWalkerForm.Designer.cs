@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinEditors;
@@ -189,6 +190,7 @@ namespace TALLENEX.Applications.StruWalker
             foreach (string[] popup in PopupMenus)
                 keys.AddRange(popup);
             keys.AddRange(OtherToolKeys);
+            keys.AddRange(StateButtonToolKeys.Concat(PopupGalleryToolKeys).Concat(PopupColorPickerToolKeys).Concat(PopupControlContainerToolKeys).Concat(ComboBoxToolKeys).Concat(TextBoxToolKeys));
             keys.Add("FontList");
 
             foreach (string key in keys)

@@ -128,23 +128,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Wires a drop-down item: on opening it raises BeforeToolDropdown (which may cancel) and refills; then AfterToolDropdown / AfterToolCloseup.</summary>
 		static void WireDropDown(ToolBase tool, ToolStripDropDownItem item, Action<ToolStripItemCollection> fill)
 		{
-			item.DropDownItems.Add(new ToolStripMenuItem { Available = false });
-			item.DropDown.Opening += (s, e) =>
-			{
-				if (!tool.RaiseBeforeToolDropdown())
-				{
-					e.Cancel = true;
-					return;
-				}
-				Unregister(item.DropDownItems);
-				item.DropDownItems.Clear();
-				fill(item.DropDownItems);
-				if (!item.DropDownItems.Cast<ToolStripItem>().Any(i => i.Available))
-				{
-					item.DropDownItems.Add(new ToolStripMenuItem { Available = false });
-					e.Cancel = true;
-				}
-			};
+			Fill(item, tool.RaiseBeforeToolDropdown, fill);
 			item.DropDown.Opened += (s, e) => tool.RaiseAfterToolDropdown();
 			item.DropDown.Closed += (s, e) => tool.RaiseAfterToolCloseup();
 		}
@@ -279,35 +263,44 @@ namespace Infragistics.Win.UltraWinToolbars
 			return Register(tool, item);
 		}
 
-		/// <summary>A ribbon tab as a menu of its groups' tools; opening it selects the tab.</summary>
+		/// <summary>A ribbon tab as a menu with a submenu of tools per group; opening it selects the tab.</summary>
 		public static ToolStripMenuItem CreateTab(UltraToolbarsManager manager, RibbonTab tab)
 		{
 			ToolStripMenuItem item = new ToolStripMenuItem(tab.Caption) { Tag = tab };
+			Fill(item, () => manager.SelectTab(tab), items =>
+			{
+				foreach (RibbonGroup group in (tab.UnderlyingTab ?? tab).Groups)
+				{
+					if (!group.Visible)
+						continue;
+					ToolStripMenuItem groupItem = new ToolStripMenuItem(group.Caption ?? group.Key, group.Settings.CollapsedAppearance.Image as Image);
+					Fill(groupItem, () => true, groupItems => AddTools(groupItems, group.Tools, true));
+					items.Add(groupItem);
+				}
+			});
+			return item;
+		}
+
+		/// <summary>Refills a menu's drop-down each time it opens (when <paramref name="opening"/> allows); an empty one does not open.</summary>
+		static void Fill(ToolStripDropDownItem item, Func<bool> opening, Action<ToolStripItemCollection> fill)
+		{
 			item.DropDownItems.Add(new ToolStripMenuItem { Available = false });
 			item.DropDown.Opening += (s, e) =>
 			{
-				if (!manager.SelectTab(tab))
+				if (!opening())
 				{
 					e.Cancel = true;
 					return;
 				}
 				Unregister(item.DropDownItems);
 				item.DropDownItems.Clear();
-				foreach (RibbonGroup group in (tab.UnderlyingTab ?? tab).Groups)
-				{
-					if (!group.Visible)
-						continue;
-					if (item.DropDownItems.Count > 0)
-						item.DropDownItems.Add(new ToolStripSeparator());
-					AddTools(item.DropDownItems, group.Tools, true);
-				}
+				fill(item.DropDownItems);
 				if (!item.DropDownItems.Cast<ToolStripItem>().Any(i => i.Available))
 				{
 					item.DropDownItems.Add(new ToolStripMenuItem { Available = false });
 					e.Cancel = true;
 				}
 			};
-			return item;
 		}
 	}
 }

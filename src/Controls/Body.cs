@@ -21,7 +21,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			Bolt,
 			Cleat,
 			Weld,
-			WeldDetail
+			/// <summary>The same kind as Weld, by the name the clash filters read.</summary>
+			WeldDetail = Weld
 		}
 
 		[NonSerialized]

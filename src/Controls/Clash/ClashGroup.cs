@@ -27,6 +27,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 			writer.Write(SelectionKey);
 			writer.Write(SelectionValue);
 			writer.Write(SelfClash);
+			writer.Write((int)GroupType);
 		}
 
 		public void Deserialize(BinaryReader reader)
@@ -36,6 +37,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 			SelectionKey = reader.ReadString();
 			SelectionValue = reader.ReadString();
 			SelfClash = reader.ReadBoolean();
+			GroupType = (SelectionGroupType)reader.ReadInt32();
 		}
 	}
 }

@@ -81,6 +81,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 			writer.Write(mResults.Count);
 			foreach (ClashResult result in mResults)
 				result.Serialize(writer);
+			WriteRunOptions(writer);
 		}
 
 		public void Deserialize(BinaryReader reader, IEnumerable<StruWalkerModel> models, byte version)
@@ -104,6 +105,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 				result.Deserialize(reader, models);
 				mResults.Add(result);
 			}
+			ReadRunOptions(reader);
 		}
 	}
 }

@@ -92,6 +92,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 			writer.Write(Notes);
 			writer.Write(Visible);
 			writer.Write(ViewpointIdentifier);
+			writer.Write(AssignedTo ?? string.Empty);
 		}
 
 		internal void Deserialize(BinaryReader reader, IEnumerable<StruWalkerModel> models)
@@ -105,6 +106,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 			Notes = reader.ReadString();
 			Visible = reader.ReadBoolean();
 			ViewpointIdentifier = reader.ReadString();
+			AssignedTo = reader.ReadString();
 		}
 	}
 }

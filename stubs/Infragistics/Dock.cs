@@ -116,21 +116,24 @@ namespace Infragistics.Win.UltraWinDock
 
 	public class DockableWindow : Panel
 	{
-		internal readonly Label Caption = new Label { Dock = DockStyle.Top, Height = 20, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText };
+		internal readonly Label Caption = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
 
 		internal DockableWindow(DockableControlPane pane)
 		{
 			Pane = pane;
 			Dock = DockStyle.Fill;
-			Button close = new Button { Text = "×", Dock = DockStyle.Right, Width = 22, FlatStyle = FlatStyle.Flat, TabStop = false };
+			Panel bar = new Panel { Dock = DockStyle.Top, Height = 20, BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText };
+			Button close = new Button { Text = "x", Dock = DockStyle.Right, Width = 22, FlatStyle = FlatStyle.Flat, TabStop = false };
 			close.FlatAppearance.BorderSize = 0;
 			close.Click += (s, e) =>
 			{
 				pane.Close();
 				pane.DockAreaPane?.Manager?.OnAfterPaneButtonClick(pane, PaneButton.Close);
 			};
-			Caption.Controls.Add(close);
-			Controls.Add(Caption);
+			bar.Controls.Add(close);
+			bar.Controls.Add(Caption);
+			Caption.BringToFront();
+			Controls.Add(bar);
 		}
 
 		public DockableControlPane Pane { get; }

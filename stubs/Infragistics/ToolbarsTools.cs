@@ -141,18 +141,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			return copy;
 		}
 
-		/// <summary>Raises ToolClick on this tool (e.Tool is this instance) and on its manager.</summary>
+		/// <summary>Raises ToolClick on this tool (sender and e.Tool are this instance) and on its manager.</summary>
 		internal void RaiseToolClick(ListToolItem listItem = null)
 		{
 			ToolClickEventArgs args = new ToolClickEventArgs(this, listItem);
-			Root.toolClick?.Invoke(ToolbarsManager, args);
+			Root.toolClick?.Invoke(this, args);
 			ToolbarsManager?.OnToolClick(args);
 		}
 
 		internal void RaiseToolValueChanged()
 		{
 			ToolEventArgs args = new ToolEventArgs(this);
-			Root.toolValueChanged?.Invoke(ToolbarsManager, args);
+			Root.toolValueChanged?.Invoke(this, args);
 			ToolbarsManager?.OnToolValueChanged(args);
 		}
 
@@ -160,7 +160,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal bool RaiseBeforeToolDropdown()
 		{
 			BeforeToolDropdownEventArgs args = new BeforeToolDropdownEventArgs(this);
-			Root.beforeToolDropdown?.Invoke(ToolbarsManager, args);
+			Root.beforeToolDropdown?.Invoke(this, args);
 			if (!args.Cancel)
 				ToolbarsManager?.OnBeforeToolDropdown(args);
 			return !args.Cancel;
@@ -169,14 +169,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal void RaiseAfterToolDropdown()
 		{
 			ToolDropdownEventArgs args = new ToolDropdownEventArgs(this);
-			Root.afterToolDropdown?.Invoke(ToolbarsManager, args);
+			Root.afterToolDropdown?.Invoke(this, args);
 			ToolbarsManager?.OnAfterToolDropdown(args);
 		}
 
 		internal void RaiseAfterToolCloseup()
 		{
 			ToolDropdownEventArgs args = new ToolDropdownEventArgs(this);
-			Root.afterToolCloseup?.Invoke(ToolbarsManager, args);
+			Root.afterToolCloseup?.Invoke(this, args);
 			ToolbarsManager?.OnAfterToolCloseup(args);
 		}
 

@@ -370,14 +370,23 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 				return root.control;
 			}
-			set { ((PopupControlContainerTool)Root).control = value; }
+			set
+			{
+				// A hosted control shows only in the tool's drop-down.
+				if (value != null)
+					value.Visible = false;
+				((PopupControlContainerTool)Root).control = value;
+			}
 		}
 
 		internal override void FillDropDown(ToolStripItemCollection items)
 		{
 			Control hosted = Control;
 			if (hosted != null)
+			{
+				hosted.Visible = true;
 				items.Add(new ToolStripControlHost(hosted) { AutoSize = false, Size = hosted.Size });
+			}
 		}
 	}
 

@@ -53,17 +53,15 @@ namespace Infragistics.Win
 		public string Name { get; set; }
 		public float SizeInPoints { get; set; }
 		public DefaultableBoolean Bold { get; set; }
-		public DefaultableBoolean Italic { get; set; }
 		public DefaultableBoolean Underline { get; set; }
 
 		/// <summary>The font these settings make of <paramref name="baseFont"/>.</summary>
 		public Font Apply(Font baseFont)
 		{
-			if (Name == null && SizeInPoints <= 0 && Bold == DefaultableBoolean.Default && Italic == DefaultableBoolean.Default && Underline == DefaultableBoolean.Default)
+			if (Name == null && SizeInPoints <= 0 && Bold == DefaultableBoolean.Default && Underline == DefaultableBoolean.Default)
 				return baseFont;
 			FontStyle style = baseFont.Style;
 			style = Set(style, FontStyle.Bold, Bold);
-			style = Set(style, FontStyle.Italic, Italic);
 			style = Set(style, FontStyle.Underline, Underline);
 			return new Font(Name ?? baseFont.FontFamily.Name, SizeInPoints > 0 ? SizeInPoints : baseFont.SizeInPoints, style);
 		}
@@ -84,7 +82,6 @@ namespace Infragistics.Win
 		public Color BackColor2 { get; set; }
 		public Color BackColorDisabled { get; set; }
 		public Color ForeColor { get; set; }
-		public Color ForeColorDisabled { get; set; }
 		public Color BorderColor { get; set; }
 		public Color BorderColor2 { get; set; }
 		public GradientStyle BackGradientStyle { get; set; }

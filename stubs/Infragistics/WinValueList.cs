@@ -138,7 +138,6 @@ namespace Infragistics.Win
 		public ValueListItemsCollection ValueListItems { get; }
 		public string Key { get; set; }
 		public Size PreferredDropDownSize { get; set; }
-		public object Tag { get; set; }
 
 		public int SelectedIndex
 		{

@@ -127,11 +127,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			return tools.Contains(tool);
 		}
 
-		public int IndexOf(ToolBase tool)
-		{
-			return tools.IndexOf(tool);
-		}
-
 		internal ToolBase Find(string key)
 		{
 			return tools.Find(t => string.Equals(t.Key, key, StringComparison.OrdinalIgnoreCase));
@@ -270,7 +265,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public Point FloatingLocation { get; set; }
 		public Size FloatingSize { get; set; }
 		public bool ShowInToolbarList { get; set; } = true;
-		public bool IsMainMenuBar { get; set; }
 		public ToolbarSettings Settings { get; } = new ToolbarSettings();
 		public ToolsCollection NonInheritedTools { get; }
 		public ToolsCollection Tools { get { return NonInheritedTools; } }
@@ -305,13 +299,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			toolbar.Manager = manager;
 			base.Add(toolbar);
 			manager.StructureChanged();
-		}
-
-		public UltraToolbar Add(string key)
-		{
-			UltraToolbar toolbar = new UltraToolbar(key);
-			Add(toolbar);
-			return toolbar;
 		}
 
 		public void AddRange(UltraToolbar[] toolbars)
@@ -371,11 +358,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			group.Tab = tab;
 			base.Add(group);
 			return group;
-		}
-
-		public RibbonGroup Add(string key)
-		{
-			return Add(new RibbonGroup(key));
 		}
 
 		public void AddRange(RibbonGroup[] groups)
@@ -452,11 +434,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			return tab;
 		}
 
-		public RibbonTab Add(string key)
-		{
-			return Add(new RibbonTab(key));
-		}
-
 		public void AddRange(RibbonTab[] tabs)
 		{
 			foreach (RibbonTab tab in tabs)
@@ -480,7 +457,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal Ribbon Ribbon { get; }
 		public ToolsCollection Tools { get; }
-		public bool Visible { get; set; } = true;
 	}
 
 	public class MiniToolbar
@@ -505,7 +481,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public QuickAccessToolbar QuickAccessToolbar { get; }
 		public Image ApplicationMenuButtonImage { get; set; }
 		public AppearanceBase FileMenuButtonAppearance { get; set; } = new Appearance();
-		public string Caption { get; set; }
 
 		public bool Visible
 		{

@@ -407,14 +407,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			Title = title;
 		}
 
-		public GalleryToolItem(string key, string title, string description) : this(key, title)
-		{
-			Description = description;
-		}
-
 		public string Key { get; }
 		public string Title { get; set; }
-		public string Description { get; set; }
 		public string ToolTipText { get; set; }
 		public object Tag { get; set; }
 		public GalleryToolItemSettings Settings { get; } = new GalleryToolItemSettings();
@@ -605,7 +599,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Title ?? item.Key, item.Settings.Appearance.Image as Image);
 			menuItem.Checked = item == SelectedItem;
-			menuItem.ToolTipText = item.ToolTipText ?? item.Description;
+			menuItem.ToolTipText = item.ToolTipText;
 			menuItem.Click += (s, e) =>
 			{
 				SelectedItem = item;
@@ -805,7 +799,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public string Key { get; }
 		public string Text { get; set; }
-		public object Value { get; set; }
 	}
 
 	public class ListToolItemsCollection : KeyedList<ListToolItem>

@@ -149,8 +149,6 @@ namespace Infragistics.Win.UltraWinDock
 			this.area = area;
 		}
 
-		public int Count { get { return panes.Count; } }
-		public DockablePaneBase this[int index] { get { return panes[index]; } }
 		public DockablePaneBase this[string key] { get { return Find(key) ?? throw new KeyNotFoundException("No pane with key '" + key + "'."); } }
 
 		public bool Exists(string key)
@@ -326,8 +324,6 @@ namespace Infragistics.Win.UltraWinDock
 			this.manager = manager;
 		}
 
-		public int Count { get { return areas.Count; } }
-		public DockAreaPane this[int index] { get { return areas[index]; } }
 		public DockAreaPane this[string key] { get { return areas.Find(a => string.Equals(a.Key, key, StringComparison.OrdinalIgnoreCase)) ?? throw new KeyNotFoundException("No dock area with key '" + key + "'."); } }
 
 		public bool Exists(string key)
@@ -365,18 +361,11 @@ namespace Infragistics.Win.UltraWinDock
 
 		IEnumerable<DockableControlPane> All { get { return manager.DockAreas.SelectMany(a => a.Panes.ControlPanes); } }
 
-		public int Count { get { return All.Count(); } }
-		public DockableControlPane this[int index] { get { return All.ElementAt(index); } }
 		public DockableControlPane this[string key] { get { return All.FirstOrDefault(p => string.Equals(p.Key, key, StringComparison.OrdinalIgnoreCase)) ?? throw new KeyNotFoundException("No pane with key '" + key + "'."); } }
 
 		public bool Contains(Control control)
 		{
 			return All.Any(p => p.Control == control);
-		}
-
-		public bool Exists(string key)
-		{
-			return All.Any(p => string.Equals(p.Key, key, StringComparison.OrdinalIgnoreCase));
 		}
 
 		/// <summary>Removes the pane (its control leaves the form).</summary>

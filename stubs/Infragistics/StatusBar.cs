@@ -38,14 +38,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 			this.owner = owner;
 		}
 
-		public int Count { get { return panels.Count; } }
-		public UltraStatusPanel this[int index] { get { return panels[index]; } }
 		public UltraStatusPanel this[string key] { get { return panels.Find(p => string.Equals(p.Key, key, System.StringComparison.OrdinalIgnoreCase)) ?? throw new KeyNotFoundException(key); } }
-
-		public bool Exists(string key)
-		{
-			return panels.Exists(p => string.Equals(p.Key, key, System.StringComparison.OrdinalIgnoreCase));
-		}
 
 		public UltraStatusPanel Add(string key)
 		{

@@ -40,12 +40,6 @@ namespace Infragistics.Win.UltraWinTabControl
 		{
 		}
 
-		public UltraTab(string key, string text)
-		{
-			Key = key;
-			Text = text;
-		}
-
 		public string Key { get; set; }
 		public object Tag { get; set; }
 		public DefaultableBoolean AllowClosing { get; set; }
@@ -104,21 +98,9 @@ namespace Infragistics.Win.UltraWinTabControl
 		/// <summary>The tab with this key, or null.</summary>
 		public UltraTab this[string key] { get { return Find(t => string.Equals(t.Key, key, StringComparison.OrdinalIgnoreCase)); } }
 
-		public bool Exists(string key)
-		{
-			return this[key] != null;
-		}
-
 		public new void Add(UltraTab tab)
 		{
 			AddRange(new[] { tab });
-		}
-
-		public UltraTab Add(string key, string text)
-		{
-			UltraTab tab = new UltraTab(key, text) { TabPage = new UltraTabPageControl() };
-			Add(tab);
-			return tab;
 		}
 
 		public new void AddRange(IEnumerable<UltraTab> tabs)

@@ -14,6 +14,17 @@ namespace TALLENEX.Applications.StruWalker
 			get { return ms_Default; }
 		}
 
+		/// <summary>
+		/// Marks every value loaded as changed before saving: Mono's settings provider writes an
+		/// unchanged value as empty, which reads back as nothing.
+		/// </summary>
+		public override void Save()
+		{
+			foreach (SettingsPropertyValue value in PropertyValues)
+				value.PropertyValue = value.PropertyValue;
+			base.Save();
+		}
+
 		[UserScopedSetting, DefaultSettingValue("Arial")]
 		public string Font { get { return (string)this["Font"]; } set { this["Font"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("10")]

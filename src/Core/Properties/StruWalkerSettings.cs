@@ -21,6 +21,17 @@ namespace TALLENEX.Applications.StruWalker.Core.Properties
 			get { return ms_Default; }
 		}
 
+		/// <summary>
+		/// Marks every value loaded as changed before saving: Mono's settings provider writes an
+		/// unchanged value as empty, which reads back as nothing.
+		/// </summary>
+		public override void Save()
+		{
+			foreach (SettingsPropertyValue value in PropertyValues)
+				value.PropertyValue = value.PropertyValue;
+			base.Save();
+		}
+
 		[UserScopedSetting, DefaultSettingValue("False")]
 		public bool AddTailInformation { get { return (bool)this["AddTailInformation"]; } set { this["AddTailInformation"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("Red")]

@@ -10,6 +10,17 @@ namespace TALLENEX.Applications.Cam.Properties
 
 		public static Settings Default { get { return ms_Default; } }
 
+		/// <summary>
+		/// Marks every value loaded as changed before saving: Mono's settings provider writes an
+		/// unchanged value as empty, which reads back as nothing.
+		/// </summary>
+		public override void Save()
+		{
+			foreach (SettingsPropertyValue value in PropertyValues)
+				value.PropertyValue = value.PropertyValue;
+			base.Save();
+		}
+
 		[UserScopedSetting, DefaultSettingValue("OpenGL")]
 		public RenderAPI RenderAPI { get { return (RenderAPI)this["RenderAPI"]; } set { this["RenderAPI"] = value; } }
 	}

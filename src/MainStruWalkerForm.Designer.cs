@@ -202,6 +202,10 @@ namespace TALLENEX.Applications.StruWalker
                 this.mToolbarsManager.Tools.Add(tool);
             }
 
+            // The popups the code also handles as buttons (their own click case and Checked state).
+            foreach (string key in new[] { "Select", "SelectAssembly", "Clip", "Clash", "DisplayGrid", "DisplayAxes", "Imperial", "Measure", "ColorByAttribute", "Label by Attribute", "SequenceAttribute" })
+                ((PopupToolBase)this.mToolbarsManager.Tools[key]).DropDownArrowStyle = DropDownArrowStyle.Segmented;
+
             foreach (string[] popup in PopupMenus)
             {
                 var menu = (PopupMenuTool)this.mToolbarsManager.Tools[popup[0]];

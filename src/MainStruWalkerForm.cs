@@ -20,7 +20,6 @@ namespace TALLENEX.Applications.StruWalker
     using TALLENEX.Shared.StruCad;
     using TALLENEX.Shared.Utility;
     using TALLENEX.Shared.Utility.Commands;
-    using DSTV.NET;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinDock;
     using Infragistics.Win.UltraWinEditors;

@@ -9,9 +9,7 @@ using System.Xml.Serialization;
 using TALLENEX.Shared.Controls.Forms;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.ModelObjects;
-using TALLENEX.Shared.ModelObjects.Section;
 using TALLENEX.Shared.Utility;
-using TALLENEX.Shared.Utility.Extensions;
 using TALLENEX.Shared.Imports;
 
 using Infragistics.Win.UltraWinGrid;
@@ -23,10 +21,9 @@ using TALLENEX.Applications.StruWalker.Controls;
 
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
-
-using TALLENEX.Shared.Utility.Documentation;
-
 using TALLENEX.Applications.StruWalker.Forms;
+
+
 using Infragistics.Win.UltraWinMaskedEdit;
 using System.Windows.Forms;
 using TALLENEX.Applications.StruWalker.Controls.Cell_Beam;

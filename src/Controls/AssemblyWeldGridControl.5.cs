@@ -13,7 +13,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinGanttView;
-using Infragistics.Shared.Serialization;
 
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;

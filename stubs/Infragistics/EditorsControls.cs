@@ -262,19 +262,3 @@ namespace Infragistics.Win.UltraWinEditors
 		}
 	}
 }
-
-namespace Infragistics.Win.UltraWinEditors.Calculator
-{
-	/// <summary>Holds the namespace the project imports; nothing in it is called.</summary>
-	internal static class NamespaceMarker
-	{
-	}
-}
-
-namespace Infragistics.Win.UltraWinEditors.PropertySheet
-{
-	/// <summary>Holds the namespace the project imports; nothing in it is called.</summary>
-	internal static class NamespaceMarker
-	{
-	}
-}

@@ -15,11 +15,3 @@ namespace Infragistics.Shared
 		public string Key { get; }
 	}
 }
-
-namespace Infragistics.Shared.Serialization
-{
-	/// <summary>src imports this namespace without using a type of it; this keeps the namespace in the assembly.</summary>
-	internal static class NamespaceAnchor
-	{
-	}
-}

@@ -15,16 +15,13 @@ using TALLENEX.Applications.StruWalker.Core.Properties;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using TALLENEX.Applications.StruWalker.Controls.WeldMarking;
 using System.Text;
-using Infragistics.Win.UltraWinEditors.PropertySheet;
 using Infragistics.Shared;
-using Infragistics.Shared.Serialization;
 using Infragistics.Win.UltraWinGrid;
 using TALLENEX.Applications.StruWalker.Forms;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinListView;
 using System.Globalization;
 using TALLENEX.Applications.Cam;
-using Infragistics.Win.UltraWinEditors.Calculator;
 
 namespace TALLENEX.Applications.StruWalker.Controls.Forms
 {

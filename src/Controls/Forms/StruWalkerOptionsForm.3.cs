@@ -15,7 +15,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
-using Language = TALLENEX.Shared.Utility.Language;
 using Shape = TALLENEX.DSTV.DstvUtility.Shape;
 
 namespace TALLENEX.Applications.StruWalker.Controls.Forms {

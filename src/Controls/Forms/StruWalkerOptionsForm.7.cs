@@ -19,7 +19,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
     using Infragistics.Win;
     using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinGrid;
-    using TALLENEX.Shared.Utility.Graphics3D;
     using Infragistics.Win.UltraWinDataSource;
 
     #region Public Class

@@ -203,7 +203,7 @@ namespace TALLENEX.Applications.StruWalker
                 // Entity enquiry applies only in entity selection mode. Otherwise the enquiry
                 // falls back to the selected assemblies. The dialog is modal and is disposed after
                 // it closes.
-                if (mStruWalkerControl.CurrentSelectionMode == StruWalkerControl.SelectionMode.Part
+                if (mStruWalkerControl.CurrentSelectionMode == StruWalkerControl.SelectionMode.Entity
                     && mStruWalkerControl.GetSelectedEntities().Count() > 0)
                 {
                     using (var form = new EntityEnquireForm(mStruWalkerControl.GetSelectedEntities().ToList(),

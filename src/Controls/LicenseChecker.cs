@@ -1,3 +1,5 @@
+using TALLENEX.Shared.Licensing;
+
 namespace TALLENEX.Applications.StruWalker.Controls
 {
 	/// <summary>
@@ -37,12 +39,15 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public static int LicenseKeyMinorVersion { get; set; }
 
 		/// <summary>
-		/// Without a key the program runs in Demo. A key cannot be verified because no licence
-		/// server answers, so it is refused as invalid.
+		/// Without a key the program runs in Demo. A key is asked of the licence server; one it
+		/// refuses is invalid.
 		/// </summary>
 		public static LicenseState PerformLicenseChecks(string licenseKey)
 		{
-			CurrentLicenseState = string.IsNullOrEmpty(licenseKey) ? LicenseState.Demo : LicenseState.Invalid;
+			if (string.IsNullOrEmpty(licenseKey))
+				CurrentLicenseState = LicenseState.Demo;
+			else
+				CurrentLicenseState = LicenseServer.Grants(licenseKey) ? LicenseState.Production : LicenseState.Invalid;
 			AssemblyWeldingEnabled = false;
 			WeldAndLayoutMarkingEnabled = false;
 			return CurrentLicenseState;

@@ -51,40 +51,40 @@ namespace TALLENEX.Applications.StruWalker.Controls
                     // STEP files are either CIS/2 or generic STEP; CheckCIS2File decides which
                     // loader reads the file.
                     if (CheckCIS2File(filename))
-                        LoadDocumentFromCis2(filename, importToExistingDocument, false, waitUntilFinished);
+                        LoadDocumentFromCis2(filename, importToExistingDocument, waitUntilFinished, false);
                     else
-                        LoadDocumentFromSTEP(filename, importToExistingDocument, false, waitUntilFinished);
+                        LoadDocumentFromSTEP(filename, importToExistingDocument, waitUntilFinished, false);
                     break;
                 case ".ifc":
-                    LoadDocumentFromIFC(filename, importToExistingDocument, false, waitUntilFinished);
+                    LoadDocumentFromIFC(filename, importToExistingDocument, waitUntilFinished, false);
                     break;
                 case ".xml":
                     // XML files are tested for SD2, then Bocad, and anything else is read as MBS
                     // XML, so the checks must stay in this order.
                     if (CheckSD2File(filename))
-                        LoadDocumentFromSdsXml(filename, importToExistingDocument, false, waitUntilFinished);
+                        LoadDocumentFromSdsXml(filename, importToExistingDocument, waitUntilFinished, false);
                     else if (CheckBocadFile(filename))
-                        LoadDocumentFromBocadXml(filename, importToExistingDocument, false, waitUntilFinished);
+                        LoadDocumentFromBocadXml(filename, importToExistingDocument, waitUntilFinished, false);
                     else
-                        LoadDocumentFromMbsXml(filename, importToExistingDocument, false, waitUntilFinished);
+                        LoadDocumentFromMbsXml(filename, importToExistingDocument, waitUntilFinished, false);
                     break;
                 case ".igs":
                 case ".iges":
-                    LoadDocumentFromIGES(filename, importToExistingDocument, false, waitUntilFinished);
+                    LoadDocumentFromIGES(filename, importToExistingDocument, waitUntilFinished, false);
                     break;
                 case ".dgn":
                     // Only files ending in ".i.dgn" are loaded; other DGN files are silently
                     // ignored.
                     if (filename.EndsWith(".i.dgn"))
-                        LoadDocumentFromIModel(filename, importToExistingDocument, false, waitUntilFinished);
+                        LoadDocumentFromIModel(filename, importToExistingDocument, waitUntilFinished, false);
                     break;
                 case ".dxf":
                 case ".dwg":
-                    LoadDocumentFromOpenDWG(filename, importToExistingDocument, false, waitUntilFinished);
+                    LoadDocumentFromOpenDWG(filename, importToExistingDocument, waitUntilFinished, false);
                     break;
                 case ".gtcx":
                 case ".smlx":
-                    LoadDocumentFromGtc(filename, importToExistingDocument, false, waitUntilFinished);
+                    LoadDocumentFromGtc(filename, importToExistingDocument, waitUntilFinished, false);
                     break;
                 default:
                     MessageBox.Show(TALLENEX.Shared.StruCad.StruCadSystemStrings.UnrecognisedFileExtensionCaption + ext,

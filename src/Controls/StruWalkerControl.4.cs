@@ -35,7 +35,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
         {
             Part,
             Assembly,
-            TopAssembly
+            TopAssembly,
+            Entity = Part
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace StruWalker.Tests
                 Assert.Equal(4, model.Entities.Count);
                 Assert.True(control.StruWalkerDocument.BoundingBox.IsDefined);
 
-                string copy = Path.Combine(Path.GetTempPath(), "StruWalkerTests", "copy.bswx");
+                string copy = Path.Combine(Path.GetDirectoryName(control.StruWalkerDocument.DocumentPath), "copy.bswx");
                 control.StruWalkerDocument.SerializeToFile(copy, StruWalkerDocument.FileFormat.Binary, null);
                 control.LoadDocument(copy, false, true, false);
                 Assert.Equal(new[] { "B1", "C1", "C2", "P1" }, control.GetAllEntities().Select(e => e.Name).OrderBy(n => n));

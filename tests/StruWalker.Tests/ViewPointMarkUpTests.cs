@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Controls.IO;
+using TALLENEX.Applications.StruWalker.Controls.MarkUps;
+using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
+using TALLENEX.Shared.Geometry;
+using TALLENEX.Shared.Graphics3D;
+using Xunit;
+
+namespace StruWalker.Tests
+{
+    public class ViewPointMarkUpTests
+    {
+        private static StruWalkerDocument SaveAndRead(StruWalkerDocument document)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".bswx");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            document.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
+            CameraSetup? camera;
+            return BswxFile.Read(path, out camera);
+        }
+
+        [Fact]
+        public void ViewpointSavedFromThePanelRestoresCameraAndHiddenPartsAndIsDeleted()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            bool animate = StruWalkerControl.AnimateViews;
+            StruWalkerControl.AnimateViews = false;
+            try
+            {
+                using (host)
+                {
+                    StruWalkerDocument document = control.StruWalkerDocument;
+                    Entity c1 = control.GetAllEntities().Single(e => e.Name == "C1");
+                    ViewPointControl panel = new ViewPointControl(document.ViewPoints);
+                    using (PanelHost panelHost = new PanelHost(control, panel))
+                    {
+                        Camera camera = control.View3DControl.Camera;
+                        camera.SetTarget(new Vector3(100, 200, 300), false);
+                        camera.SetScale(7, false);
+                        c1.DisplayFlags = Entity.DisplayFlag.Hidden;
+                        Ui.Click(panel, "mViewPointToolbarsManager", "ViewPointToolbarsManager_ToolClick", "AddViewPoint");
+                        ViewPoint saved = document.ViewPoints.Single();
+
+                        camera.SetTarget(Vector3.Zero, false);
+                        camera.SetScale(1, false);
+                        c1.DisplayFlags = Entity.DisplayFlag.Displayed;
+                        Ui.Click(panel, "mViewPointToolbarsManager", "ViewPointToolbarsManager_ToolClick", "ViewViewPoint");
+                        Assert.Equal(new Vector3(100, 200, 300), camera.Target);
+                        Assert.Equal(7, camera.Scale);
+                        Assert.True(c1.Hidden);
+                        Assert.False(control.GetAllEntities().Single(e => e.Name == "C2").Hidden);
+
+                        Ui.Click(panel, "mViewPointToolbarsManager", "ViewPointToolbarsManager_ToolClick", "DeleteViewPoint");
+                        Assert.Empty(document.ViewPoints);
+                        Assert.Contains("RefreshResultGridRowsAfterDelete " + saved.Identifier, panelHost.Calls);
+                    }
+                }
+            }
+            finally
+            {
+                StruWalkerControl.AnimateViews = animate;
+            }
+        }
+
+        [Fact]
+        public void ViewpointComesBackFromTheFileWithItsCameraAndHiddenParts()
+        {
+            StruWalkerDocument document = SampleModel.Build();
+            Entity c1 = document.Models[0].Entities.Single(e => e.Name == "C1");
+            c1.DisplayFlags = Entity.DisplayFlag.Hidden;
+            ViewPoint viewPoint = new ViewPoint
+            {
+                Name = "North elevation",
+                Viewpoint = new CameraSetup { Target = new Vector3(1, 2, 3), Scale = 4, Fov = 45 },
+                ParentModelIdentifiers = new List<string> { "frame" },
+                HiddenEntities = document.HiddenEntities
+            };
+            document.ViewPoints.Add(viewPoint);
+
+            ViewPoint read = SaveAndRead(document).ViewPoints.Single();
+            Assert.Equal(viewPoint.Identifier, read.Identifier);
+            Assert.Equal("North elevation", read.Name);
+            Assert.Equal(new Vector3(1, 2, 3), read.Viewpoint.Value.Target);
+            Assert.Equal(4, read.Viewpoint.Value.Scale);
+            Assert.Equal(new[] { "C1" }, read.HiddenEntities.Select(e => e.Name));
+        }
+
+        [Fact]
+        public void RedLineDrawnWithTheMarkUpToolIsListedAndComesBackWithItsReplyFromTheFile()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                StruWalkerDocument document = control.StruWalkerDocument;
+                MarkUpToolControl panel = new MarkUpToolControl(document.MarkUps);
+                using (new PanelHost(control, panel))
+                {
+                    MarkUpTool tool = new MarkUpTool(control);
+                    tool.ChangeDrawShapeTool(Shapes.Line);
+                    tool.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                    tool.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 200, 150, 0));
+                    tool.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 200, 150, 0));
+                    Application.DoEvents();
+
+                    MarkUp markUp = document.MarkUps.Single();
+                    Assert.Equal(Shapes.Line, markUp.RedLines.Single().RedLineShape);
+                    Assert.Equal(new[] { "frame" }, markUp.ParentModelIdentifiers);
+                    Assert.Same(markUp, panel.ActiveMarkup);
+
+                    markUp.Notes = "Check the cap plate";
+                    markUp.MarUpReplies.Add(new MarkUpCommentInfo { Comment = "Plate is 15 thick", Commentor = "site" });
+
+                    MarkUp read = SaveAndRead(document).MarkUps.Single();
+                    Assert.Equal(markUp.Identifier, read.Identifier);
+                    Assert.Equal("Check the cap plate", read.Notes);
+                    Assert.Equal(Shapes.Line, read.RedLines.Single().RedLineShape);
+                    Assert.Equal(markUp.RedLines[0].MousePoints, read.RedLines[0].MousePoints);
+                    Assert.Equal("Plate is 15 thick", read.MarUpReplies.Single().Comment);
+                }
+            }
+        }
+    }
+}

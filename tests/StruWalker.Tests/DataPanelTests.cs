@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinDataSource;
+using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Controls.IO;
 using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 using Xunit;
 
@@ -103,6 +109,159 @@ namespace StruWalker.Tests
         public static List<UltraGridRow> DataRows(UltraGrid grid)
         {
             return grid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null).Cast<UltraGridRow>().ToList();
+        }
+    }
+    public class DataPanelTests
+    {
+        private static object Target(UltraGridRow row)
+        {
+            return ((row.ListObject as UltraDataRow)?.Tag as WeakReference)?.Target;
+        }
+
+        [Fact]
+        public void ModelDataGridShowsThePartsAndWritesAnEditedValueBackToThePart()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                StruWalkerModel model = control.StruWalkerDocument.Models.Single();
+                AttributeDefinition inspector = model.AddUserAttributeDefinition("Inspector", typeof(string));
+                Entity c1 = model.Entities.Single(e => e.Name == "C1");
+                ModelDataControl panel = new ModelDataControl();
+                using (new PanelHost(control, panel))
+                {
+                    panel.RefreshGrid();
+                    UltraGrid grid = Ui.Field<UltraGrid>(panel, "mUltraGrid");
+                    List<UltraGridRow> rows = Ui.DataRows(grid);
+                    Assert.Equal(new[] { "B1", "C1", "C2", "P1" }, rows.Select(Target).OfType<Entity>().Select(e => e.Name).OrderBy(n => n));
+                    Assert.Equal(4, rows.Select(Target).OfType<TALLENEX.Applications.StruWalker.Controls.Assembly>().Count());
+
+                    string key = ((UltraDataSource)grid.DataSource).Band.Columns.Cast<UltraDataColumn>().Single(c => (c.Tag as WeakReference)?.Target == inspector).Key;
+                    UltraGridCell cell = rows.Single(r => Target(r) == c1).Cells[key];
+                    cell.Activate();
+                    cell.Value = "JB";
+                    Ui.Call(panel, "UltraGrid_BeforeExitEditMode", grid, null);
+                    Ui.Call(panel, "UltraGrid_AfterExitEditMode", grid, EventArgs.Empty);
+
+                    object value;
+                    Assert.True(c1.GetAttribute(inspector, out value));
+                    Assert.Equal("JB", value);
+                    Assert.False(model.Entities.Single(e => e.Name == "C2").GetAttribute(inspector, out value));
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData("entities", 4, 0)]
+        [InlineData("Assemblies", 0, 4)]
+        [InlineData("topAssemblies", 0, 4)]
+        [InlineData("subAssemblies", 0, 0)]
+        [InlineData("All", 4, 4)]
+        public void ModelDataGridFilterShowsTheChosenKindOfRow(string tool, int entities, int assemblies)
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                ModelDataControl panel = new ModelDataControl();
+                using (new PanelHost(control, panel))
+                {
+                    panel.RefreshGrid();
+                    Ui.Click(panel, "mGridOptionsToolbarsManager", "GridOptionsToolbarsManager_ToolClick", tool);
+                    List<object> rows = Ui.DataRows(Ui.Field<UltraGrid>(panel, "mUltraGrid")).Select(Target).ToList();
+                    Assert.Equal(entities, rows.OfType<Entity>().Count());
+                    Assert.Equal(assemblies, rows.OfType<TALLENEX.Applications.StruWalker.Controls.Assembly>().Count());
+                }
+            }
+        }
+
+        [Fact]
+        public void FindByAttributeSelectsThePartsWithTheChosenValue()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                FindByAttributeControl panel = new FindByAttributeControl { StruWalkerControl = control };
+                using (new PanelHost(control, panel))
+                {
+                    panel.PopulateAttributes(control.StruWalkerDocument.Models);
+                    AttributeDefinition profile = control.StruWalkerDocument.Models[0].AttributeDefinitions.Single(d => d.Name == "Profile");
+                    Ui.Field<UltraComboEditor>(panel, "mAttributeComboEditor").Value = profile;
+                    UltraComboEditor values = Ui.Field<UltraComboEditor>(panel, "mValueComboEditor");
+                    Assert.Contains("UC203x203x46", values.Items.Cast<ValueListItem>().Select(i => i.DataValue));
+                    values.Value = "UC203x203x46";
+                    Ui.Call(panel, "ValueComboEditor_ValueChanged", values, EventArgs.Empty);
+
+                    Assert.Equal(new[] { "C1", "C2" }, control.GetSelectedEntities().Select(e => e.Name).OrderBy(n => n));
+                }
+            }
+        }
+
+        [Fact]
+        public void DeletingAnAttachedFileOrLinkFromItsListTellsTheOwner()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "weld procedure");
+            FileListAttribute files = new FileListAttribute();
+            files.Files.Add(new FileAttribute(path));
+            files.Files.Add(new FileAttribute(path) { FileName = "second.txt" });
+            LinkListAttribute links = new LinkListAttribute();
+            links.Links.Add(new LinkAttribute("http://example.com/a", "A"));
+            links.Links.Add(new LinkAttribute("http://example.com/b", "B"));
+
+            using (Form host = new Form())
+            {
+                FileAttributeControl fileControl = new FileAttributeControl { Dock = DockStyle.Top };
+                LinkAttributeControl linkControl = new LinkAttributeControl { Dock = DockStyle.Bottom };
+                host.Controls.Add(fileControl);
+                host.Controls.Add(linkControl);
+                host.Show();
+                fileControl.FileListAttribute = files;
+                linkControl.LinkListAttribute = links;
+                int changes = 0;
+                fileControl.FilesChanged += (s, e) => changes++;
+                linkControl.LinksChanged += (s, e) => changes++;
+
+                UltraListView fileList = Ui.Field<UltraListView>(fileControl, "mFilesListView");
+                fileList.Items[0].Selected = true;
+                Ui.Call(fileControl, "FilesListView_KeyDown", fileList, new KeyEventArgs(Keys.Delete));
+                UltraListView linkList = Ui.Field<UltraListView>(linkControl, "mLinkListView");
+                linkList.Items[1].Selected = true;
+                Ui.Call(linkControl, "LinkListView_KeyDown", linkList, new KeyEventArgs(Keys.Delete));
+
+                Assert.Equal(2, changes);
+                Assert.Equal(new[] { "second.txt" }, files.Files.Select(f => f.FileName));
+                Assert.Equal(new[] { "http://example.com/a" }, links.Links.Select(l => l.Link));
+                Assert.Single(fileList.Items.Cast<object>());
+            }
+        }
+
+        [Fact]
+        public void AttachedFileAndLinkComeBackFromTheFileWithTheirPart()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "weld procedure");
+            StruWalkerDocument document = SampleModel.Build();
+            Entity b1 = document.Models[0].Entities.Single(e => e.Name == "B1");
+            FileListAttribute files = new FileListAttribute();
+            files.Files.Add(new FileAttribute(path));
+            LinkListAttribute links = new LinkListAttribute();
+            links.Links.Add(new LinkAttribute("http://example.com/b1", "Beam sheet"));
+            b1.SetAttribute("FileAttachments", files);
+            b1.SetAttribute("LinkAttachments", links);
+
+            string saved = Path.ChangeExtension(path, ".bswx");
+            document.SerializeToFile(saved, StruWalkerDocument.FileFormat.Binary, null);
+            TALLENEX.Shared.Graphics3D.CameraSetup? camera;
+            Entity read = BswxFile.Read(saved, out camera).Models[0].Entities.Single(e => e.Name == "B1");
+
+            FileListAttribute readFiles;
+            LinkListAttribute readLinks;
+            Assert.True(read.GetAttribute("FileAttachments", out readFiles));
+            Assert.Equal("weld procedure", System.Text.Encoding.UTF8.GetString(readFiles.Files.Single().Data));
+            Assert.True(read.GetAttribute("LinkAttachments", out readLinks));
+            Assert.Equal("Beam sheet", readLinks.Links.Single().LinkText);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
                 return (int)((float)x - (float)y);
 
             if (x is Length && y is Length)
-                return (int)((double)(Length)x - (double)(Length)y);
+                return ((double)(Length)x).CompareTo((double)(Length)y);
 
             if (x is Mass && y is Mass)
                 return (int)((double)(Mass)x - (double)(Mass)y);

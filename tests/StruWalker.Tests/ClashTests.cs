@@ -97,6 +97,30 @@ namespace StruWalker.Tests
         }
 
         [Theory]
+        [InlineData(ClashGroup.SelectionGroupType.All, "", "C1|B1 C2|B1")]
+        [InlineData(ClashGroup.SelectionGroupType.Visible, "", "")]
+        [InlineData(ClashGroup.SelectionGroupType.SelectionSet, "Beam set", "C1|B1 C2|B1")]
+        [InlineData(ClashGroup.SelectionGroupType.SelectionSet, "No such set", "")]
+        [InlineData(ClashGroup.SelectionGroupType.AttributeValue, "Mark", "C1|B1 C2|B1")]
+        public void SecondGroupTakesTheEntitiesItsTypeNames(ClashGroup.SelectionGroupType type, string key, string expected)
+        {
+            StruWalkerDocument document = SampleModel.Build();
+            ClashJob job = ColumnsAgainstBeam(document);
+            StruWalkerModel model = document.Models.Single();
+            Entity beam = model.Entities.Single(e => e.Name == "B1");
+            beam.DisplayFlags = Entity.DisplayFlag.Hidden;
+            ClashSelection set = new ClashSelection { Name = "Beam set", ModelIdentifier = model.Identifier };
+            set.EntityIndexes.Add(model.Entities.IndexOf(beam));
+            document.ClashSelectionSets.Add(set);
+            ClashGroup second = job.SelectionGroups[1];
+            second.GroupType = type;
+            second.SelectionKey = key;
+            second.SelectionValue = "B1";
+            Run(job, document);
+            Assert.Equal(expected, string.Join(" ", Pairs(job.Results)));
+        }
+
+        [Theory]
         [InlineData("Mark", ClashFilter.FilterOperator.Equal, "C1", StruWalkerModel.ModelSource.Source1Or2, "C2|B1")]
         [InlineData("Mark", ClashFilter.FilterOperator.Equal, "C1", StruWalkerModel.ModelSource.Source2, "C1|B1 C2|B1")]
         [InlineData("Profile", ClashFilter.FilterOperator.StartsWith, "ub", StruWalkerModel.ModelSource.Source2, "")]

@@ -106,6 +106,26 @@ namespace StruWalker.Tests
             }
         }
 
+        [Fact]
+        public void SequenceByALengthOrdersValuesLessThanAMillimetreApart()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                Part(control, "C1").SetAttribute("Top of steel", (TALLENEX.Shared.Utility.Length)3000.8);
+                Part(control, "C2").SetAttribute("Top of steel", (TALLENEX.Shared.Utility.Length)3000.2);
+                Part(control, "B1").SetAttribute("Top of steel", (TALLENEX.Shared.Utility.Length)3406.0);
+                Part(control, "P1").SetAttribute("Top of steel", (TALLENEX.Shared.Utility.Length)3406.0);
+                AttributeDefinition top = control.StruWalkerDocument.Models[0].AttributeDefinitions.Single(d => d.Name == "Top of steel");
+                control.GenerateErectionSequenceFromAttribute(top);
+                control.StartErectionSequenceAnimation();
+
+                control.SequenceAnimator.Update(TimeSpan.FromSeconds(1.5));
+                Assert.Equal(127, Part(control, "C2").Transparency);
+                Assert.Equal(0, Part(control, "C1").Transparency);
+            }
+        }
+
         [Theory]
         [InlineData("B9", "B10", -1)]
         [InlineData("b10", "B9", 1)]

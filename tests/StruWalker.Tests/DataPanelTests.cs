@@ -118,6 +118,18 @@ namespace StruWalker.Tests
             return ((row.ListObject as UltraDataRow)?.Tag as WeakReference)?.Target;
         }
 
+        /// <summary>Types a value into the part's cell of the attribute's column and leaves the cell.</summary>
+        private static void Edit(ModelDataControl panel, Entity entity, AttributeDefinition definition, object value)
+        {
+            UltraGrid grid = Ui.Field<UltraGrid>(panel, "mUltraGrid");
+            string key = ((UltraDataSource)grid.DataSource).Band.Columns.Cast<UltraDataColumn>().Single(c => (c.Tag as WeakReference)?.Target == definition).Key;
+            UltraGridCell cell = Ui.DataRows(grid).Single(r => Target(r) == entity).Cells[key];
+            cell.Activate();
+            cell.Value = value;
+            Ui.Call(panel, "UltraGrid_BeforeExitEditMode", grid, null);
+            Ui.Call(panel, "UltraGrid_AfterExitEditMode", grid, EventArgs.Empty);
+        }
+
         [Fact]
         public void ModelDataGridShowsThePartsAndWritesAnEditedValueBackToThePart()
         {
@@ -136,17 +148,39 @@ namespace StruWalker.Tests
                     Assert.Equal(new[] { "B1", "C1", "C2", "P1" }, rows.Select(Target).OfType<Entity>().Select(e => e.Name).OrderBy(n => n));
                     Assert.Equal(4, rows.Select(Target).OfType<TALLENEX.Applications.StruWalker.Controls.Assembly>().Count());
 
-                    string key = ((UltraDataSource)grid.DataSource).Band.Columns.Cast<UltraDataColumn>().Single(c => (c.Tag as WeakReference)?.Target == inspector).Key;
-                    UltraGridCell cell = rows.Single(r => Target(r) == c1).Cells[key];
-                    cell.Activate();
-                    cell.Value = "JB";
-                    Ui.Call(panel, "UltraGrid_BeforeExitEditMode", grid, null);
-                    Ui.Call(panel, "UltraGrid_AfterExitEditMode", grid, EventArgs.Empty);
+                    Edit(panel, c1, inspector, "JB");
 
                     object value;
                     Assert.True(c1.GetAttribute(inspector, out value));
                     Assert.Equal("JB", value);
                     Assert.False(model.Entities.Single(e => e.Name == "C2").GetAttribute(inspector, out value));
+                }
+            }
+        }
+
+        [Fact]
+        public void ModelDataEditOfABodyValueChangesTheBodyAndAClearedCellRemovesTheValue()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                StruWalkerModel model = control.StruWalkerDocument.Models.Single();
+                Entity b1 = model.Entities.Single(e => e.Name == "B1");
+                b1.Body.SetAttribute("Grade", "S355");
+                AttributeDefinition grade = model.AttributeDefinitions.Single(d => d.Name == "Grade");
+                AttributeDefinition phase = model.AttributeDefinitions.Single(d => d.Name == "Phase");
+                ModelDataControl panel = new ModelDataControl();
+                using (new PanelHost(control, panel))
+                {
+                    panel.RefreshGrid();
+                    Edit(panel, b1, grade, "S275");
+                    Edit(panel, b1, phase, DBNull.Value);
+
+                    object value;
+                    Assert.True(b1.Body.GetAttribute(grade, out value));
+                    Assert.Equal("S275", value);
+                    Assert.False(b1.Attributes.ContainsKey(grade));
+                    Assert.False(b1.GetAttribute(phase, out value));
                 }
             }
         }

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinExplorerBar;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.IO;
 using TALLENEX.Applications.StruWalker.Controls.MarkUps;
@@ -113,7 +115,15 @@ namespace StruWalker.Tests
                     Assert.Same(markUp, panel.ActiveMarkup);
 
                     markUp.Notes = "Check the cap plate";
-                    markUp.MarUpReplies.Add(new MarkUpCommentInfo { Comment = "Plate is 15 thick", Commentor = "site" });
+                    UltraExplorerBar bar = Ui.Field<UltraExplorerBar>(panel, "mModelVPExplorerBar");
+                    UltraTile tile = ((UltraTilePanel)bar.ActiveGroup.Container.Controls[0]).Tiles.Cast<UltraTile>().Single();
+                    Ui.Call(panel, "PanelMode_Click", tile.Control, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                    MarkUpDataControl card = Assert.IsType<MarkUpDataControl>(tile.Control);
+                    MarkUpReplyControl reply = Ui.Field<MarkUpReplyControl>(card, "mMarkUpReplyControl");
+                    Ui.Field<TextBox>(reply, "mCommentBox").Text = "Plate is 15 thick";
+                    Ui.Field<TextBox>(reply, "mCommentorBox").Text = "site";
+                    Ui.Call(reply, "SaveButton_Click", reply, EventArgs.Empty);
+                    Assert.Equal("site", markUp.MarUpReplies.Single().Commentor);
 
                     MarkUp read = SaveAndRead(document).MarkUps.Single();
                     Assert.Equal(markUp.Identifier, read.Identifier);

@@ -77,6 +77,29 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void ClashJobNamedInANewRowOfTheJobGridJoinsTheDocumentsJobs()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                ClashToolControl panel = new ClashToolControl(control.StruWalkerDocument.ClashJobs);
+                using (new PanelHost(control, panel))
+                {
+                    Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddClashJob");
+                    UltraGrid jobs = Ui.Field<UltraGrid>(panel, "mJobGrid");
+                    jobs.ActiveCell = jobs.ActiveRow.Cells["ClashJobName"];
+                    jobs.ActiveCell.Value = "Steel v steel";
+                    Ui.Call(panel, "JobGrid_BeforeExitEditMode", jobs, new BeforeExitEditModeEventArgs(false, false));
+
+                    ClashJob job = control.StruWalkerDocument.ClashJobs.Single();
+                    Assert.Equal("Steel v steel", job.Name);
+                    Assert.Same(job, jobs.ActiveRow.Tag);
+                    Assert.True(control.ChangesMade);
+                }
+            }
+        }
+
+        [Fact]
         public void RerunKeepsTheReviewOfAClashStillThereAndDropsTheOneResolved()
         {
             StruWalkerDocument document = SampleModel.Build();
@@ -133,6 +156,29 @@ namespace StruWalker.Tests
             job.Filters.Add(new ClashFilter { AttributeKey = key, Operator = op, FilterValue = value, Source = side });
             Run(job, document);
             Assert.Equal(expected, string.Join(" ", Pairs(job.Results)));
+        }
+
+        [Fact]
+        public void MarksListedInTheExcludeFilesAreLeftOutWhenTheJobUsesThem()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllLines(System.IO.Path.Combine(folder, "site.exc"), new[] { " c1 ", "" });
+            StruWalkerDocument document = SampleModel.Build();
+            ClashJob job = ColumnsAgainstBeam(document);
+            job.ExclusionFilesFolderPath = folder;
+            Assert.True(ClashBusinessLogic.ReadClashExcludeFiles(job));
+
+            Run(job, document);
+            Assert.Equal(2, job.Results.Count);
+            job.UseStruCadExcludeFiles = true;
+            Run(job, document);
+            Assert.Equal(new[] { "C2|B1" }, Pairs(job.Results));
+
+            job.ExclusionFilesFolderPath = System.IO.Path.Combine(folder, "missing");
+            Assert.False(ClashBusinessLogic.ReadClashExcludeFiles(job));
+            Run(job, document);
+            Assert.Equal(2, job.Results.Count);
         }
 
         [Fact]

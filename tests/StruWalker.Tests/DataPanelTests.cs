@@ -231,6 +231,41 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void DrawingUntickedWhenSavingIsTakenOffEveryPartWithThatMark()
+        {
+            StruWalkerDocument document = SampleModel.Build();
+            StruWalkerModel model = document.Models.Single();
+            model.DrawingsContainer.DrawingFiles["C.pdf"] = new DrawingFile { RelativePath = "C.pdf", Data = new byte[1] };
+            foreach (string name in new[] { "C1", "C2", "B1" })
+            {
+                Body body = model.Entities.Single(e => e.Name == name).Body;
+                string mark = name == "B1" ? "B1" : "C";
+                body.SetAttribute("BodyType", Body.BodyType.Member);
+                body.SetAttribute("Mark", mark);
+                body.SetAttribute("Drawing", mark + ".pdf");
+                body.SetAttribute("CamFile", mark + ".nc");
+            }
+
+            using (DrawingSelectionForm form = new DrawingSelectionForm(document))
+            {
+                UltraDataSource source = Ui.Field<UltraDataSource>(form, "mModelDrawingDataSource");
+                UltraDataRowsCollection members = source.Rows[0].GetChildRows("MemberBand");
+                Assert.Equal(new[] { "B1", "C" }, members.Cast<UltraDataRow>().Select(r => (string)r["Mark"]).OrderBy(m => m));
+                members.Cast<UltraDataRow>().Single(r => (string)r["Mark"] == "C")["FabricationDrawing"] = false;
+                Ui.Call(form, "OKButton_Click", form, EventArgs.Empty);
+            }
+
+            object value;
+            foreach (string name in new[] { "C1", "C2" })
+            {
+                Body body = model.Entities.Single(e => e.Name == name).Body;
+                Assert.False(body.GetAttribute("Drawing", out value));
+                Assert.True(body.GetAttribute("CamFile", out value));
+            }
+            Assert.True(model.Entities.Single(e => e.Name == "B1").Body.GetAttribute("Drawing", out value));
+        }
+
+        [Fact]
         public void DeletingAnAttachedFileOrLinkFromItsListTellsTheOwner()
         {
             string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".txt");

@@ -266,6 +266,43 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void ImportChoicesProposeAFreeFileNameAndLeaveOutUntickedClashesAndAttachments()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N"), "Tower");
+            Directory.CreateDirectory(Path.Combine(folder, "StruWalk"));
+            string existing = Path.Combine(folder, "StruWalk", "Tower.bswx");
+            StruWalkerDocument document = SampleModel.Build();
+            document.ClashJobs.Add(new TALLENEX.Applications.StruWalker.Controls.Clash.ClashJob(TALLENEX.Shared.Utility.UnitsOfMeasurement.Millimetres, document) { Name = "All" });
+            File.WriteAllText(Path.Combine(folder, "note.txt"), "weld procedure");
+            FileListAttribute files = new FileListAttribute();
+            files.Files.Add(new FileAttribute(Path.Combine(folder, "note.txt")));
+            document.Models[0].Entities[0].SetAttribute("FileAttachments", files);
+            document.SerializeToFile(existing, StruWalkerDocument.FileFormat.Binary, null);
+
+            ImportSelectionResult result;
+            using (ImportSelectionForm form = new ImportSelectionForm(folder))
+            {
+                Assert.Equal(Path.Combine(folder, "StruWalk", "Tower1.bswx"), Ui.Field<Control>(form, "mFilePathTextBox").Text);
+                Ui.Field<CheckBox>(form, "mClashesCheckBox").Checked = false;
+                Ui.Field<CheckBox>(form, "mFileAttachmentsCheckBox").Checked = false;
+                Ui.Call(form, "OKButton_Click", form, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                result = form.Result;
+            }
+
+            using (Form host = new Form())
+            {
+                StruWalkerControl control = new StruWalkerControl { Dock = DockStyle.Fill };
+                host.Controls.Add(control);
+                host.Show();
+                control.LoadDocument(existing, false, true, false, result);
+                Assert.Empty(control.StruWalkerDocument.ClashJobs);
+                Assert.All(control.GetAllEntities(), e => Assert.False(e.GetAttribute("FileAttachments", out files)));
+                Assert.Equal(4, control.GetAllEntities().Count());
+            }
+        }
+
+        [Fact]
         public void DeletingAnAttachedFileOrLinkFromItsListTellsTheOwner()
         {
             string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".txt");

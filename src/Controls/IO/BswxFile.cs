@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -10,6 +11,7 @@ using System.Xml.Linq;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Utility;
+using ScheduleDay = Infragistics.Win.UltraWinSchedule.DayOfWeek;
 
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 using TALLENEX.Applications.StruWalker.Controls.MarkUps;
@@ -166,6 +168,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			}
 			foreach (Vector3 point in model.CentresOfGravity)
 				element.Add(new XElement("CentreOfGravity", new XAttribute("Point", WriteVector(point))));
+			foreach (GanttChartDocument chart in model.GanttCharts.Values)
+				element.Add(WriteGanttChart(chart, model));
 			return element;
 		}
 
@@ -221,6 +225,53 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			element.Add(new XAttribute("Status", markUp.Status ?? string.Empty), new XAttribute("Overview", markUp.Overview ?? string.Empty));
 			element.Add(WriteBinary("Review", writer => BinaryParts.WriteObject(writer, new object[] { markUp.RedLines.ToArray(), markUp.MarUpReplies.ToArray(), markUp.Attachment })));
 			return element;
+		}
+
+		/// <summary>
+		/// A Gantt chart: its attribute, details, tables (as DataSet XML), working week, and the
+		/// parts of each task by their place in the model.
+		/// </summary>
+		private static XElement WriteGanttChart(GanttChartDocument chart, StruWalkerModel model)
+		{
+			StringWriter tables = new StringWriter(Invariant);
+			chart.GanttSource.WriteXml(tables, XmlWriteMode.WriteSchema);
+			XElement element = new XElement("GanttChart",
+				new XAttribute("Attribute", chart.BaseAttribute.Key),
+				new XAttribute("CreatedBy", chart.CreatedBy ?? string.Empty),
+				new XAttribute("Description", chart.Description ?? string.Empty),
+				new XAttribute("Notes", chart.Notes ?? string.Empty),
+				new XAttribute("Created", chart.Created.ToBinary()),
+				new XElement("Tables", tables.ToString()));
+			foreach (ScheduleDay day in chart.WeekDays)
+			{
+				element.Add(new XElement("Day", new XAttribute("Name", day.DayOfTheWeek), new XAttribute("Work", day.IsWorkDay),
+					new XAttribute("From", day.WorkDayStartTime.ToBinary()), new XAttribute("To", day.WorkDayEndTime.ToBinary())));
+			}
+			foreach (DataRow task in chart.GanttSource.Tables["Tasks"].Rows)
+			{
+				Guid id;
+				if (Guid.TryParse(Convert.ToString(task["TaskID"]), out id))
+					element.Add(new XElement("Task", new XAttribute("Id", id), string.Join(" ", chart.RetrieveEntities(id).Select(e => model.Entities.IndexOf(e)))));
+			}
+			return element;
+		}
+
+		private static void ReadGanttChart(XElement element, StruWalkerModel model)
+		{
+			DataSet tables = new DataSet();
+			tables.ReadXml(new StringReader(element.Element("Tables").Value), XmlReadMode.ReadSchema);
+			Dictionary<object, List<Entity>> taskEntities = element.Elements("Task").ToDictionary(task => (object)(string)task.Attribute("Id"),
+				task => task.Value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(index => model.Entities[int.Parse(index)]).ToList());
+			Dictionary<string, Pair<bool, List<DateTime>>> week = element.Elements("Day").ToDictionary(day => (string)day.Attribute("Name"),
+				day => new Pair<bool, List<DateTime>>((bool)day.Attribute("Work"), new List<DateTime> { DateTime.FromBinary((long)day.Attribute("From")), DateTime.FromBinary((long)day.Attribute("To")) }));
+			AttributeDefinition attribute = model.GetAttributeDefinition((string)element.Attribute("Attribute"));
+			model.GanttCharts[attribute] = new GanttChartDocument(attribute, model, tables, taskEntities, week)
+			{
+				CreatedBy = (string)element.Attribute("CreatedBy"),
+				Description = (string)element.Attribute("Description"),
+				Notes = (string)element.Attribute("Notes"),
+				Created = DateTime.FromBinary((long)element.Attribute("Created"))
+			};
 		}
 
 		private static XElement WriteAnnotation(Annotation annotation)
@@ -472,6 +523,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			}
 			foreach (XElement point in element.Elements("CentreOfGravity"))
 				model.CentresOfGravity.Add(ReadVector((string)point.Attribute("Point")));
+			foreach (XElement chart in element.Elements("GanttChart"))
+				ReadGanttChart(chart, model);
 			model.EndModelUpdate();
 		}
 

@@ -1207,6 +1207,9 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		/// <summary>Draws the document's entities for a pick (see <see cref="StruWalkerDocument.PickDraw"/>).</summary>
 		private void PickDrawCallback()
 		{
+			Render.Impl.SetClipPlanes(mStruWalkerDocument.EnabledClipPlanes.Select(clipPlane => clipPlane.Plane));
+			if (mStruWalkerDocument.SectioningBox.IsDefined)
+				Render.Impl.SetSectionBox(mStruWalkerDocument.SectioningBox, mStruWalkerDocument.SectioningInverted);
 			mStruWalkerDocument.PickDraw();
 		}
 

@@ -84,7 +84,7 @@ namespace StruWalker.Tests
 		}
 
 		/// <summary>Clicks the panel's toolbar button (the menu or toolbar item showing the tool).</summary>
-		private static void ClickTool(Control root, string key)
+		internal static void ClickTool(Control root, string key)
 		{
 			ToolStripItem item = Items(root).First(i => i.Tag is ToolBase && ((ToolBase)i.Tag).Key == key);
 			item.PerformClick();

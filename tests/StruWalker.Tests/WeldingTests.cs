@@ -11,6 +11,11 @@ using TALLENEX.Applications.StruWalker.Forms;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Utility;
 using TALLENEX.Shared.Utility.Commands;
+using Infragistics.Win.UltraWinDataSource;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using TALLENEX.Applications.StruWalker;
+using BindingFlags = System.Reflection.BindingFlags;
 using Xunit;
 
 namespace StruWalker.Tests
@@ -48,6 +53,19 @@ namespace StruWalker.Tests
 		private static MouseEventArgs Click(Point point)
 		{
 			return new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+		}
+
+		[Fact]
+		public void InDemoTheWeldingAndMarkingToolsAreNotOffered()
+		{
+			using (MainStruWalkerForm form = new MainStruWalkerForm(string.Empty))
+			{
+				UltraToolbarsManager toolbars = (UltraToolbarsManager)typeof(MainStruWalkerForm)
+					.GetField("mToolbarsManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				Assert.False(toolbars.Tools["ShowWeldPanel"].SharedProps.Visible);
+				Assert.False(toolbars.Tools["Assembly Welding"].SharedProps.Visible);
+				Assert.False(toolbars.Ribbon.Tabs["Marking"].Visible);
+			}
 		}
 
 		[Fact]
@@ -109,13 +127,21 @@ namespace StruWalker.Tests
 				if (unweldedStiffener)
 					AddStiffener(control);
 
+				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new CommandManager()) { Dock = DockStyle.Bottom, Height = 200 };
+				host.Controls.Add(grid);
+				Application.DoEvents();
+				grid.PopulateDataSource();
+
 				WeldCheckForm._MissingSecondaryCheck = true;
 				WeldChecker checker = WeldCheckForm.CreateChecker();
 				checker.CheckAssemblies(new List<Assembly> { BeamAssembly(control) });
+				grid.UpdateAssemblies(checker.ModifiedAssemblies);
 
 				Assert.Equal(status, weld.Status);
 				Assert.Equal(errors, weld.ErrorCount);
 				Assert.Equal(unweldedStiffener, checker.ModifiedAssemblies.Contains(BeamAssembly(control)) && checker.CreateCommand() != null);
+				UltraGridRow row = grid.BoundGrid.Rows.Cast<UltraGridRow>().Single(r => ((UltraDataRow)r.ListObject).Tag == BeamAssembly(control));
+				Assert.Equal(errors, Convert.ToInt32(row.Cells["NumberWeldErrors"].Value));
 			}
 		}
 
@@ -200,7 +226,7 @@ namespace StruWalker.Tests
 		}
 
 		[Fact]
-		public void PartOrderStartsAtTheMainPartAndFollowsTheWelds()
+		public void PartOrderFromTheWeldGridStartsAtTheMainPartAndFollowsTheWelds()
 		{
 			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
 			using (host)
@@ -209,15 +235,20 @@ namespace StruWalker.Tests
 				Assert.Equal(string.Empty, new PartOrder().GetPartOrderStatus(welding));
 				WeldPlate(control, welding);
 				Entity stiffener = AddStiffener(control);
+				CommandManager commands = new CommandManager();
+				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, commands) { Dock = DockStyle.Bottom, Height = 200 };
+				host.Controls.Add(grid);
+				Application.DoEvents();
+				grid.PopulateDataSource();
 
-				PartOrder order = new PartOrder();
-				order.CalculatePartOrder(new List<Assembly> { BeamAssembly(control) });
-				new CommandManager().StoreAndExecute(order.CreateCommand("Part order"));
+				ToolTests.ClickTool(grid, "Calculate Part Order");
 
 				Assert.Equal(1, PartOrder.GetOrder(Part(control, "B1")));
 				Assert.Equal(2, PartOrder.GetOrder(Part(control, "P1")));
 				Assert.Equal(3, PartOrder.GetOrder(stiffener));
 				Assert.Equal(TALLENEX.Shared.StruCad.StruCadSystemStrings.NeedsReviewCaption, new PartOrder().GetPartOrderStatus(new AssemblyWelding(BeamAssembly(control))));
+				commands.Undo();
+				Assert.Null(PartOrder.GetOrder(Part(control, "B1")));
 			}
 		}
 

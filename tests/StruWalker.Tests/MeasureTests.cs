@@ -75,7 +75,9 @@ namespace StruWalker.Tests
 				Assert.Equal(2, changes);
 				Assert.Contains(label, DrawnTexts(tool, control.View3DControl));
 
+				TALLENEX.Shared.Controls.MeasurementLegend legend = new TALLENEX.Shared.Controls.MeasurementLegend(control.StruWalkerDocument) { MeasureTool = tool };
 				tool.SaveGroup("Feet");
+				Assert.Equal("Feet", legend.Controls.OfType<Infragistics.Win.UltraWinTree.UltraTree>().Single().Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().Single().Text);
 				Measurement_Group group = control.StruWalkerDocument.Models.Single().MeasurementGroups.Single();
 				Assert.Equal("Feet", group.GroupName);
 				Measurement_Base measurement = group.Measurements.Single();

@@ -9,6 +9,7 @@ using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.BIMShare;
+using TALLENEX.Applications.StruWalker.Controls.MarkUps;
 using TALLENEX.Applications.StruWalker.Controls.UserTools;
 using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 using TALLENEX.Shared.Controls;
@@ -143,6 +144,27 @@ namespace StruWalker.Tests
 
 				Assert.False(editor.Visible);
 				Assert.Equal(kept, control.StruWalkerDocument.Annotations.Select(a => a.Text).SingleOrDefault());
+			}
+		}
+
+		[Fact]
+		public void MarkUpToolKeepsADrawnCircleWithTheViewItWasDrawnOn()
+		{
+			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			using (host)
+			{
+				MarkUpTool tool = new MarkUpTool(control);
+				control.View3DControl.SelectUserTool(tool);
+				tool.ChangeDrawShapeTool(Shapes.Circle);
+				tool.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
+				tool.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 360, 240, 0));
+				tool.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 360, 240, 0));
+
+				MarkUp markUp = control.StruWalkerDocument.MarkUps.Single();
+				Assert.Equal(Shapes.Circle, markUp.RedLines.Single().RedLineShape);
+				Assert.Equal(new[] { "frame" }, markUp.ParentModelIdentifiers);
+				Assert.Equal(control.View3DControl.Camera.CameraSetup.Rotation, markUp.Viewpoint.Value.Rotation);
+				Assert.Equal(new Size(256, 256), markUp.ViewPointImage.Size);
 			}
 		}
 

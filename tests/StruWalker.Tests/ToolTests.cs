@@ -349,5 +349,23 @@ namespace StruWalker.Tests
 				Assert.False(theirDocument.BIMShareProject.RefreshRequired());
 			}
 		}
+
+		[Fact]
+		public void JoiningAShareWhoseFileCannotBeReadMarksTheUpdateFailed()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "BIMShare.bswx"), "half written");
+			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			using (host)
+			{
+				BIMShareProject project = new BIMShareProject();
+				project.NewBimShareProject(control.StruWalkerDocument, folder);
+
+				Assert.True(project.ProjectFileMonitor.FailedUpdate);
+				Assert.True(project.Viewpoints.FailedUpdate);
+				Assert.True(project.Models.Single().Model.UpdateFailed);
+			}
+		}
 	}
 }

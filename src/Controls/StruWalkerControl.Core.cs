@@ -557,7 +557,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public void SetAllEntityVisibility(Entity.DisplayFlag display)
 		{
 			foreach (Entity entity in GetAllEntities())
+			{
 				SetDisplay(entity, display);
+				entity.SetFlag(Entity.DisplayFlag.Visible, true);
+			}
 			InvalidateView();
 		}
 

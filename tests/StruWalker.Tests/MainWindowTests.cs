@@ -1,0 +1,386 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinToolbars;
+using TALLENEX.Applications.StruWalker;
+using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Shared.Controls;
+using TALLENEX.Shared.Geometry;
+using TALLENEX.Shared.Graphics3D;
+using Xunit;
+
+namespace StruWalker.Tests
+{
+    public class MainWindowTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        /// <summary>The main window as the program starts it: an embedded MDI child of the shell.</summary>
+        internal static MainStruWalkerForm Start(out ShellForm shell, string licenseKey = "")
+        {
+            shell = new ShellForm();
+            MainStruWalkerForm form = new MainStruWalkerForm(licenseKey);
+            form.MdiParent = shell;
+            form.CurrentMode = StruWalkerControl.StruWalkerMode.Embedded;
+            shell.Show();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        internal static MainStruWalkerForm StartWithSample(out ShellForm shell)
+        {
+            MainStruWalkerForm form = Start(out shell);
+            form.LoadDocument(SampleModel.Save(), false, false);
+            Application.DoEvents();
+            return form;
+        }
+
+        internal static UltraToolbarsManager Toolbars(MainStruWalkerForm form)
+        {
+            return (UltraToolbarsManager)typeof(MainStruWalkerForm).BaseType.GetField("mToolbarsManager", Private).GetValue(form);
+        }
+
+        /// <summary>A ribbon click: the tool of that key handed to the form's ToolClick handler.</summary>
+        internal static void Click(MainStruWalkerForm form, string key)
+        {
+            ToolBase tool = Toolbars(form).Tools[key];
+            typeof(MainStruWalkerForm).GetMethod("ToolbarsManager_ToolClick", Private)
+                .Invoke(form, new object[] { Toolbars(form), new ToolClickEventArgs(tool, null) });
+            Application.DoEvents();
+        }
+
+        /// <summary>A click on the gallery item whose attribute is named <paramref name="attribute"/>.</summary>
+        private static void GalleryClick(MainStruWalkerForm form, string galleryKey, string handler, string attribute)
+        {
+            PopupGalleryTool gallery = (PopupGalleryTool)Toolbars(form).Tools[galleryKey];
+            GalleryToolItem item = gallery.Items.Cast<GalleryToolItem>().First(i => (i.Tag as AttributeDefinition)?.Name == attribute);
+            gallery.SelectedItem = item;
+            typeof(MainStruWalkerForm).GetMethod(handler, Private)
+                .Invoke(form, new object[] { Toolbars(form), new GalleryToolItemEventArgs(gallery, item, null) });
+            Application.DoEvents();
+        }
+
+        private static bool Enabled(MainStruWalkerForm form, string key)
+        {
+            return Toolbars(form).Tools[key].SharedProps.Enabled;
+        }
+
+        internal static Entity Part(StruWalkerControl control, string name)
+        {
+            return control.GetAllEntities().Single(e => e.Name == name);
+        }
+
+        internal static void Select(StruWalkerControl control, params string[] names)
+        {
+            control.StruWalkerDocument.DeselectAllEntities();
+            foreach (string name in names)
+                Part(control, name).Selected = true;
+            control.OnSelectionChanged();
+        }
+
+        private static string[] SelectedNames(StruWalkerControl control)
+        {
+            return control.GetSelectedEntities().Select(e => e.Name).OrderBy(n => n).ToArray();
+        }
+
+        /// <summary>A second model, "annex", with one column, saved as its own .bswx.</summary>
+        private static string SaveAnnex()
+        {
+            StruWalkerModel model = new StruWalkerModel { Identifier = "annex", Name = "Annex" };
+            SampleModel.AddPart(model, "C9", "UC152x152x23", "3", new Vector3(9000, 0, 0), new Vector3(9152, 152, 3000));
+            StruWalkerDocument document = new StruWalkerDocument();
+            document.AddModel(model);
+            string path = Path.Combine(Path.GetDirectoryName(SampleModel.Save()), "annex.bswx");
+            document.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
+            return path;
+        }
+
+        [Fact]
+        public void OpeningAModelEnablesTheRibbonAndNamesTheWindow()
+        {
+            MainStruWalkerForm form = Start(out ShellForm shell);
+            using (shell)
+            {
+                Assert.False(Enabled(form, "SaveStruWalkerModelToFile"));
+
+                form.LoadDocument(SampleModel.Save(), false, false);
+                Application.DoEvents();
+
+                Assert.Equal(4, form.StruWalkerControl.StruWalkerDocument.AllEntities.Count());
+                Assert.True(Enabled(form, "SaveStruWalkerModelToFile"));
+                Assert.True(Enabled(form, "ImportStruWalkerModel"));
+                Assert.EndsWith("[Frame]", form.Text);
+                Assert.False(form.StruWalkerControl.ChangesMade);
+            }
+        }
+
+        [Fact]
+        public void ImportAddsAModelToTheOpenDocument()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                form.LoadDocument(SaveAnnex(), true, false);
+                Application.DoEvents();
+
+                Assert.Equal(new[] { "annex", "frame" }, form.StruWalkerControl.StruWalkerDocument.Models.Select(m => m.Identifier).OrderBy(i => i));
+                Assert.Equal(5, form.StruWalkerControl.GetAllEntities().Count());
+                Assert.EndsWith("[Frame, ...]", form.Text);
+            }
+        }
+
+        [Fact]
+        public void OpeningAnotherModelWithoutImportReplacesTheDocument()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                form.LoadDocument(SaveAnnex(), false, false);
+                Application.DoEvents();
+
+                Assert.Equal("annex", form.StruWalkerControl.StruWalkerDocument.Models.Single().Identifier);
+                Assert.EndsWith("[Annex]", form.Text);
+            }
+        }
+
+        [Fact]
+        public void AutoSaveWritesTheLoadedModelWithoutPrompting()
+        {
+            MainStruWalkerForm form = Start(out ShellForm shell);
+            using (shell)
+            {
+                string source = SampleModel.Save();
+                string target = Path.Combine(Path.GetDirectoryName(source), "autosaved.bswx");
+
+                form.LoadDocument(source, false, false, true, target);
+                Application.DoEvents();
+
+                Assert.True(File.Exists(target));
+                form.LoadDocument(target, false, false);
+                Assert.Equal(new[] { "B1", "C1", "C2", "P1" }, form.StruWalkerControl.GetAllEntities().Select(e => e.Name).OrderBy(n => n));
+                Assert.Contains(target, form.StruWalkerControl.RecentFileList.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void DemoRefusesTheClashPanel()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                Assert.Equal(LicenseChecker.LicenseState.Demo, form.LicenseState);
+                ((PopupMenuTool)Toolbars(form).Tools["Clash"]).Checked = true;
+
+                Click(form, "Clash");
+
+                Assert.Null(typeof(MainStruWalkerForm).GetField("mClashTool", Private).GetValue(form));
+            }
+        }
+
+        [Fact]
+        public void AKeyNoServerVerifiesLeavesOnlyTheFreeTools()
+        {
+            MainStruWalkerForm form = Start(out ShellForm shell, "ABCD-EFGH-IJKL-MNOP");
+            using (shell)
+            {
+                form.LoadDocument(SampleModel.Save(), false, false);
+                Application.DoEvents();
+
+                Assert.Equal(LicenseChecker.LicenseState.Invalid, form.LicenseState);
+                Assert.Equal(LicenseChecker.LicenseState.Invalid, form.StruWalkerControl.LicenseState);
+                Assert.True(Enabled(form, "SaveStruWalkerModelToFile"));
+                Assert.False(Enabled(form, "ImportStruWalkerModel"));
+                Assert.False(Enabled(form, "Clash"));
+            }
+        }
+
+        [Fact]
+        public void StandardViewsTurnTheCamera()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                Camera camera = form.StruWalkerControl.View3DControl.Camera;
+                Click(form, "PlanView");
+                Vector3 plan = camera.Forward;
+                Click(form, "FrontView");
+                Vector3 front = camera.Forward;
+                Click(form, "IsoView");
+                Vector3 iso = camera.Forward;
+
+                Assert.True(Math.Abs(plan.Z) > 0.99);
+                Assert.True(Math.Abs(front.Z) < 0.01);
+                Assert.True(Math.Abs(iso.X) > 0.1 && Math.Abs(iso.Y) > 0.1 && Math.Abs(iso.Z) > 0.1);
+            }
+        }
+
+        [Fact]
+        public void FitViewFramesOnlyTheShownParts()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                Select(control, "C1", "C2");
+                Click(form, "SelectionHidden");
+
+                Click(form, "FitView");
+
+                Vector3 target = control.View3DControl.Camera.Target;
+                Assert.Equal(2609, target.X, 3);
+                Assert.Equal(89, target.Y, 3);
+                Assert.Equal(3203, target.Z, 3);
+            }
+        }
+
+        [Theory]
+        [InlineData("PartSelection", new[] { "B1" })]
+        [InlineData("AssemblySelection", new[] { "B1", "P1" })]
+        [InlineData("TopAssemblySelection", new[] { "B1", "P1" })]
+        public void APickSelectsWhatTheSelectionModeCovers(string mode, string[] expected)
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                Click(form, mode);
+                Click(form, "PlanView");
+                View3DControl view = control.View3DControl;
+                Point point = view.GetClientPosition(Part(control, "B1").WorldCentre);
+
+                view.Pick(new Vector2(point.X, view.Height - point.Y), View3DControl.PickType.Pick);
+
+                Assert.Equal(expected, SelectedNames(control));
+            }
+        }
+
+        [Fact]
+        public void SelectAssemblySelectsThePartsOfThePickedPartsAssembly()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                Select(form.StruWalkerControl, "P1");
+
+                Click(form, "SelectAssembly");
+
+                Assert.Equal(new[] { "B1", "P1" }, SelectedNames(form.StruWalkerControl));
+            }
+        }
+
+        [Fact]
+        public void IsolateShowsOnlyTheSelectionUntilTheViewIsReset()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                Select(control, "B1");
+
+                Click(form, "Isolate");
+                Assert.Equal(new[] { "B1" }, control.GetAllEntities().Where(e => !e.Hidden).Select(e => e.Name));
+
+                Click(form, "ResetView");
+                Assert.All(control.GetAllEntities(), e => Assert.False(e.Hidden));
+            }
+        }
+
+        [Fact]
+        public void AHiddenPartComesBackWhenAllAreShownWithEdgesAndFaces()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                Select(control, "C1");
+
+                Click(form, "SelectionHidden");
+                Assert.True(Part(control, "C1").Hidden);
+                Assert.Empty(control.GetSelectedEntities());
+
+                Click(form, "AllEdgesandFaces");
+                Assert.All(control.GetAllEntities(), e => Assert.True(!e.Hidden && e.ShowEdges && e.ShowFaces));
+            }
+        }
+
+        [Fact]
+        public void TransparencyAndColourChangeOnlyTheSelection()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                Select(control, "C2");
+                Color before = Part(control, "C1").DisplayColor;
+
+                ((UltraTrackBar)((PopupControlContainerTool)Toolbars(form).Tools["EntityTransparency"]).Control).Value = 100;
+                ((PopupColorPickerTool)Toolbars(form).Tools["SelectedDisplayColour"]).SelectedColor = Color.Lime;
+                Click(form, "SelectedDisplayColour");
+
+                Assert.Equal(100, Part(control, "C2").Transparency);
+                Assert.Equal(Color.Lime.ToArgb(), Part(control, "C2").DisplayColor.ToArgb());
+                Assert.Equal(255, Part(control, "C1").Transparency);
+                Assert.Equal(before, Part(control, "C1").DisplayColor);
+            }
+        }
+
+        [Fact]
+        public void ColourByAttributeGivesEachValueItsOwnColour()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+
+                GalleryClick(form, "ColorByAttribute", "ColorByAttribute_GalleryToolItemClick", "Profile");
+
+                Assert.Equal(Part(control, "C1").DisplayColor, Part(control, "C2").DisplayColor);
+                Assert.Equal(3, new[] { "C1", "B1", "P1" }.Select(n => Part(control, n).DisplayColor).Distinct().Count());
+                Assert.True(control.ChangesMade);
+            }
+        }
+
+        [Fact]
+        public void LabelByAttributeLabelsTheSelectedParts()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                Select(control, "B1");
+
+                GalleryClick(form, "Label by Attribute", "LabelByAttribute_GalleryToolItemClick", "Profile");
+
+                Annotation label = control.StruWalkerDocument.Models.Single().AttributeAnnotations.Single();
+                Assert.Contains("UB406x178x60", label.Text);
+                Assert.True(((PopupGalleryTool)Toolbars(form).Tools["Label by Attribute"]).Checked);
+            }
+        }
+
+        [Fact]
+        public void FindByAttributeSelectsAndIsolatesTheMatchingParts()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                FindByAttributeControl find = (FindByAttributeControl)typeof(MainStruWalkerForm).GetField("mFindByAttributeControl", Private).GetValue(form);
+                find.PopulateAttributes(control.StruWalkerDocument.Models);
+                UltraComboEditor attributes = (UltraComboEditor)typeof(FindByAttributeControl).GetField("mAttributeComboEditor", Private).GetValue(find);
+                UltraComboEditor values = (UltraComboEditor)typeof(FindByAttributeControl).GetField("mValueComboEditor", Private).GetValue(find);
+
+                attributes.Value = control.StruWalkerDocument.Models.Single().AttributeDefinitions.Single(a => a.Name == "Profile");
+                values.Value = "UC203x203x46";
+
+                Assert.Equal(new[] { "C1", "C2" }, SelectedNames(control));
+                Assert.Equal(new[] { "C1", "C2" }, control.GetAllEntities().Where(e => !e.Hidden).Select(e => e.Name).OrderBy(n => n));
+            }
+        }
+    }
+}

@@ -339,7 +339,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             else
                 this.mNumbersOnMainPartComboEditor.SelectedIndex = 1;
 
-            if (mSettings.TryGetSetting("NumbersOnMainPart", out obj))
+            if (mSettings.TryGetSetting("NumbersOnSecondaryParts", out obj))
             {
                 this.mNumbersOnSecondaryPartsComboEditor.SelectedIndex = (int)obj;
             }

@@ -47,7 +47,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
 			// stored Units value.
 			Core.Properties.StruWalkerSettings.Default.Units = (UnitsOfMeasurement)mUnitsComboEditor.SelectedIndex;
 			Core.Properties.StruWalkerSettings.Default.UnitsOfMass = (UnitsOfMass)mUnitsOfMassComboEditor.SelectedIndex;
-			Core.Properties.StruWalkerSettings.Default.ImperialPrecision = (ImperialDenominators)mImperialPrecisionComboEditor.SelectedIndex;
+			Core.Properties.StruWalkerSettings.Default.ImperialPrecision = (ImperialDenominators)Enum.GetValues(typeof(ImperialDenominators)).GetValue(mImperialPrecisionComboEditor.SelectedIndex);
 			Core.Properties.StruWalkerSettings.Default.DisplayAxes = mDisplayAxesCheckBox.Checked;
 			Core.Properties.StruWalkerSettings.Default.DisplayGrid = mDisplayGridCheckBox.Checked;
 			Core.Properties.StruWalkerSettings.Default.DisplayPlanes = mDisplayPlanesCheckBox.Checked;

@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using TALLENEX.Applications.StruWalker;
+using TALLENEX.Applications.StruWalker.Controls.Forms;
+using TALLENEX.Shared.Controls;
+using TALLENEX.Shared.Utility;
+using Xunit;
+
+namespace StruWalker.Tests
+{
+    public class OptionsTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private static readonly string OptionsFile = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+            "Northgate Systems\\BIMReview\\"), "BIMReviewOptions.xml");
+
+        private static UltraComboEditor Combo(StruWalkerOptionsForm options, string name)
+        {
+            return (UltraComboEditor)typeof(StruWalkerOptionsForm).GetField(name, Private).GetValue(options);
+        }
+
+        [Fact]
+        public void TheOptionsSavedOnOkAreReadBackByTheFormAndTheMainWindow()
+        {
+            string kept = File.Exists(OptionsFile) ? File.ReadAllText(OptionsFile) : null;
+            File.Delete(OptionsFile);
+            try
+            {
+                using (StruWalkerOptionsForm options = new StruWalkerOptionsForm())
+                {
+                    Combo(options, "mColourSchemeComboEditor").SelectedIndex = 2;
+                    Combo(options, "mNumbersOnMainPartComboEditor").SelectedIndex = 2;
+                    Combo(options, "mNumbersOnSecondaryPartsComboEditor").SelectedIndex = 0;
+
+                    typeof(StruWalkerOptionsForm).GetMethod("OkButton_Click", Private).Invoke(options, new object[] { null, EventArgs.Empty });
+
+                    Assert.Equal(DialogResult.OK, options.DialogResult);
+                }
+
+                using (StruWalkerOptionsForm reopened = new StruWalkerOptionsForm())
+                {
+                    Assert.Equal(2, Combo(reopened, "mColourSchemeComboEditor").SelectedIndex);
+                    Assert.Equal(2, Combo(reopened, "mNumbersOnMainPartComboEditor").SelectedIndex);
+                    Assert.Equal(0, Combo(reopened, "mNumbersOnSecondaryPartsComboEditor").SelectedIndex);
+                }
+
+                MainStruWalkerForm form = MainWindowTests.Start(out ShellForm shell);
+                using (shell)
+                {
+                    typeof(MainStruWalkerForm).GetMethod("RefreshSettingsFile", Private).Invoke(form, null);
+                    SettingsFile settings = (SettingsFile)typeof(MainStruWalkerForm).GetField("mSettings", Private).GetValue(form);
+
+                    Assert.True(settings.TryGetSetting("ColorScheme", out object scheme));
+                    Assert.Equal(2, Convert.ToInt32(scheme));
+                }
+            }
+            finally
+            {
+                File.Delete(OptionsFile);
+                if (kept != null)
+                    File.WriteAllText(OptionsFile, kept);
+            }
+        }
+    }
+}

@@ -52,6 +52,23 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void ADgnFileThatIsNotAnIModelLeavesTheDocumentAsItWas()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                StruWalkerDocument before = control.StruWalkerDocument;
+                string dgn = Path.Combine(Path.GetDirectoryName(SampleModel.Save()), "plan.dgn");
+                File.WriteAllText(dgn, "not a model");
+
+                control.LoadDocument(dgn, false, true, false);
+
+                Assert.Same(before, control.StruWalkerDocument);
+                Assert.Equal(4, control.GetAllEntities().Count());
+            }
+        }
+
+        [Fact]
         public void SeveralFilesOpenedTogetherEndUpInOneNewDocument()
         {
             StruWalkerControl control = SampleModel.LoadedControl(out Form host);

@@ -183,6 +183,45 @@ namespace StruWalker.Tests
             }
         }
 
+        [Theory]
+        [InlineData("Viewpoints", "mViewPointTool")]
+        [InlineData("ShowGridPanel", "mModelDataControl")]
+        [InlineData("ShowGanttChartPanel", "mGanttChartControl")]
+        public void DemoRefusesTheLicensedPanels(string key, string panel)
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StateButtonTool tool = (StateButtonTool)Toolbars(form).Tools[key];
+                tool.InitializeChecked(true);
+
+                Click(form, key);
+
+                Assert.Null(typeof(MainStruWalkerForm).GetField(panel, Private).GetValue(form));
+            }
+        }
+
+        [Fact]
+        public void DemoRefusesToShowTheCamFileOfTheSelection()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                control.StruWalkerDocument.Models.Single().CamFileContainer.CamFiles["C1.nc1"] =
+                    new CamFile { RelativePath = "C1.nc1", Data = System.Text.Encoding.ASCII.GetBytes("ST\n  C1\nEN\n") };
+                Part(control, "C1").Body.SetAttribute("CamFile", "C1.nc1");
+                Select(control, "C1");
+                int windows = shell.MdiChildren.Length;
+
+                Click(form, "ShowCamFile");
+                Assert.Equal(windows, shell.MdiChildren.Length);
+
+                control.ShowSelectedCamFiles();
+                Assert.Equal(windows + 1, shell.MdiChildren.Length);
+            }
+        }
+
         [Fact]
         public void AKeyNoServerVerifiesLeavesOnlyTheFreeTools()
         {
@@ -257,6 +296,24 @@ namespace StruWalker.Tests
                 view.Pick(new Vector2(point.X, view.Height - point.Y), View3DControl.PickType.Pick);
 
                 Assert.Equal(expected, SelectedNames(control));
+            }
+        }
+
+        [Fact]
+        public void TheEnquireToolTurnsHoverEnquiryOnUntilAnotherToolIsChosen()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+
+                ((StateButtonTool)Toolbars(form).Tools["Enquire"]).Checked = true;
+                Assert.True(control.EnquireEnabled);
+                Assert.True(control.View3DControl.MouseHoverEnabled);
+
+                ((StateButtonTool)Toolbars(form).Tools["PanView"]).Checked = true;
+                Assert.False(control.EnquireEnabled);
+                Assert.IsType<PanTool>(control.View3DControl.CurrentUserTool);
             }
         }
 

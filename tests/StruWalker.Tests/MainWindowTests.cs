@@ -404,6 +404,50 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void AGradientOverAValueThatIsNotANumberFallsBackToAColourPerValue()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                StateButtonTool gradient = (StateButtonTool)Toolbars(form).Tools["ColorGradient"];
+                gradient.InitializeChecked(true);
+
+                GalleryClick(form, "ColorByAttribute", "ColorByAttribute_GalleryToolItemClick", "Profile");
+
+                Assert.False(gradient.Checked);
+                Assert.Equal(Part(control, "C1").DisplayColor, Part(control, "C2").DisplayColor);
+                Assert.NotEqual(Part(control, "C1").DisplayColor, Part(control, "B1").DisplayColor);
+            }
+        }
+
+        [Fact]
+        public void AGradientOverANumberRunsFromTheSmallestToTheLargestValue()
+        {
+            MainStruWalkerForm form = Start(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerDocument document = SampleModel.Build();
+                foreach (Entity entity in document.AllEntities)
+                    entity.SetAttribute("Length", entity.Name == "P1" ? 15.0 : entity.Name == "B1" ? 5203.0 : 3000.0);
+                string path = Path.Combine(Path.GetDirectoryName(SampleModel.Save()), "lengths.bswx");
+                document.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
+                form.LoadDocument(path, false, false);
+                Application.DoEvents();
+                StruWalkerControl control = form.StruWalkerControl;
+                StateButtonTool gradient = (StateButtonTool)Toolbars(form).Tools["ColorGradient"];
+                gradient.InitializeChecked(true);
+
+                GalleryClick(form, "ColorByAttribute", "ColorByAttribute_GalleryToolItemClick", "Length");
+
+                Assert.True(gradient.Checked);
+                Color shortest = Part(control, "P1").DisplayColor, longest = Part(control, "B1").DisplayColor, column = Part(control, "C1").DisplayColor;
+                Assert.True(shortest.B > column.B && column.B > longest.B);
+                Assert.True(shortest.R < column.R && column.R < longest.R);
+            }
+        }
+
+        [Fact]
         public void LabelByAttributeLabelsTheSelectedParts()
         {
             MainStruWalkerForm form = StartWithSample(out ShellForm shell);
@@ -420,6 +464,18 @@ namespace StruWalker.Tests
             }
         }
 
+        /// <summary>The main window's find-by-attribute panel, searching the sample for the column profile.</summary>
+        private static FindByAttributeControl FindColumns(MainStruWalkerForm form)
+        {
+            FindByAttributeControl find = (FindByAttributeControl)typeof(MainStruWalkerForm).GetField("mFindByAttributeControl", Private).GetValue(form);
+            find.PopulateAttributes(form.StruWalkerControl.StruWalkerDocument.Models);
+            UltraComboEditor attributes = (UltraComboEditor)typeof(FindByAttributeControl).GetField("mAttributeComboEditor", Private).GetValue(find);
+            UltraComboEditor values = (UltraComboEditor)typeof(FindByAttributeControl).GetField("mValueComboEditor", Private).GetValue(find);
+            attributes.Value = form.StruWalkerControl.StruWalkerDocument.Models.Single().AttributeDefinitions.Single(a => a.Name == "Profile");
+            values.Value = "UC203x203x46";
+            return find;
+        }
+
         [Fact]
         public void FindByAttributeSelectsAndIsolatesTheMatchingParts()
         {
@@ -427,16 +483,30 @@ namespace StruWalker.Tests
             using (shell)
             {
                 StruWalkerControl control = form.StruWalkerControl;
-                FindByAttributeControl find = (FindByAttributeControl)typeof(MainStruWalkerForm).GetField("mFindByAttributeControl", Private).GetValue(form);
-                find.PopulateAttributes(control.StruWalkerDocument.Models);
-                UltraComboEditor attributes = (UltraComboEditor)typeof(FindByAttributeControl).GetField("mAttributeComboEditor", Private).GetValue(find);
-                UltraComboEditor values = (UltraComboEditor)typeof(FindByAttributeControl).GetField("mValueComboEditor", Private).GetValue(find);
 
-                attributes.Value = control.StruWalkerDocument.Models.Single().AttributeDefinitions.Single(a => a.Name == "Profile");
-                values.Value = "UC203x203x46";
+                FindColumns(form);
 
                 Assert.Equal(new[] { "C1", "C2" }, SelectedNames(control));
                 Assert.Equal(new[] { "C1", "C2" }, control.GetAllEntities().Where(e => !e.Hidden).Select(e => e.Name).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void NextStepsTheViewThroughTheFoundPartsAndWrapsRound()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                FindByAttributeControl find = FindColumns(form);
+                MethodInfo next = typeof(FindByAttributeControl).GetMethod("NextButton_Click", Private);
+
+                next.Invoke(find, new object[] { null, EventArgs.Empty });
+                Assert.Equal(Part(control, "C2").WorldCentre.X, control.View3DControl.Camera.Target.X, 3);
+
+                next.Invoke(find, new object[] { null, EventArgs.Empty });
+                Assert.Equal(Part(control, "C1").WorldCentre.X, control.View3DControl.Camera.Target.X, 3);
+                Assert.Equal(new[] { "C1", "C2" }, SelectedNames(control));
             }
         }
     }

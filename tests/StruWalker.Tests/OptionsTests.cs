@@ -65,5 +65,20 @@ namespace StruWalker.Tests
                     File.WriteAllText(OptionsFile, kept);
             }
         }
+
+        [Fact]
+        public void OnlyAnOptionThatTakesEffectAtTheNextStartAsksForARestart()
+        {
+            using (StruWalkerOptionsForm options = new StruWalkerOptionsForm())
+            {
+                UltraComboEditor scheme = Combo(options, "mColourSchemeComboEditor");
+                scheme.SelectedIndex = scheme.SelectedIndex == 1 ? 2 : 1;
+                Assert.False(options.RestartRequired);
+
+                CheckBox liteMode = (CheckBox)typeof(StruWalkerOptionsForm).GetField("mLiteModeCheckBox", Private).GetValue(options);
+                liteMode.Checked = !liteMode.Checked;
+                Assert.True(options.RestartRequired);
+            }
+        }
     }
 }

@@ -300,6 +300,21 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void AWindowOverTheWholeViewSelectsEveryPart()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                View3DControl view = control.View3DControl;
+
+                view.Pick(new Vector2(view.Width / 2.0, view.Height / 2.0), new Vector2(view.Width, view.Height), View3DControl.PickType.XWindowPick);
+
+                Assert.Equal(new[] { "B1", "C1", "C2", "P1" }, SelectedNames(control));
+            }
+        }
+
+        [Fact]
         public void TheEnquireToolTurnsHoverEnquiryOnUntilAnotherToolIsChosen()
         {
             MainStruWalkerForm form = StartWithSample(out ShellForm shell);
@@ -461,6 +476,23 @@ namespace StruWalker.Tests
                 Annotation label = control.StruWalkerDocument.Models.Single().AttributeAnnotations.Single();
                 Assert.Contains("UB406x178x60", label.Text);
                 Assert.True(((PopupGalleryTool)Toolbars(form).Tools["Label by Attribute"]).Checked);
+            }
+        }
+
+        [Fact]
+        public void UncheckingLabelByAttributeTakesTheLabelsAway()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                Select(control, "B1");
+                GalleryClick(form, "Label by Attribute", "LabelByAttribute_GalleryToolItemClick", "Profile");
+
+                ((PopupGalleryTool)Toolbars(form).Tools["Label by Attribute"]).Checked = false;
+                Click(form, "Label by Attribute");
+
+                Assert.Empty(control.StruWalkerDocument.Models.Single().AttributeAnnotations);
             }
         }
 

@@ -35,19 +35,24 @@ namespace StruWalker.Tests
                 string model = SampleModel.Save();
                 string folder = Path.Combine(Path.GetDirectoryName(model), "inner");
                 Directory.CreateDirectory(folder);
+                string outside = Path.Combine(Path.GetDirectoryName(model), "outside.bswx");
+                StruWalkerDocument kept = SampleModel.Build();
+                kept.Models.Single().Identifier = "kept";
+                kept.SerializeToFile(outside, StruWalkerDocument.FileFormat.Binary, null);
+                byte[] before = File.ReadAllBytes(outside);
                 string archive = Path.Combine(folder, "frame.ifczip");
                 using (ZipFile zip = new ZipFile())
                 {
-                    zip.AddEntry("..\\escaped.bswx", File.ReadAllBytes(model));
+                    zip.AddEntry("..\\outside.bswx", File.ReadAllBytes(model));
                     zip.AddEntry("frame.bswx", File.ReadAllBytes(model));
                     zip.Save(archive);
                 }
 
                 control.LoadDocuments(new[] { archive }, false, true, false);
 
-                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(model), "escaped.bswx")));
+                Assert.Equal(before, File.ReadAllBytes(outside));
                 Assert.True(File.Exists(Path.Combine(folder, "frame.bswx")));
-                Assert.Equal(4, control.GetAllEntities().Count());
+                Assert.Equal("frame", control.StruWalkerDocument.Models.Single().Identifier);
             }
         }
 

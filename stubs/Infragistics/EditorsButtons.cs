@@ -123,6 +123,7 @@ namespace Infragistics.Win.UltraWinEditors
 			Owner?.OnBeforeEditorButtonDropDown(args);
 			if (args.Cancel || Control == null)
 				return;
+			Control.Visible = true;
 			if (dropDown == null)
 			{
 				dropDown = new ToolStripDropDown { Padding = Padding.Empty };

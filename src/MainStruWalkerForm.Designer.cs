@@ -61,6 +61,7 @@ namespace TALLENEX.Applications.StruWalker
             new[] { "SelectSimilar" },
             new[] { "Clip", "NormalXPlane", "InvertedXPlane", "NormalYPlane", "InvertedYPlane", "NormalZPlane", "InvertedZPlane", "ResetPlanes", "HidePlanes" },
             new[] { "ViewModeMenu", "Orthographic", "Perspective", "Fly" },
+            new[] { "ShowAll", "AllEdges", "AllFaces", "AllEdgesandFaces", "AllHidden" },
             new[] { "DisplayGrid", "GridLevel", "GridColour" },
             new[] { "DisplayAxes", "AxesColour" },
             new[] { "Imperial", "Denominator", "DisplayWeight" },

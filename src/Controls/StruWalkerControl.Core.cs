@@ -560,6 +560,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			{
 				SetDisplay(entity, display);
 				entity.SetFlag(Entity.DisplayFlag.Visible, true);
+				entity.SetFlag(Entity.DisplayFlag.On, true);
 			}
 			InvalidateView();
 		}

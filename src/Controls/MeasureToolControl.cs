@@ -101,12 +101,15 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		}
 
 		/// <summary>
-		/// Starts again from the first point, unlocks the toolbar and lists the saved groups.
+		/// Starts a new set from the first point, unlocks the toolbar and lists the saved groups.
 		/// </summary>
 		public void Reset()
 		{
 			if (mMeasureTool != null)
+			{
 				mMeasureTool.Reset();
+				mMeasureTool.CreateNew();
+			}
 			EnableToolBar(true);
 			PopulateGroups();
 		}

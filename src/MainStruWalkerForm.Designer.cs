@@ -240,6 +240,8 @@ namespace TALLENEX.Applications.StruWalker
         {
             if (Array.IndexOf(UserToolsSetKeys, key) >= 0)
                 return new StateButtonTool(key, "UserToolsSet");
+            if (key.EndsWith("Background"))
+                return new StateButtonTool(key, "BackgroundSet");
             if (Array.IndexOf(StateButtonToolKeys, key) >= 0)
                 return new StateButtonTool(key);
             if (Array.IndexOf(PopupGalleryToolKeys, key) >= 0)

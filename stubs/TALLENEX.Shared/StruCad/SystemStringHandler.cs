@@ -9,8 +9,8 @@ namespace TALLENEX.Shared.StruCad
 	{
 		public static bool StringExists(string name) => Field(name) != null;
 
-		/// <summary>The StruCadSystemStrings caption of that name, or the name itself.</summary>
-		public static string GetString(string name) => (string)Field(name)?.GetValue(null) ?? name;
+		/// <summary>The StruCadSystemStrings caption of that name, or the name read as words ("UserInterfaceGroupCaption" gives "User interface").</summary>
+		public static string GetString(string name) => (string)Field(name)?.GetValue(null) ?? GetLocalisedEnumValue(Regex.Replace(name ?? string.Empty, "(Group)?Caption$", string.Empty));
 
 		/// <summary>An enum value as words, acronyms kept: "NotAClash" gives "Not a clash", "NewIFCModel" "New IFC model".</summary>
 		public static string GetLocalisedEnumValue(object value)

@@ -145,6 +145,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		UltraTab selected;
 		UltraTabControlStyle style;
 		bool syncing;
+		bool initializing;
 
 		public UltraTabControl()
 		{
@@ -217,13 +218,16 @@ namespace Infragistics.Win.UltraWinTabControl
 			}
 		}
 
+		/// <summary>Until EndInit the pages stay out of the control, so they keep the size the designer gives them and their anchored controls keep their places.</summary>
 		public void BeginInit()
 		{
+			initializing = true;
 		}
 
 		public void EndInit()
 		{
 			SyncPages();
+			initializing = false;
 		}
 
 		/// <summary>Shows the pages of the visible tabs, in the order of Tabs.</summary>
@@ -269,7 +273,8 @@ namespace Infragistics.Win.UltraWinTabControl
 			if (tab?.TabPage != null)
 				foreach (Control control in sharedControls)
 					tab.TabPage.Controls.Add(control);
-			SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(previous, tab));
+			if (!initializing)
+				SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(previous, tab));
 		}
 
 		public class SharedControlsCollection
@@ -298,13 +303,16 @@ namespace Infragistics.Win.UltraWinTabControl
 		/// <summary>Accepts the shared-controls page (kept aside) besides tab pages.</summary>
 		class PageCollection : ControlCollection
 		{
+			readonly UltraTabControl owner;
+
 			public PageCollection(UltraTabControl owner) : base(owner)
 			{
+				this.owner = owner;
 			}
 
 			public override void Add(Control value)
 			{
-				if (value is UltraTabSharedControlsPage)
+				if (value is UltraTabSharedControlsPage || owner.initializing && !owner.syncing && value is UltraTabPageControl)
 					return;
 				base.Add(value);
 			}

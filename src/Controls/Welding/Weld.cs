@@ -33,10 +33,10 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 			DSTV,
 			ISO,
 			Message,
-			/// <summary>ISO sizes a fillet weld by its throat.</summary>
-			ThroatDefinition = ISO,
-			/// <summary>AISC sizes a fillet weld by its leg.</summary>
-			LegDefinition = AISC
+			/// <summary>Changing to AISC turns fillet sizes from throat (ISO) to leg.</summary>
+			ThroatDefinition = AISC,
+			/// <summary>Changing to ISO turns fillet sizes from leg (AISC) to throat.</summary>
+			LegDefinition = ISO
 		}
 
 		public enum WeldTypeEnum

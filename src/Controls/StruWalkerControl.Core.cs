@@ -779,7 +779,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				{
 					string dependencyPath = GetPathInsideFolder(folder, dependency.RelativePath);
 					if (dependencyPath != null)
+					{
+						Directory.CreateDirectory(Path.GetDirectoryName(dependencyPath));
 						File.WriteAllBytes(dependencyPath, dependency.Data);
+					}
 				}
 				string path = GetPathInsideFolder(folder, drawing.Value.RelativePath);
 				if (path != null)

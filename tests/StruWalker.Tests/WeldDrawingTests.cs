@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Controls.Welding;
+using TALLENEX.Applications.StruWalker.Forms;
+using TALLENEX.Shared.Geometry;
+using Xunit;
+
+namespace StruWalker.Tests
+{
+	public class WeldDrawingTests
+	{
+		private static Entity Part(StruWalkerControl control, string name)
+		{
+			return control.StruWalkerDocument.Models.Single().Entities.Single(e => e.Name == name);
+		}
+
+		private static Weld WeldPlate(StruWalkerControl control, double size)
+		{
+			AssemblyWelding welding = new AssemblyWelding(Part(control, "B1").ParentAssembly);
+			Assert.True(welding.CreateWeld(Part(control, "B1"), Part(control, "P1"),
+				new Segment3(new Vector3(5203, 0, 3406), new Vector3(5203, 178, 3406)), new WeldInputData { Size = size }));
+			return welding.CurrentAssembly.Entities.OfType<Weld>().Last();
+		}
+
+		private static IEnumerable<RadioButton> RadioButtons(Control control)
+		{
+			return control.Controls.OfType<RadioButton>().Concat(control.Controls.Cast<Control>().SelectMany(RadioButtons));
+		}
+
+		[Fact]
+		public void ChangingToIsoSaysLegToThroatAsTheSizesAreConverted()
+		{
+			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			using (host)
+			{
+				Weld weld = WeldPlate(control, 8);
+				using (WeldStandardChangeForm form = new WeldStandardChangeForm(Weld.WeldStandard.ISO))
+					Assert.All(RadioButtons(form).Where(r => r.Text.Contains("Fillet")), r => Assert.Contains("from Leg to Throat", r.Text));
+				new WeldBatchEditor(control.StruWalkerDocument.Models).ChangeWeldStandard(control.StruWalkerDocument.Models,
+					Weld.WeldStandard.ISO, WeldBatchEditor.StandardChangeOptionEnum.ChangeDefinitionsAndValues);
+				Assert.Equal(5.66, (double)weld.AbovePath.Size, 2);
+			}
+		}
+
+		[Fact]
+		public void ShowDrawingsWritesADependencyKeptInASubFolder()
+		{
+			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			using (host)
+			{
+				StruWalkerModel model = control.StruWalkerDocument.Models.Single();
+				DrawingFile drawing = new DrawingFile { RelativePath = "B1.pdf", Data = new byte[] { 1 } };
+				string dependency = Path.Combine("refs" + System.Guid.NewGuid().ToString("N"), "title.png");
+				drawing.Dependencies.Add(new DrawingFile { RelativePath = dependency, Data = new byte[] { 2 } });
+				model.DrawingsContainer.DrawingFiles["B1.pdf"] = drawing;
+				Entity beam = Part(control, "B1");
+				beam.Body.SetAttribute("Drawing", "B1.pdf");
+				beam.Selected = true;
+
+				control.ShowSelectedDrawings(StruWalkerControl.DrawingType.Fabrication);
+
+				Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "StruWalkerDrawings", dependency)));
+			}
+		}
+	}
+}

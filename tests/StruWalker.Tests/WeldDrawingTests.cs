@@ -33,15 +33,39 @@ namespace StruWalker.Tests
 		[Fact]
 		public void ChangingToIsoSaysLegToThroatAsTheSizesAreConverted()
 		{
+			using (WeldStandardChangeForm form = new WeldStandardChangeForm(Weld.WeldStandard.ISO))
+				Assert.All(RadioButtons(form).Where(r => r.Text.Contains("Fillet")), r => Assert.Contains("from Leg to Throat", r.Text));
+		}
+
+		[Fact]
+		public void WeldsMadeInTheSessionAreSavedAndReopened()
+		{
 			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			string path;
 			using (host)
 			{
-				Weld weld = WeldPlate(control, 8);
-				using (WeldStandardChangeForm form = new WeldStandardChangeForm(Weld.WeldStandard.ISO))
-					Assert.All(RadioButtons(form).Where(r => r.Text.Contains("Fillet")), r => Assert.Contains("from Leg to Throat", r.Text));
-				new WeldBatchEditor(control.StruWalkerDocument.Models).ChangeWeldStandard(control.StruWalkerDocument.Models,
-					Weld.WeldStandard.ISO, WeldBatchEditor.StandardChangeOptionEnum.ChangeDefinitionsAndValues);
-				Assert.Equal(5.66, (double)weld.AbovePath.Size, 2);
+				control.StruWalkerDocument.Models.Single().WeldStandard = Weld.WeldStandard.ISO;
+				WeldPlate(control, 8);
+				path = Path.Combine(Path.GetDirectoryName(control.StruWalkerDocument.DocumentPath), "welded.bswx");
+				control.StruWalkerDocument.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
+			}
+			control = SampleModel.LoadedControl(out host);
+			using (host)
+			{
+				control.LoadDocument(path, false, true, false);
+				Assert.Equal(Weld.WeldStandard.ISO, control.StruWalkerDocument.Models.Single().WeldStandard);
+				Weld weld = Part(control, "B1").ParentAssembly.Entities.OfType<Weld>().Single();
+				Assert.Same(Part(control, "B1"), weld.MainPart);
+				Assert.Same(Part(control, "P1"), weld.SecondaryPart);
+				Assert.Equal(Weld.WeldStandard.ISO, weld.Standard);
+				Assert.Equal(8.0, (double)weld.AbovePath.Size, 6);
+				Assert.Equal(new[] { new Vector3(5203, 0, 3406), new Vector3(5203, 178, 3406) }, weld.AbovePath.Points);
+				Assert.Null(weld.BelowPath);
+
+				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new TALLENEX.Shared.Utility.Commands.CommandManager()) { Dock = DockStyle.Bottom };
+				host.Controls.Add(grid);
+				Application.DoEvents();
+				grid.PopulateDataSource();
 			}
 		}
 

@@ -116,6 +116,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 					new XAttribute("VisibleInToolTip", definition.VisibleInToolTip)));
 			}
 
+			element.Add(new XAttribute("WeldStandard", (int)model.WeldStandard));
 			foreach (Assembly assembly in model.Assemblies)
 			{
 				XElement assemblyElement = new XElement("Assembly",
@@ -148,6 +149,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 					new XAttribute("Max", WriteVector(entity.Body.MaxPoint)));
 				WriteAttributes(bodyElement, entity.Body);
 				entityElement.Add(bodyElement);
+				if (entity is Welding.Weld)
+					entityElement.Add(WriteWeld((Welding.Weld)entity, model));
 				element.Add(entityElement);
 			}
 
@@ -172,6 +175,90 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 				element.Add(WriteGanttChart(chart, model));
 			return element;
 		}
+
+		#region Welds
+
+		/// <summary>
+		/// A weld's parts (by their place in the model), specification and weld lines. The standard is
+		/// kept as its number, as two of its names are aliases.
+		/// </summary>
+		private static XElement WriteWeld(Welding.Weld weld, StruWalkerModel model)
+		{
+			return new XElement("Weld",
+				new XAttribute("MainPart", model.Entities.IndexOf(weld.MainPart)),
+				new XAttribute("SecondaryPart", model.Entities.IndexOf(weld.SecondaryPart)),
+				new XAttribute("Standard", (int)weld.Standard),
+				new XAttribute("Status", weld.Status),
+				new XAttribute("ErrorCount", weld.ErrorCount),
+				new XAttribute("Finish", weld.Finish),
+				new XAttribute("ElectrodeClassification", weld.ElectrodeClassification),
+				new XAttribute("NDTInspection", weld.NDTInspection),
+				new XAttribute("ReferenceText", weld.ReferenceText ?? string.Empty),
+				new XAttribute("RootFace", ((double)weld.RootFace).ToString("R", Invariant)),
+				new XAttribute("RootOpening", ((double)weld.RootOpening).ToString("R", Invariant)),
+				new XAttribute("ShopWeld", weld.ShopWeld),
+				WriteWeldPath("AbovePath", weld.AbovePath),
+				WriteWeldPath("BelowPath", weld.BelowPath));
+		}
+
+		private static XElement WriteWeldPath(string name, Welding.WeldPath path)
+		{
+			if (path == null)
+				return null;
+			return new XElement(name,
+				new XAttribute("WeldType", path.WeldType),
+				new XAttribute("Contour", path.Contour),
+				new XAttribute("Size", ((double)path.Size).ToString("R", Invariant)),
+				new XAttribute("EffectiveThroat", ((double)path.EffectiveThroat).ToString("R", Invariant)),
+				new XAttribute("StitchLength", ((double)path.StitchLength).ToString("R", Invariant)),
+				new XAttribute("StitchPitch", ((double)path.StitchPitch).ToString("R", Invariant)),
+				new XAttribute("GrooveAngle", path.GrooveAngle.ToString("R", Invariant)),
+				path.Points.Select(point => new XElement("Point", WriteVector(point))));
+		}
+
+		private static void ReadWeld(XElement element, Welding.Weld weld, StruWalkerModel model)
+		{
+			int main = (int)element.Attribute("MainPart"), secondary = (int)element.Attribute("SecondaryPart");
+			weld.MainPart = main >= 0 ? model.Entities[main] : null;
+			weld.SecondaryPart = secondary >= 0 ? model.Entities[secondary] : null;
+			weld.Standard = (Welding.Weld.WeldStandard)(int)element.Attribute("Standard");
+			weld.Status = ParseEnum<Welding.Weld.WeldStatusEnum>(element, "Status");
+			weld.ErrorCount = (int)element.Attribute("ErrorCount");
+			weld.Finish = ParseEnum<Welding.Weld.WeldFinishEnum>(element, "Finish");
+			weld.ElectrodeClassification = ParseEnum<Welding.Weld.WeldElectrodeClassificationEnum>(element, "ElectrodeClassification");
+			weld.NDTInspection = ParseEnum<Welding.Weld.WeldNDTInspectionEnum>(element, "NDTInspection");
+			weld.ReferenceText = (string)element.Attribute("ReferenceText");
+			weld.RootFace = ReadDouble(element, "RootFace");
+			weld.RootOpening = ReadDouble(element, "RootOpening");
+			weld.ShopWeld = (bool)element.Attribute("ShopWeld");
+			weld.AbovePath = ReadWeldPath(element.Element("AbovePath"));
+			weld.BelowPath = ReadWeldPath(element.Element("BelowPath"));
+		}
+
+		private static Welding.WeldPath ReadWeldPath(XElement element)
+		{
+			if (element == null)
+				return null;
+			Welding.WeldPath path = new Welding.WeldPath
+			{
+				WeldType = ParseEnum<Welding.Weld.WeldTypeEnum>(element, "WeldType"),
+				Contour = ParseEnum<Welding.Weld.WeldContourEnum>(element, "Contour"),
+				Size = ReadDouble(element, "Size"),
+				EffectiveThroat = ReadDouble(element, "EffectiveThroat"),
+				StitchLength = ReadDouble(element, "StitchLength"),
+				StitchPitch = ReadDouble(element, "StitchPitch"),
+				GrooveAngle = ReadDouble(element, "GrooveAngle")
+			};
+			path.Points.AddRange(element.Elements("Point").Select(point => ReadVector(point.Value)));
+			return path;
+		}
+
+		private static double ReadDouble(XElement element, string name)
+		{
+			return double.Parse((string)element.Attribute(name), Invariant);
+		}
+
+		#endregion
 
 		/// <summary>
 		/// Strings, enumerations and primitive values are written as text; other serialisable
@@ -459,23 +546,23 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 					model.Assemblies[i].ParentAssembly = model.Assemblies[parent];
 			}
 
+			if (element.Attribute("WeldStandard") != null)
+				model.WeldStandard = (Welding.Weld.WeldStandard)(int)element.Attribute("WeldStandard");
 			List<XElement> entityElements = element.Elements("Entity").ToList();
 			foreach (XElement entityElement in entityElements)
 			{
-				Entity entity = new Entity
-				{
-					InstanceID = (string)entityElement.Attribute("Id"),
-					Name = (string)entityElement.Attribute("Name"),
-					Type = ParseEnum<Entity.ElementType>(entityElement, "Type"),
-					EntityTransform = ReadMatrix((string)entityElement.Attribute("Transform")),
-					DisplayColor = Color.FromArgb((int)entityElement.Attribute("Color")),
-					InitialColor = Color.FromArgb((int)entityElement.Attribute("InitialColor")),
-					EdgeDisplayColor = Color.FromArgb((int)entityElement.Attribute("EdgeColor")),
-					Transparency = (byte)(int)entityElement.Attribute("Transparency"),
-					EdgeTransparency = (byte)(int)entityElement.Attribute("EdgeTransparency"),
-					DisplayFlags = (Entity.DisplayFlag)(int)entityElement.Attribute("Flags"),
-					Selected = (bool)entityElement.Attribute("Selected")
-				};
+				Entity entity = entityElement.Element("Weld") != null ? new Welding.Weld() : new Entity();
+				entity.InstanceID = (string)entityElement.Attribute("Id");
+				entity.Name = (string)entityElement.Attribute("Name");
+				entity.Type = ParseEnum<Entity.ElementType>(entityElement, "Type");
+				entity.EntityTransform = ReadMatrix((string)entityElement.Attribute("Transform"));
+				entity.DisplayColor = Color.FromArgb((int)entityElement.Attribute("Color"));
+				entity.InitialColor = Color.FromArgb((int)entityElement.Attribute("InitialColor"));
+				entity.EdgeDisplayColor = Color.FromArgb((int)entityElement.Attribute("EdgeColor"));
+				entity.Transparency = (byte)(int)entityElement.Attribute("Transparency");
+				entity.EdgeTransparency = (byte)(int)entityElement.Attribute("EdgeTransparency");
+				entity.DisplayFlags = (Entity.DisplayFlag)(int)entityElement.Attribute("Flags");
+				entity.Selected = (bool)entityElement.Attribute("Selected");
 				XElement bodyElement = entityElement.Element("Body");
 				entity.Body.MinPoint = ReadVector((string)bodyElement.Attribute("Min"));
 				entity.Body.MaxPoint = ReadVector((string)bodyElement.Attribute("Max"));
@@ -491,6 +578,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 				int parent = (int)entityElements[i].Attribute("Parent");
 				if (parent >= 0)
 					model.Entities[parent].AddChildEntity(model.Entities[i]);
+				if (model.Entities[i] is Welding.Weld)
+					ReadWeld(entityElements[i].Element("Weld"), (Welding.Weld)model.Entities[i], model);
 			}
 
 			Dictionary<string, string> dependencies = new Dictionary<string, string>();

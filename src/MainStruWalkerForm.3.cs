@@ -341,7 +341,7 @@ namespace TALLENEX.Applications.StruWalker
             }
             else if (type == typeof(BIMConnectionTool))
             {
-
+                ((StateButtonTool)mToolbarsManager.Tools["BIMConnect"]).Checked = true;
             }
             else if (type == typeof(SelectionWindowTool))
             {

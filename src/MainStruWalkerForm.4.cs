@@ -83,6 +83,8 @@ namespace TALLENEX.Applications.StruWalker
                 CameraPathTool cameraPathTool = new CameraPathTool(mStruWalkerControl.View3DControl);
                 mStruWalkerControl.View3DControl.SelectUserTool(cameraPathTool);
             }
+            else if (((StateButtonTool)(mToolbarsManager.Tools["BIMConnect"])).Checked)
+                mStruWalkerControl.View3DControl.SelectUserTool(new Controls.UserTools.BIMConnectionTool(mStruWalkerControl));
             else if (((StateButtonTool)(mToolbarsManager.Tools["Lights"])).Checked)
             {
                 LightTool lightTool = new LightTool(mStruWalkerControl.View3DControl);
@@ -274,6 +276,18 @@ namespace TALLENEX.Applications.StruWalker
                 mCameraPathToolControl.CameraPathTool = (CameraPathTool)mStruWalkerControl.View3DControl.CurrentUserTool;
                 mDockManager.PaneFromControl(mCameraPathToolControl).Show();
                 mCameraPathToolControl.Focus();
+            }
+            else if (((StateButtonTool)(mToolbarsManager.Tools["BIMConnect"])).Checked)
+            {
+                Controls.UserTools.BIMConnectionTool bimConnectionTool = (Controls.UserTools.BIMConnectionTool)mStruWalkerControl.View3DControl.CurrentUserTool;
+                if (mBIMConnectToolControl == null)
+                {
+                    mBIMConnectToolControl = new BIMConnectToolControl(bimConnectionTool);
+                    DockToolPanel(mBIMConnectToolControl, DockedLocation.DockedRight, "BIMConnect", BIMConnect.BIMConnectionStrings.BIMConnectCaption);
+                }
+                mBIMConnectToolControl.UserTool = bimConnectionTool;
+                mDockManager.PaneFromControl(mBIMConnectToolControl).Show();
+                mBIMConnectToolControl.Focus();
             }
             else if (((StateButtonTool)(mToolbarsManager.Tools["Lights"])).Checked)
             {

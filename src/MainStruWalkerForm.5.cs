@@ -451,6 +451,9 @@ namespace TALLENEX.Applications.StruWalker
             if (mGanttChartControl != null)
                 mGanttChartControl.SelectedModelChanged(GetSelectedModel());
 
+            if (mBIMConnectToolControl != null)
+                mBIMConnectToolControl.SelectedModelChanged(GetSelectedModel());
+
             if (SelectedModelChanged != null)
                 SelectedModelChanged(this, new EventArgs());
         }        

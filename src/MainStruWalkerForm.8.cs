@@ -373,6 +373,8 @@ namespace TALLENEX.Applications.StruWalker
                 }
                 else if (((ControlPaneEventArgs)e).Pane.Control == mBIMConnectToolControl)
                 {
+                    StateButtonTool bimConnectTool = (StateButtonTool)mToolbarsManager.Tools["BIMConnect"];
+                    bimConnectTool.Checked = false;
                 }
                 else if (((ControlPaneEventArgs)e).Pane.Control == mAssemblyWeldGridControl)
                 {

@@ -31,7 +31,7 @@ namespace TALLENEX.Applications.StruWalker
         private static readonly string[] UserToolsSetKeys =
         {
             "RotateView", "Zoom", "PanView", "CentreView", "WindowZoom", "WindowSelect", "CrossSelect", "Enquire", "Annotate", "MarkUp",
-            "MoveModel", "Lights", "CameraPath", "Materials", "Sectioning"
+            "MoveModel", "Lights", "CameraPath", "Materials", "Sectioning", "BIMConnect"
         };
 
         private static readonly string[] PopupGalleryToolKeys = { "BackgroundGallery", "ColorByAttribute", "GridLevel", "Label by Attribute", "Measure", "SequenceAttribute" };

@@ -2,9 +2,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinDock;
+using Infragistics.Win.UltraWinToolbars;
+using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Controls.UserTools;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
 using TALLENEX.Applications.StruWalker.Forms;
+using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
 using Xunit;
 
@@ -87,6 +92,29 @@ namespace StruWalker.Tests
 				control.ShowSelectedDrawings(StruWalkerControl.DrawingType.Fabrication);
 
 				Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "StruWalkerDrawings", dependency)));
+			}
+		}
+
+		[Fact]
+		public void BimConnectIsAUserToolWhosePanelOpensAndClosesWithIt()
+		{
+			MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+			using (shell)
+			{
+				UltraToolbarsManager toolbars = MainWindowTests.Toolbars(form);
+				((StateButtonTool)toolbars.Tools["BIMConnect"]).Checked = true;
+
+				BIMConnectionTool tool = Assert.IsType<BIMConnectionTool>(form.StruWalkerControl.View3DControl.CurrentUserTool);
+				BIMConnectToolControl panel = (BIMConnectToolControl)typeof(MainStruWalkerForm)
+					.GetField("mBIMConnectToolControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+				UltraDockManager dock = (UltraDockManager)typeof(MainStruWalkerForm)
+					.GetField("mDockManager", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+				Assert.Same(tool, panel.UserTool);
+				Assert.True(dock.PaneFromControl(panel).IsVisible);
+
+				((StateButtonTool)toolbars.Tools["RotateView"]).Checked = true;
+				Assert.False(((StateButtonTool)toolbars.Tools["BIMConnect"]).Checked);
+				Assert.False(dock.PaneFromControl(panel).IsVisible);
 			}
 		}
 	}

@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.IO;
+using System.Linq;
 using TALLENEX.Shared.Geometry;
 
 namespace TALLENEX.Shared.Graphics3D
@@ -53,7 +55,13 @@ namespace TALLENEX.Shared.Graphics3D
 		internal static void PaintImage(Graphics graphics, Rectangle bounds, Texture texture, Color fallback)
 		{
 			if (texture != null && texture.Image != null)
-				graphics.DrawImage(texture.Image, bounds);
+				using (var brush = new TextureBrush(texture.Image, WrapMode.TileFlipXY))
+				{
+					// The image stretched over the bounds; a tiling brush keeps its edges from fading.
+					brush.TranslateTransform(bounds.X, bounds.Y);
+					brush.ScaleTransform((float)bounds.Width / texture.Image.Width, (float)bounds.Height / texture.Image.Height);
+					graphics.FillRectangle(brush, bounds);
+				}
 			else
 				graphics.Clear(fallback);
 		}
@@ -165,11 +173,15 @@ namespace TALLENEX.Shared.Graphics3D
 		{
 			get
 			{
-				yield return new SceneSettings(new SolidBackground(Color.DarkBlue));
-				yield return new SceneSettings(new SolidBackground(Color.Black));
-				yield return new SceneSettings(new SolidBackground(Color.White));
-				yield return new SceneSettings(new GraduatedBackground(Color.SteelBlue, Color.White));
-				yield return new SceneSettings(new GraduatedBackground(Color.DimGray, Color.Gainsboro));
+				// A textured scene per image in Textures\Backgrounds, a sky box per folder in Textures\SkyBoxes.
+				string backgrounds = Path.Combine(View3DControl.GetTexturesPath(), "Backgrounds");
+				string skyBoxes = Path.Combine(View3DControl.GetTexturesPath(), "SkyBoxes");
+				if (Directory.Exists(backgrounds))
+					foreach (string file in Directory.GetFiles(backgrounds).OrderBy(f => f))
+						yield return new SceneSettings(new TexturedBackground(file));
+				if (Directory.Exists(skyBoxes))
+					foreach (string folder in Directory.GetDirectories(skyBoxes).OrderBy(f => f))
+						yield return new SceneSettings(new SkyBoxBackground(Path.Combine(folder, "Front.png")));
 			}
 		}
 	}

@@ -1178,7 +1178,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			{
 				foreach (StruWalkerModel model in mStruWalkerDocument.Models.Where(m => m.Visible))
 					foreach (Measurements.GridLine line in model.Grid.Lines)
-						line.Draw(model.ModelTransform, model.Grid.CurrentLevel, true);
+						line.Draw(model.ModelTransform, model.Grid.CurrentLevel, true, GridColor);
 			}
 
 			if (DisplayClashes)
@@ -1201,7 +1201,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			if (DisplayTerrain && mStruWalkerDocument.TerrainBox.IsDefined)
 				Render.Impl.DrawBoxOutline(mStruWalkerDocument.TerrainBox, Color.SaddleBrown);
 			if (DisplayAxes)
-				Render.Impl.DrawCoordinateSystem(new CoordinateSystem());
+				Render.Impl.DrawCoordinateSystem(new CoordinateSystem(), AxesColor);
 			EventHandler handler = DrawComplete;
 			if (handler != null)
 				handler(this, EventArgs.Empty);

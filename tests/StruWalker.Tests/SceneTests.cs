@@ -1,10 +1,13 @@
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Controls.Measurements;
 using TALLENEX.Shared.Controls;
+using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
 using Xunit;
 using static StruWalker.Tests.MainWindowTests;
@@ -39,6 +42,34 @@ namespace StruWalker.Tests
                 GalleryEvent(form, "BackgroundGallery_GalleryToolItemClick", skyBox);
 
                 Assert.IsType<SkyBoxBackground>(form.StruWalkerControl.Background);
+            }
+        }
+
+        private static bool Shows(StruWalkerControl control, Color color)
+        {
+            using (Bitmap shot = control.View3DControl.GetScreenshot())
+                for (int x = 0; x < shot.Width; x++)
+                    for (int y = 0; y < shot.Height; y++)
+                        if (shot.GetPixel(x, y).ToArgb() == color.ToArgb())
+                            return true;
+            return false;
+        }
+
+        [Fact]
+        public void AxesAndGridAreDrawnInThePickedColours()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                control.StruWalkerDocument.Models.Single().Grid.Lines.Add(new GridLine("A", new Vector3(-1000, -1000, 0), new Vector3(6000, -1000, 0)));
+                control.DisplayAxes = control.DisplayGrid = true;
+
+                ((PopupColorPickerTool)Toolbars(form).Tools["AxesColour"]).SelectedColor = Color.Magenta;
+                ((PopupColorPickerTool)Toolbars(form).Tools["GridColour"]).SelectedColor = Color.Lime;
+
+                Assert.True(Shows(control, Color.Magenta));
+                Assert.True(Shows(control, Color.Lime));
             }
         }
     }

@@ -39,15 +39,16 @@ namespace TALLENEX.Applications.StruWalker.Controls.Measurements
 		public Vector3 Start { get; private set; }
 		public Vector3 End { get; private set; }
 
-		/// <summary>Draws the line under the model's transform, raised to the level, with its name at the start if asked.</summary>
-		public void Draw(Matrix4 modelTransform, double level, bool drawName)
+		/// <summary>Draws the line under the model's transform, raised to the level, with its name at the start if asked, in the given colour (SteelBlue if none).</summary>
+		public void Draw(Matrix4 modelTransform, double level, bool drawName, Color? color = null)
 		{
 			Vector3 raise = Vector3.ZAxis * level;
+			Color lineColor = color ?? Color.SteelBlue;
 			Render.Impl.PushMatrix();
 			Render.Impl.MultMatrix(modelTransform);
-			Render.Impl.DrawLine3d(Start + raise, End + raise, Color.SteelBlue);
+			Render.Impl.DrawLine3d(Start + raise, End + raise, lineColor);
 			if (drawName)
-				Render.Impl.DrawTextWithBox(Start + raise, Name, FontManager.HorizontalAlignment.Centre, FontManager.VerticalAlignment.Centre, Color.Black, Color.White, Color.SteelBlue, false);
+				Render.Impl.DrawTextWithBox(Start + raise, Name, FontManager.HorizontalAlignment.Centre, FontManager.VerticalAlignment.Centre, Color.Black, Color.White, lineColor, false);
 			Render.Impl.PopMatrix();
 		}
 	}

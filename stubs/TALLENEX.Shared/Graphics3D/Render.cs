@@ -255,12 +255,13 @@ namespace TALLENEX.Shared.Graphics3D
 			}
 
 			/// <summary>The frame's three axes, red, green and blue, 60 pixels long at its origin.</summary>
-			public static void DrawCoordinateSystem(CoordinateSystem coordinateSystem)
+			/// <summary>Draws the axes in red, green and blue, or all in the given colour.</summary>
+			public static void DrawCoordinateSystem(CoordinateSystem coordinateSystem, Color? color = null)
 			{
 				double length = Camera == null ? 1 : Camera.GetScalePerPixel(Transform(coordinateSystem.Origin)) * 60;
 				Color[] colors = { Color.Red, Color.Green, Color.Blue };
 				for (int axis = 0; axis < 3; axis++)
-					DrawLine3d(coordinateSystem.Origin, coordinateSystem.Origin + coordinateSystem.Axes.GetColumn(axis).GetNormalizedCopy() * length, colors[axis]);
+					DrawLine3d(coordinateSystem.Origin, coordinateSystem.Origin + coordinateSystem.Axes.GetColumn(axis).GetNormalizedCopy() * length, color ?? colors[axis]);
 			}
 
 			public static void DrawTextWithBox(Vector3 position, string text, FontManager.HorizontalAlignment horizontal, FontManager.VerticalAlignment vertical, Color textColor, Color boxColor, Color borderColor, bool screen)

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -70,6 +71,35 @@ namespace StruWalker.Tests
 
                 Assert.True(Shows(control, Color.Magenta));
                 Assert.True(Shows(control, Color.Lime));
+            }
+        }
+
+        [Fact]
+        public void AGridSavedWithTheModelComesBackAndItsLevelsCanBeChosen()
+        {
+            StruWalkerDocument document = SampleModel.Build();
+            Grid grid = document.Models.Single().Grid;
+            grid.Lines.Add(new GridLine("A", new Vector3(-1000, 100, 0), new Vector3(6000, 100, 0)));
+            grid.GridLevels.Add("Ground", 0);
+            grid.GridLevels.Add("Eaves", 3000);
+            string path = Path.Combine(Path.GetDirectoryName(SampleModel.Save()), "grid.bswx");
+            document.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
+
+            MainStruWalkerForm form = Start(out ShellForm shell);
+            using (shell)
+            {
+                form.LoadDocument(path, false, false);
+                Application.DoEvents();
+                Grid loaded = form.StruWalkerControl.StruWalkerDocument.Models.Single().Grid;
+                Assert.Equal(new[] { "A" }, loaded.Lines.Select(l => l.Name));
+                Assert.Equal(new Vector3(6000, 100, 0), loaded.Lines[0].End);
+                PopupGalleryTool gallery = (PopupGalleryTool)Toolbars(form).Tools["GridLevel"];
+                Assert.Equal(new[] { "Ground", "Eaves" }, gallery.Items.Select(i => i.Title));
+
+                typeof(MainStruWalkerForm).GetMethod("MainStruWalkerForm_GalleryToolItemClick", Private).Invoke(form,
+                    new object[] { Toolbars(form), new GalleryToolItemEventArgs(gallery, gallery.Items[1], gallery.Groups[0]) });
+
+                Assert.Equal(3000, loaded.CurrentLevel);
             }
         }
     }

@@ -105,6 +105,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 				new XAttribute("Visible", model.Visible),
 				new XAttribute("DataValidityUncertain", model.DataValidityUncertain),
 				new XAttribute("Transform", WriteMatrix(model.ModelTransform)));
+			element.Add(WriteGrid(model.Grid));
 
 			foreach (AttributeDefinition definition in model.AttributeDefinitions)
 			{
@@ -171,6 +172,20 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			foreach (GanttChartDocument chart in model.GanttCharts.Values)
 				element.Add(WriteGanttChart(chart, model));
 			return element;
+		}
+
+		/// <summary>The model's grid: its lines and its named levels.</summary>
+		private static XElement WriteGrid(Grid grid)
+		{
+			return new XElement("Grid",
+				new XAttribute("CurrentLevel", grid.CurrentLevel),
+				grid.Lines.Select(line => new XElement("Line",
+					new XAttribute("Name", line.Name ?? string.Empty),
+					new XAttribute("Start", WriteVector(line.Start)),
+					new XAttribute("End", WriteVector(line.End)))),
+				grid.GridLevels.Select(level => new XElement("Level",
+					new XAttribute("Name", level.Key),
+					new XAttribute("Elevation", level.Value))));
 		}
 
 		/// <summary>
@@ -431,6 +446,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			model.DataValidityUncertain = (bool)element.Attribute("DataValidityUncertain");
 			model.BeginModelUpdate();
 			model.ModelTransform = ReadMatrix((string)element.Attribute("Transform"));
+			ReadGrid(element.Element("Grid"), model.Grid);
 
 			foreach (XElement definition in element.Elements("AttributeDefinition"))
 			{
@@ -526,6 +542,18 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			foreach (XElement chart in element.Elements("GanttChart"))
 				ReadGanttChart(chart, model);
 			model.EndModelUpdate();
+		}
+
+		/// <summary>A model written without a grid keeps an empty one.</summary>
+		private static void ReadGrid(XElement element, Grid grid)
+		{
+			if (element == null)
+				return;
+			grid.CurrentLevel = (double)element.Attribute("CurrentLevel");
+			foreach (XElement line in element.Elements("Line"))
+				grid.Lines.Add(new GridLine((string)line.Attribute("Name"), ReadVector((string)line.Attribute("Start")), ReadVector((string)line.Attribute("End"))));
+			foreach (XElement level in element.Elements("Level"))
+				grid.GridLevels[(string)level.Attribute("Name")] = (double)level.Attribute("Elevation");
 		}
 
 		private static void ReadAttributes(XElement element, AttributeOwner owner, StruWalkerModel model)

@@ -35,7 +35,7 @@ namespace TALLENEX.Applications.StruWalker
             ((StateButtonTool)mToolbarsManager.Tools["DisplayTerrain"]).Checked = mStruWalkerControl.DisplayTerrain;
             ((StateButtonTool)mToolbarsManager.Tools["NoGround"]).Checked = !mStruWalkerControl.DisplayGroundPlane && !mStruWalkerControl.DisplayTerrain;
             ((StateButtonTool)mToolbarsManager.Tools["DisplayReflections"]).Checked = mStruWalkerControl.DisplayReflections;
-            ((StateButtonTool)mToolbarsManager.Tools["HidePlanes"]).Checked = mStruWalkerControl.DisplayPlanes;
+            ((StateButtonTool)mToolbarsManager.Tools["HidePlanes"]).Checked = !mStruWalkerControl.DisplayPlanes;
             ((PopupColorPickerTool)mToolbarsManager.Tools["GroundPlaneColour"]).SelectedColor = mStruWalkerControl.GroundPlaneColor;
             ((PopupColorPickerTool)mToolbarsManager.Tools["GridColour"]).SelectedColor = mStruWalkerControl.GridColor;
             ((PopupColorPickerTool)mToolbarsManager.Tools["AxesColour"]).SelectedColor = mStruWalkerControl.AxesColor;

@@ -773,7 +773,7 @@ namespace TALLENEX.Applications.StruWalker
 					break;
 
 				case "HidePlanes":
-					mStruWalkerControl.DisplayPlanes = ((StateButtonTool)e.Tool).Checked;
+					mStruWalkerControl.DisplayPlanes = !((StateButtonTool)e.Tool).Checked;
 					break;
 
 				case "ShowGanttChartPanel":

@@ -1143,6 +1143,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		private View3DControl.DrawResult DrawCallback(View3DControl view)
 		{
 			view.Background = mStruWalkerDocument.SaveSceneSettings().Background;
+			view.DisplayClipPlanes = DisplayPlanes;
 			Render.Impl.SetClipPlanes(mStruWalkerDocument.EnabledClipPlanes.Select(clipPlane => clipPlane.Plane));
 			if (mStruWalkerDocument.SectioningBox.IsDefined)
 				Render.Impl.SetSectionBox(mStruWalkerDocument.SectioningBox, mStruWalkerDocument.SectioningInverted);

@@ -102,5 +102,28 @@ namespace StruWalker.Tests
                 Assert.Equal(3000, loaded.CurrentLevel);
             }
         }
+
+        [Fact]
+        public void HidePlanesTakesTheClipPlaneOutOfTheView()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                control.StruWalkerDocument.SetupDefaultClipPlanes();
+                ClipPlaneTool tool = new ClipPlaneTool(control.View3DControl) { ClipPlane = control.StruWalkerDocument.ClipPlanes[0] };
+                tool.ClipPlane.Enabled = true;
+                control.View3DControl.SelectUserTool(tool);
+                StateButtonTool hidePlanes = (StateButtonTool)Toolbars(form).Tools["HidePlanes"];
+                hidePlanes.Checked = false;
+                Click(form, "HidePlanes");
+                Assert.True(Shows(control, Color.Orange));
+
+                hidePlanes.Checked = true;
+                Click(form, "HidePlanes");
+                Assert.False(Shows(control, Color.Orange));
+            }
+        }
+
     }
 }

@@ -82,7 +82,7 @@ namespace TALLENEX.Applications.StruWalker.Core.Properties
 		public bool DisplayGroundPlane { get { return (bool)this["DisplayGroundPlane"]; } set { this["DisplayGroundPlane"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("False")]
 		public bool DisplayMiniToolbar { get { return (bool)this["DisplayMiniToolbar"]; } set { this["DisplayMiniToolbar"] = value; } }
-		[UserScopedSetting, DefaultSettingValue("False")]
+		[UserScopedSetting, DefaultSettingValue("True")]
 		public bool DisplayPlanes { get { return (bool)this["DisplayPlanes"]; } set { this["DisplayPlanes"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("False")]
 		public bool DisplayReflections { get { return (bool)this["DisplayReflections"]; } set { this["DisplayReflections"] = value; } }

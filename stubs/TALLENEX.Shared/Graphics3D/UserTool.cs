@@ -323,7 +323,7 @@ namespace TALLENEX.Shared.Graphics3D
 		/// <summary>A square of the plane, 200 pixels across, about its origin.</summary>
 		public override void DrawAfter(View3DControl view3DControl)
 		{
-			if (ClipPlane == null)
+			if (ClipPlane == null || !mControl.DisplayClipPlanes)
 				return;
 			Vector3 n = ClipPlane.Plane.Normal, o = ClipPlane.Origin;
 			Vector3 u = (n * (Math.Abs(n.Z) < 0.9 ? Vector3.ZAxis : Vector3.XAxis)).GetNormalizedCopy(), v = n * u;

@@ -994,6 +994,9 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				ChangesMade = false;
 			}
 
+			// A document saved without clip planes gets the default ones round its models.
+			if (mStruWalkerDocument.ClipPlanes.Count == 0)
+				mStruWalkerDocument.SetupDefaultClipPlanes();
 			OnModelChanged();
 			if (mView3DControl != null)
 			{

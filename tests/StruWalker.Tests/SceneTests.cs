@@ -125,5 +125,23 @@ namespace StruWalker.Tests
             }
         }
 
+        [Fact]
+        public void ALoadedModelHasTheDefaultClipPlanesForTheClipPanel()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerDocument document = form.StruWalkerControl.StruWalkerDocument;
+                Assert.Equal(6, document.ClipPlanes.Count);
+                Assert.Equal(document.BoundingBox.MaxPoint, document.ClipPlanes[1].Origin);
+
+                ((PopupMenuTool)Toolbars(form).Tools["Clip"]).Checked = true;
+                Click(form, "Clip");
+
+                ClipPlaneTool tool = (ClipPlaneTool)form.StruWalkerControl.View3DControl.CurrentUserTool;
+                Assert.Same(document.ClipPlanes[0], tool.ClipPlane);
+                Assert.Equal(new[] { document.ClipPlanes[0] }, document.EnabledClipPlanes);
+            }
+        }
     }
 }

@@ -143,5 +143,24 @@ namespace StruWalker.Tests
                 Assert.Equal(new[] { document.ClipPlanes[0] }, document.EnabledClipPlanes);
             }
         }
+
+        [Fact]
+        public void FitViewToSelectionRedrawsTheView()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerControl control = form.StruWalkerControl;
+                Select(control, "B1");
+                Application.DoEvents();
+                int paints = 0;
+                control.View3DControl.Paint += (sender, e) => paints++;
+
+                Click(form, "FitViewToSelection");
+
+                Assert.Equal(Part(control, "B1").WorldCentre, control.View3DControl.Camera.Target);
+                Assert.True(paints > 0);
+            }
+        }
     }
 }

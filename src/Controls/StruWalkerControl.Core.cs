@@ -997,6 +997,9 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				ChangesMade = false;
 			}
 
+			// A document saved without clip planes gets the default ones round its models.
+			if (mStruWalkerDocument.ClipPlanes.Count == 0)
+				mStruWalkerDocument.SetupDefaultClipPlanes();
 			OnModelChanged();
 			if (mView3DControl != null)
 			{
@@ -1146,6 +1149,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		private View3DControl.DrawResult DrawCallback(View3DControl view)
 		{
 			view.Background = mStruWalkerDocument.SaveSceneSettings().Background;
+			view.DisplayClipPlanes = DisplayPlanes;
 			Render.Impl.SetClipPlanes(mStruWalkerDocument.EnabledClipPlanes.Select(clipPlane => clipPlane.Plane));
 			if (mStruWalkerDocument.SectioningBox.IsDefined)
 				Render.Impl.SetSectionBox(mStruWalkerDocument.SectioningBox, mStruWalkerDocument.SectioningInverted);
@@ -1181,7 +1185,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			{
 				foreach (StruWalkerModel model in mStruWalkerDocument.Models.Where(m => m.Visible))
 					foreach (Measurements.GridLine line in model.Grid.Lines)
-						line.Draw(model.ModelTransform, model.Grid.CurrentLevel, true);
+						line.Draw(model.ModelTransform, model.Grid.CurrentLevel, true, GridColor);
 			}
 
 			if (DisplayClashes)
@@ -1204,7 +1208,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			if (DisplayTerrain && mStruWalkerDocument.TerrainBox.IsDefined)
 				Render.Impl.DrawBoxOutline(mStruWalkerDocument.TerrainBox, Color.SaddleBrown);
 			if (DisplayAxes)
-				Render.Impl.DrawCoordinateSystem(new CoordinateSystem());
+				Render.Impl.DrawCoordinateSystem(new CoordinateSystem(), AxesColor);
 			EventHandler handler = DrawComplete;
 			if (handler != null)
 				handler(this, EventArgs.Empty);

@@ -1,11 +1,13 @@
 // Stand-in for the maker's TALLENEX.Shared.Geometry: a 3D vector ("*" is the cross product, "%" the dot product).
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using TALLENEX.Shared.Utility;
 
 namespace TALLENEX.Shared.Geometry
 {
 	[Serializable]
+	[TypeConverter(typeof(Vector3Converter))]
 	public struct Vector3 : IEquatable<Vector3>, IFormattable
 	{
 		public double X;
@@ -121,6 +123,31 @@ namespace TALLENEX.Shared.Geometry
 			bool imperial = !string.IsNullOrEmpty(format) && format[0] == 'I' && int.TryParse(format.Substring(1), NumberStyles.None, CultureInfo.InvariantCulture, out denominator);
 			UnitsOfMeasurement units = imperial ? UnitsOfMeasurement.Imperial : UnitsOfMeasurement.Metric;
 			return "(" + ((Length)X).ToString(units, denominator) + ", " + ((Length)Y).ToString(units, denominator) + ", " + ((Length)Z).ToString(units, denominator) + ")";
+		}
+	}
+
+	/// <summary>Lets a property grid edit a vector as the text ToString writes, "(x, y, z)".</summary>
+	public class Vector3Converter : TypeConverter
+	{
+		public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+		{
+			return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+		}
+
+		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+		{
+			string text = value as string;
+			if (text == null)
+				return base.ConvertFrom(context, culture, value);
+			string[] parts = text.Trim().TrimStart('(').TrimEnd(')').Split(',');
+			if (parts.Length != 3)
+				throw new FormatException("'" + text + "' is not three numbers (x, y, z).");
+			return new Vector3(double.Parse(parts[0], CultureInfo.CurrentCulture), double.Parse(parts[1], CultureInfo.CurrentCulture), double.Parse(parts[2], CultureInfo.CurrentCulture));
+		}
+
+		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+		{
+			return destinationType == typeof(string) && value is Vector3 ? value.ToString() : base.ConvertTo(context, culture, value, destinationType);
 		}
 	}
 }

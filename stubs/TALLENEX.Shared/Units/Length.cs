@@ -1,11 +1,13 @@
 // Stand-in for the maker's TALLENEX.Shared.Utility: a length held in millimetres, written and read in metric or imperial.
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace TALLENEX.Shared.Utility
 {
 	[Serializable]
+	[TypeConverter(typeof(LengthConverter))]
 	public struct Length : IUnit, IComparable, IComparable<Length>, IEquatable<Length>
 	{
 		public const double MillimetresPerInch = 25.4;
@@ -178,5 +180,33 @@ namespace TALLENEX.Shared.Utility
 		}
 
 		#endregion
+	}
+
+	/// <summary>Lets a property grid edit a length: written and read in the units of the object edited when it provides them.</summary>
+	public class LengthConverter : TypeConverter
+	{
+		public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+		{
+			return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+		}
+
+		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+		{
+			string text = value as string;
+			if (text == null)
+				return base.ConvertFrom(context, culture, value);
+			IUnitsProvider provider = Units(context);
+			return Length.Parse(text, provider == null ? UnitsOfMeasurement.Metric : provider.Units);
+		}
+
+		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+		{
+			return destinationType == typeof(string) && value is Length ? ((Length)value).ToString(Units(context)) : base.ConvertTo(context, culture, value, destinationType);
+		}
+
+		private static IUnitsProvider Units(ITypeDescriptorContext context)
+		{
+			return context == null ? null : context.Instance as IUnitsProvider;
+		}
 	}
 }

@@ -53,7 +53,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			get { return mSectionBox.Centre.X - mStruWalkerControl.StruWalkerDocument.BoundingBox.Centre.X; }
 			// Each setter passes the current values of the other five properties, so only one
 			// dimension changes per edit.
-			set { RebuildBox(Length.InMeters, Width.InMeters, Height.InMeters, value.InMeters, TranslateCentreY.InMeters, TranslateCentreZ.InMeters); }
+			set { RebuildBox(Length.Millimeters, Width.Millimeters, Height.Millimeters, value.Millimeters, TranslateCentreY.Millimeters, TranslateCentreZ.Millimeters); }
 		}
 
 		[LocalizedDisplayName("YValueCaption")]
@@ -62,7 +62,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public Length TranslateCentreY
 		{
 			get { return mSectionBox.Centre.Y - mStruWalkerControl.StruWalkerDocument.BoundingBox.Centre.Y; }
-			set { RebuildBox(Length.InMeters, Width.InMeters, Height.InMeters, TranslateCentreX.InMeters, value.InMeters, TranslateCentreZ.InMeters); }
+			set { RebuildBox(Length.Millimeters, Width.Millimeters, Height.Millimeters, TranslateCentreX.Millimeters, value.Millimeters, TranslateCentreZ.Millimeters); }
 		}
 
 		[LocalizedDisplayName("ZValueCaption")]
@@ -71,7 +71,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public Length TranslateCentreZ
 		{
 			get { return mSectionBox.Centre.Z - mStruWalkerControl.StruWalkerDocument.BoundingBox.Centre.Z; }
-			set { RebuildBox(Length.InMeters, Width.InMeters, Height.InMeters, TranslateCentreX.InMeters, TranslateCentreY.InMeters, value.InMeters); }
+			set { RebuildBox(Length.Millimeters, Width.Millimeters, Height.Millimeters, TranslateCentreX.Millimeters, TranslateCentreY.Millimeters, value.Millimeters); }
 		}
 
 		[LocalizedDisplayName("BoxLengthCaption")]
@@ -82,7 +82,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			// Math.Abs keeps the size positive even if the min and max corners are swapped on this
 			// axis.
 			get { return Math.Abs(mSectionBox.MaxPoint.X - mSectionBox.MinPoint.X); }
-			set { RebuildBox(value.InMeters, Width.InMeters, Height.InMeters, TranslateCentreX.InMeters, TranslateCentreY.InMeters, TranslateCentreZ.InMeters); }
+			set { RebuildBox(value.Millimeters, Width.Millimeters, Height.Millimeters, TranslateCentreX.Millimeters, TranslateCentreY.Millimeters, TranslateCentreZ.Millimeters); }
 		}
 
 		[LocalizedDisplayName("BoxWidthCaption")]
@@ -91,7 +91,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public Length Width
 		{
 			get { return Math.Abs(mSectionBox.MaxPoint.Y - mSectionBox.MinPoint.Y); }
-			set { RebuildBox(Length.InMeters, value.InMeters, Height.InMeters, TranslateCentreX.InMeters, TranslateCentreY.InMeters, TranslateCentreZ.InMeters); }
+			set { RebuildBox(Length.Millimeters, value.Millimeters, Height.Millimeters, TranslateCentreX.Millimeters, TranslateCentreY.Millimeters, TranslateCentreZ.Millimeters); }
 		}
 
 		[LocalizedDisplayName("BoxHeightCaption")]
@@ -100,7 +100,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public Length Height
 		{
 			get { return Math.Abs(mSectionBox.MaxPoint.Z - mSectionBox.MinPoint.Z); }
-			set { RebuildBox(Length.InMeters, Width.InMeters, value.InMeters, TranslateCentreX.InMeters, TranslateCentreY.InMeters, TranslateCentreZ.InMeters); }
+			set { RebuildBox(Length.Millimeters, Width.Millimeters, value.Millimeters, TranslateCentreX.Millimeters, TranslateCentreY.Millimeters, TranslateCentreZ.Millimeters); }
 		}
 
 		[Browsable(false)]
@@ -113,7 +113,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		/// <summary>
 		/// Builds an axis-aligned box of the given size about the origin, then moves it to bounding
 		/// box centre plus offset. For example, length 4 with centreX 1 and a model centre at x=10
-		/// gives x from 9 to 13. The values are in meters.
+		/// gives x from 9 to 13. The values are in millimetres, as model space is.
 		/// </summary>
 		private void RebuildBox(double length, double width, double height, double centreX, double centreY, double centreZ)
 		{
@@ -259,18 +259,18 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				// purely on X or Y is treated as Z.
 				if (offset.Y == 0 && offset.Z == 0)
 				{
-					RebuildBox(Length.InMeters + offset.X, Width.InMeters, Height.InMeters, negative ? TranslateCentreX.InMeters - offset.X / 2 : TranslateCentreX.InMeters + offset.X / 2,
-						TranslateCentreY.InMeters, TranslateCentreZ.InMeters);
+					RebuildBox(Length.Millimeters + offset.X, Width.Millimeters, Height.Millimeters, negative ? TranslateCentreX.Millimeters - offset.X / 2 : TranslateCentreX.Millimeters + offset.X / 2,
+						TranslateCentreY.Millimeters, TranslateCentreZ.Millimeters);
 				}
 				else if (offset.X == 0 && offset.Z == 0)
 				{
-					RebuildBox(Length.InMeters, Width.InMeters + offset.Y, Height.InMeters, TranslateCentreX.InMeters,
-						negative ? TranslateCentreY.InMeters - offset.Y / 2 : TranslateCentreY.InMeters + offset.Y / 2, TranslateCentreZ.InMeters);
+					RebuildBox(Length.Millimeters, Width.Millimeters + offset.Y, Height.Millimeters, TranslateCentreX.Millimeters,
+						negative ? TranslateCentreY.Millimeters - offset.Y / 2 : TranslateCentreY.Millimeters + offset.Y / 2, TranslateCentreZ.Millimeters);
 				}
 				else
 				{
-					RebuildBox(Length.InMeters, Width.InMeters, Height.InMeters + offset.Z, TranslateCentreX.InMeters, TranslateCentreY.InMeters,
-						negative ? TranslateCentreZ.InMeters - offset.Z / 2 : TranslateCentreZ.InMeters + offset.Z / 2);
+					RebuildBox(Length.Millimeters, Width.Millimeters, Height.Millimeters + offset.Z, TranslateCentreX.Millimeters, TranslateCentreY.Millimeters,
+						negative ? TranslateCentreZ.Millimeters - offset.Z / 2 : TranslateCentreZ.Millimeters + offset.Z / 2);
 				}
 
 				BoundingBoxResized(this, new EventArgs());

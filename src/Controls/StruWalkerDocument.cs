@@ -224,7 +224,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				{
 					Box modelBox = model.BoundingBox;
 					if (modelBox.IsDefined)
-						box.Expand(modelBox);
+						box.Expand(modelBox.GetTransformedBox(model.ModelTransform));
 				}
 				return box;
 			}

@@ -170,7 +170,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		}
 
 		/// <summary>
-		/// The box of the visible entities in document space.
+		/// The box of the visible entities in model space, before the model transform.
 		/// </summary>
 		public Box BoundingBox
 		{
@@ -178,7 +178,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			{
 				Box box = new Box();
 				foreach (Entity entity in GetVisibleEntities())
-					box.Expand(entity.WorldBoundingBox);
+					box.Expand(entity.BoundingBox.GetTransformedBox(entity.EntityTransform));
 				return box;
 			}
 		}

@@ -29,7 +29,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			mToolBar.Controls.AddRange(new Control[] { addButton, removeButton });
 			mLightList.ItemCheck += LightList_ItemCheck;
 			mLightList.SelectedIndexChanged += (s, e) => mPropertyGrid.SelectedObject = mLightList.SelectedItem;
-			mPropertyGrid.PropertyValueChanged += (s, e) => UpdateView();
+			mLightList.DisplayMember = "Name";
+			mPropertyGrid.PropertyValueChanged += PropertyGrid_PropertyValueChanged;
 			Controls.Add(mPropertyGrid);
 			Controls.Add(mLightList);
 			Controls.Add(mToolBar);
@@ -76,7 +77,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				if (toCentre.Length() > 0)
 					direction = toCentre.GetNormalizedCopy();
 			}
-			View.Lights.Add(new Light { Direction = direction, Color = Color.White, Enabled = true });
+			View.Lights.Add(new Light { Name = "Light " + (View.Lights.Count + 1), Direction = direction, Color = Color.White, Enabled = true });
 			PopulateLights();
 			mLightList.SelectedIndex = mLightList.Items.Count - 1;
 			UpdateView();
@@ -96,6 +97,15 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		{
 			((Light)mLightList.Items[e.Index]).Enabled = e.NewValue == CheckState.Checked;
 			mPropertyGrid.Refresh();
+			UpdateView();
+		}
+
+		/// <summary>The tick follows the grid's Enabled.</summary>
+		private void PropertyGrid_PropertyValueChanged(object sender, PropertyValueChangedEventArgs e)
+		{
+			Light light = mLightList.SelectedItem as Light;
+			if (light != null && mLightList.GetItemChecked(mLightList.SelectedIndex) != light.Enabled)
+				mLightList.SetItemChecked(mLightList.SelectedIndex, light.Enabled);
 			UpdateView();
 		}
 

@@ -6,6 +6,7 @@ using System.Linq;
 
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
+using TALLENEX.Shared.Graphics3D.Scene;
 using TALLENEX.Shared.Utility;
 
 using TALLENEX.Applications.StruWalker.Controls.Clash;
@@ -188,10 +189,17 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		}
 
 		/// <summary>
-		/// The stand-in renderer draws without lights, so there are none to set up.
+		/// Gives the renderer's new view a key light from above and in front and a dimmer fill
+		/// light from the other side.
 		/// </summary>
 		public static void SetupDefaultLights()
 		{
+			List<Light> lights = Render.Impl.Lights;
+			if (lights == null)
+				return;
+			lights.Clear();
+			lights.Add(new Light { Name = "Key light", Direction = new Vector3(-1, -1, -2).GetNormalizedCopy(), Color = Color.White, Enabled = true });
+			lights.Add(new Light { Name = "Fill light", Direction = new Vector3(1, 1, -1).GetNormalizedCopy(), Color = Color.Gray, Enabled = true });
 		}
 
 		#endregion

@@ -62,6 +62,9 @@ namespace TALLENEX.Shared.Graphics3D
 			/// <summary>The camera of the view drawing or picking (the last view that did).</summary>
 			public static Camera Camera { get; internal set; }
 
+			/// <summary>The lights of the last view made.</summary>
+			public static List<Scene.Light> Lights { get; internal set; }
+
 			internal static void BeginRecording(List<Primitive> target, Camera camera, bool screen)
 			{
 				sTarget = target;

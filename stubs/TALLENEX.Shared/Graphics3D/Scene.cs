@@ -221,6 +221,7 @@ namespace TALLENEX.Shared.Graphics3D.Scene
 	[Serializable]
 	public class Light
 	{
+		public string Name { get; set; }
 		public Vector3 Direction { get; set; }
 		public Color Color { get; set; }
 		public bool Enabled { get; set; }

@@ -43,8 +43,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			AddButton("Delete", (s, e) => mMeasureTool.DeleteSelected());
 			AddButton("Centre of gravity", (s, e) => mMeasureTool.MeasureToCenterOfGravity(false));
 			AddButton("Assembly centre of gravity", (s, e) => mMeasureTool.MeasureToCenterOfGravity(true));
+			AddButton("Auto measure objects", (s, e) => { mMeasureTool.ResetAutoMeasureTool(); mMeasureTool.SetAutoMeasureSolid(); });
+			AddButton("Auto measure faces", (s, e) => { mMeasureTool.ResetAutoMeasureTool(); mMeasureTool.SetAutoMeasureFace(); });
 			mToolBar.Controls.Add(mGroupNameBox);
-			AddButton("Save", (s, e) => mMeasureTool.SaveGroup(mGroupNameBox.Text));
+			AddButton("Save", (s, e) => { mMeasureTool.SaveGroup(mGroupNameBox.Text); EndAutoMeasure(); });
 
 			foreach (MeasureTool.SnapsFlag snap in Enum.GetValues(typeof(MeasureTool.SnapsFlag)))
 			{
@@ -73,11 +75,15 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			set
 			{
 				if (mMeasureTool != null)
+				{
 					mMeasureTool.MeasureGroupsChanged -= MeasureTool_MeasureGroupsChanged;
+					mMeasureTool.AutoMeasure_Complete -= MeasureTool_AutoMeasureComplete;
+				}
 				mMeasureTool = value;
 				if (mMeasureTool != null)
 				{
 					mMeasureTool.MeasureGroupsChanged += MeasureTool_MeasureGroupsChanged;
+					mMeasureTool.AutoMeasure_Complete += MeasureTool_AutoMeasureComplete;
 					mTypeCombo.SelectedItem = mMeasureTool.MeasureToolActive;
 				}
 				UpdateCheckboxEnabledStates();
@@ -158,6 +164,21 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		private void MeasureTool_MeasureGroupsChanged(object sender)
 		{
 			PopulateGroups();
+		}
+
+		/// <summary>
+		/// A right click ends auto measuring with its measurements in the current set; the tool
+		/// goes back to the kind chosen in the list, so the set shows and can be saved.
+		/// </summary>
+		private void MeasureTool_AutoMeasureComplete(object sender, EventArgs e)
+		{
+			EndAutoMeasure();
+		}
+
+		private void EndAutoMeasure()
+		{
+			mMeasureTool.MeasureToolActive = (Measurement_Base.MeasurementType)mTypeCombo.SelectedItem;
+			UpdateCheckboxEnabledStates();
 		}
 
 		private void TypeCombo_SelectedIndexChanged(object sender, EventArgs e)

@@ -114,6 +114,7 @@ namespace TALLENEX.Shared.Controls {
                         case TALLENEX.Applications.StruWalker.Controls.Measurements.Measurement_Base.MeasurementType.Point:
                             TreeView.Nodes[m.IDAsString].Nodes.Add(m.IDAsString + ":" + id.ToString(), "Multipoint Measurement");
                             break;
+                        case TALLENEX.Applications.StruWalker.Controls.Measurements.Measurement_Base.MeasurementType.LineLength:
                         case TALLENEX.Applications.StruWalker.Controls.Measurements.Measurement_Base.MeasurementType.Line:
                             TreeView.Nodes[m.IDAsString].Nodes.Add(m.IDAsString + ":" + id.ToString(), "Line Measurement");
                             break;

@@ -166,7 +166,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public ColumnStyle Style { get; set; }
 		public CellDisplayStyle CellDisplayStyle { get; set; }
 		public object Tag { get; set; }
-		public bool IsInEditMode => Row.Grid.ActiveCell == this && Row.Grid.View.IsCurrentCellInEditMode;
+		/// <summary>An active cell of an ActivateOnly column is in edit mode read-only, so its editor's buttons work.</summary>
+		public bool IsInEditMode => Row.Grid.ActiveCell == this && (Row.Grid.View.IsCurrentCellInEditMode || Column.CellActivation == Activation.ActivateOnly);
 		public EmbeddableEditorButtonBase EditorResolved => Column.Editor as EmbeddableEditorButtonBase ?? (Column.EditorComponent as UltraTextEditor)?.Editor ?? DefaultEditor;
 		private static readonly EmbeddableEditorButtonBase DefaultEditor = new EmbeddableEditorButtonBase(new EditorButtonsCollection(null));
 		public object ValueList { get => mValueList; set { mValueList = value; mResolved = null; } }

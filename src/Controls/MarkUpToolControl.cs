@@ -1555,8 +1555,11 @@ namespace TALLENEX.Applications.StruWalker.Controls
             ImageCodecInfo[] encoders = ImageCodecInfo.GetImageEncoders();
             ImageCodecInfo info = encoders[4];
 
-            //Save with encoding
-            markup.ViewPointImage.Save(bcfImageFilePath, info, null);
+            //Save with encoding, through a stream as the import reads it
+            using (System.IO.Stream fileStream = new FileStream(bcfImageFilePath, FileMode.Create))
+            {
+                markup.ViewPointImage.Save(fileStream, info, null);
+            }
 
         }
         #endregion Import/Export

@@ -1,18 +1,23 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Controls.MarkUps;
 using TALLENEX.Applications.StruWalker.Controls.Measurements;
 using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
 using TALLENEX.Shared.Graphics3D.Scene;
+using Ionic.Zip;
+using System.Xml.Linq;
 using Xunit;
 
 namespace StruWalker.Tests
@@ -190,6 +195,85 @@ namespace StruWalker.Tests
 
 				tool.OnMouseDown(Mouse(control, new Vector3(5101, 0, 1500)));
 				Assert.Equal(Measurement_Base.MeasurementType.LineLength, tool.MeasureToolActive);
+			}
+		}
+
+		/// <summary>A mouse event as the view receives it from the window and hands on to its tool.</summary>
+		private static void ViewMouse(View3DControl view, string handler, MouseButtons button, int x, int y)
+		{
+			typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+		}
+
+		private static bool IsRed(Color colour)
+		{
+			return colour.R > 180 && colour.G < 90 && colour.B < 90;
+		}
+
+		[Fact]
+		public void AMarkUpCircleDraggedInTheViewShowsThereAndInItsThumbnail()
+		{
+			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			using (host)
+			{
+				View3DControl view = control.View3DControl;
+				MarkUpTool tool = new MarkUpTool(control);
+				view.SelectUserTool(tool);
+				tool.ChangeDrawShapeTool(Shapes.Circle);
+				ViewMouse(view, "OnMouseDown", MouseButtons.Left, 300, 200);
+				ViewMouse(view, "OnMouseMove", MouseButtons.Left, 360, 280);
+				ViewMouse(view, "OnMouseUp", MouseButtons.Left, 360, 280);
+
+				MarkUp markUp = control.StruWalkerDocument.MarkUps.Single();
+				Assert.True(markUp.Visible);
+				Assert.Equal(100, ((Markup_Circle)markUp.RedLines.Single().Shape).Radius, 6);
+				Bitmap shot = (Bitmap)view.GetScreenshotThumbnail(view.ClientSize.Width, view.ClientSize.Height, false);
+				Assert.True(IsRed(shot.GetPixel(400, 200)) || IsRed(shot.GetPixel(399, 200)));
+				Bitmap thumbnail = (Bitmap)markUp.ViewPointImage;
+				double scale = Math.Min(256.0 / view.ClientSize.Width, 256.0 / view.ClientSize.Height);
+				int x = (int)((256 - view.ClientSize.Width * scale) / 2 + 400 * scale), y = (int)((256 - view.ClientSize.Height * scale) / 2 + 200 * scale);
+				Assert.Contains(Enumerable.Range(-2, 5).SelectMany(dx => Enumerable.Range(-2, 5).Select(dy => thumbnail.GetPixel(x + dx, y + dy))), colour => colour.R - colour.G > 40);
+			}
+		}
+
+		[Fact]
+		public void ABcfExportPutsFreeHandLinesWhereTheyWereDrawnAndImportReadsThemBack()
+		{
+			MarkUpToolControl panel = new MarkUpToolControl(new List<MarkUp>());
+			using (PanelHost host = new PanelHost(panel))
+			{
+				StruWalkerControl control = host.StruWalkerControl;
+				View3DControl view = control.View3DControl;
+				MarkUp markUp = new MarkUp(new List<string> { "frame" }, view.DisplayRectangle) { Viewpoint = view.Camera.CameraSetup, ViewPointImage = new Bitmap(16, 16) };
+				RedLine line = new RedLine(Shapes.FreeHand, view.ClientRectangle);
+				Point[] drawn = { new Point(100, 120), new Point(300, 160) };
+				line.Shape.MousePoints.AddRange(drawn);
+				markUp.RedLines.Add(line);
+				string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".bcfzip");
+				Directory.CreateDirectory(Path.GetDirectoryName(path));
+				MethodInfo write = typeof(MarkUpToolControl).GetMethod("WriteBCFFile", BindingFlags.NonPublic | BindingFlags.Instance);
+				write.Invoke(panel, new object[] { path, markUp });
+
+				XElement start;
+				using (ZipFile zip = ZipFile.Read(path))
+				using (MemoryStream stream = new MemoryStream())
+				{
+					zip.Entries.Single(entry => entry.FileName.EndsWith("viewpoint.bcfv")).Extract(stream);
+					stream.Position = 0;
+					start = XDocument.Load(stream).Descendants("Line").First().Element("StartPoint");
+				}
+				Vector3 world = new Vector3((double)start.Element("X"), (double)start.Element("Y"), (double)start.Element("Z")) * 1000;
+				Point shown = view.GetClientPosition(world);
+				Assert.InRange(shown.X, 99, 101);
+				Assert.InRange(view.ClientSize.Height - shown.Y, 119, 121);
+
+				typeof(MarkUpToolControl).GetMethod("ParseBCFFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { path });
+				List<Point> read = control.StruWalkerDocument.MarkUps.Single().RedLines.Single().Shape.MousePoints;
+				Assert.Equal(drawn.Length, read.Count);
+				for (int i = 0; i < drawn.Length; i++)
+				{
+					Assert.InRange(read[i].X, drawn[i].X - 1, drawn[i].X + 1);
+					Assert.InRange(read[i].Y, drawn[i].Y - 1, drawn[i].Y + 1);
+				}
 			}
 		}
 	}

@@ -198,7 +198,7 @@ namespace TALLENEX.Shared.Graphics3D
 		{
 			mControl.DisableSelectionMarquee();
 			Rectangle client = mControl.ClientRectangle;
-			Point centre = FromBottom(new Point((down.X + up.X) / 2, (down.Y + up.Y) / 2));
+			Point centre = new Point((down.X + up.X) / 2, (down.Y + up.Y) / 2);
 			double factor = IsClick(down, up) ? 0.5 : Math.Max((double)Math.Abs(up.X - down.X) / Math.Max(1, client.Width), (double)Math.Abs(up.Y - down.Y) / Math.Max(1, client.Height));
 			Camera camera = mControl.Camera;
 			camera.SetTarget(camera.Target + camera.MapPoint(centre), View3DControl.AnimateViews);

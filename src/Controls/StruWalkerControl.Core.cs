@@ -1202,6 +1202,9 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				Render.Impl.DrawBoxOutline(mStruWalkerDocument.TerrainBox, Color.SaddleBrown);
 			if (DisplayAxes)
 				Render.Impl.DrawCoordinateSystem(new CoordinateSystem());
+			// The cut is the scene's: what the tool draws after it (a section box's arrows lie outside the box) is not cut.
+			Render.Impl.SetClipPlanes(null);
+			Render.Impl.SetSectionBox(null, false);
 			EventHandler handler = DrawComplete;
 			if (handler != null)
 				handler(this, EventArgs.Empty);

@@ -103,11 +103,14 @@ namespace StruWalker.Tests
 		[Fact]
 		public void SectionBoxSizesTypedInTheGridResizeOnlyTheirOwnSide()
 		{
-			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
-			using (host)
+			SectioningToolControl panel = new SectioningToolControl();
+			using (PanelHost host = new PanelHost(panel))
 			{
+				StruWalkerControl control = host.StruWalkerControl;
 				SectioningTool tool = new SectioningTool(control);
 				control.View3DControl.SelectUserTool(tool);
+				panel.SectioningTool = tool;
+				control.StruWalkerDocument.SectioningBoxes.Add(tool.SectionBox);
 
 				Type(tool, "Height", "1500");
 				Type(tool, "TranslateCentreX", "1 m");
@@ -116,6 +119,18 @@ namespace StruWalker.Tests
 				Assert.Equal(new Vector3(5218, 203, 1500), size);
 				Assert.Equal(2609 + 1000, control.StruWalkerDocument.SectioningBox.Centre.X, 6);
 				Assert.Equal("1000", Shown(tool, "TranslateCentreX"));
+
+				Type(tool, "TranslateCentreX", "0");
+				Bitmap shot = (Bitmap)control.View3DControl.GetScreenshotThumbnail(control.View3DControl.ClientSize.Width, control.View3DControl.ClientSize.Height, false);
+				Assert.Contains(Enumerable.Range(1, 16).Select(i => control.View3DControl.GetClientPosition(new Vector3(5218 + i * 50, 101.5, 1703))), p => IsRed(shot.GetPixel(p.X, p.Y)));
+				Vector3 arrow = new Vector3(5218 + 300, 101.5, 1703);
+				tool.OnMouseDown(Mouse(control, arrow));
+				tool.OnMouseMove(Mouse(control, arrow + new Vector3(500, 0, 0), MouseButtons.Left));
+				tool.OnMouseUp(Mouse(control, arrow + new Vector3(500, 0, 0)));
+				Box box = control.StruWalkerDocument.SectioningBox;
+				Assert.InRange(box.MaxPoint.X, 5700, 5740);
+				Assert.Equal(0, box.MinPoint.X, 6);
+				Assert.Equal(new Vector3(0, 203, 1500), new Vector3(0, box.Size.Y, box.Size.Z));
 			}
 		}
 

@@ -90,14 +90,14 @@ namespace TALLENEX.Applications.StruWalker
                 "Scene:BackgroundGallery|SolidBackground|GraduatedBackground|TexturedBackground|SkyBoxBackground|TopColourPicker|BottomColourPicker|BackgroundColourPicker|DisplayGroundPlane|NoGround|GroundPlaneColour|GroundPlaneElevation|GroundPlaneTexture|DisplayTerrain|RegenerateTerrain|DisplayShadows|DisplayReflections|AddLogo|TextureLoad|SafeMode",
                 "Misc:FontList|FontSize|FontColour|DefaultFont|Imperial" },
             new[] { "ModelTools", "Model",
-                "Model:LoadStruWalkerModel|LoadModel|ImportStruWalkerModel|RemoveSelectedModel|MostRecentList|SaveStruWalkerModelToFile|FixUpCellBeams",
+                "Model:LoadStruWalkerModel|ImportStruWalkerModel|RemoveSelectedModel|MostRecentList|SaveStruWalkerModelToFile|FixUpCellBeams",
                 "Output:PrintPreviewStruWalkerModel|PrintStruWalkerModel|QuickPrintStruWalkerModel|Extract|Screenshots|ExportGoogleEarthModel|ExportSTRUMXDocument|Export IFC file|Export AWS|GenerateEstimate|RFIMenu|RFAfile",
                 "Drawings:ShowDrawingsPanel|ShowDrawings|ShowShaftDrawings|ShowFittingDrawings|ShowAssemblyDrawings|PrintDrawing|PrintAssembly|ShowCamFile|HighlightShopFittings|ShowCentresOfGravity|DisplayAssemblyCentreofGravity",
-                "Panels:ShowGridPanel|ShowGanttChartPanel|ShowWeldPanel|Assembly Welding|BIMShare|BIMShareTool|Compare|ComparisonMode",
+                "Panels:ShowGridPanel|ShowGanttChartPanel|ShowWeldPanel|Assembly Welding|BIMShare|BIMShareTool|ComparisonMode",
                 "Application:Options|Help|About|Exit" },
             new[] { "Marking", "Marking", "Marking:Mark|MarkingOptions|WeldMarking|Export Weld Marking" },
             new[] { "Welding", "Welding", "Welding:Create Weld|Check Welding|Fix Welding|Undo Welding|Redo Welding|Part Order|Close Welding" },
-            new[] { "Compare", "Compare", "Compare:CloseComparisonMode" }
+            new[] { "Compare", "Compare", "Compare:LoadModel|Compare|CloseComparisonMode" }
         };
 
         /// <summary>The remaining keys the code looks up or handles, not placed above.</summary>

@@ -1,0 +1,46 @@
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinDataSource;
+using Infragistics.Win.UltraWinToolbars;
+using TALLENEX.Applications.StruWalker;
+using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Controls.IO;
+using TALLENEX.Shared.Controls;
+using TALLENEX.Shared.Graphics3D;
+using Xunit;
+
+namespace StruWalker.Tests
+{
+    public class RibbonTests
+    {
+        /// <summary>The keys of the ribbon tabs a tool is placed in.</summary>
+        private static string[] TabsHolding(MainStruWalkerForm form, string key)
+        {
+            return MainWindowTests.Toolbars(form).Ribbon.Tabs.Where(tab => tab.Groups.Any(group => group.Tools.Exists(key))).Select(tab => tab.Key).ToArray();
+        }
+
+        [Fact]
+        public void ComparisonRunsFromTheCompareTabAndListsTheRemovedPart()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                MainWindowTests.Click(form, "ComparisonMode");
+                Assert.Equal(new[] { "Compare" }, TabsHolding(form, "LoadModel"));
+                Assert.Equal(new[] { "Compare" }, TabsHolding(form, "Compare"));
+
+                // The second model as Load Model's import hands it on, then Compare.
+                StruWalkerDocument revision = BswxFile.Read(form.StruWalkerControl.StruWalkerDocument.DocumentPath, out CameraSetup? camera);
+                revision.Models.Single().RemoveEntity(revision.Models.Single().Entities.Single(e => e.Name == "P1"));
+                Ui.Call(form, "StruWalkerControl_AlternateModelImportCompleted", form.StruWalkerControl, new ModelImportCompleteEventArgs(revision));
+                MainWindowTests.Click(form, "Compare");
+
+                ComparisonModeControl panel = Ui.Field<ComparisonModeControl>(form, "mComparisonModeControl");
+                Assert.Contains(Ui.DataRows(panel.GridCompare).Select(row => (UltraDataRow)row.ListObject),
+                    row => (row.Tag as Entity)?.Name == "P1" && (string)row["Change"] == "Removed");
+                MainWindowTests.Click(form, "CloseComparisonMode");
+                Assert.False(MainWindowTests.Toolbars(form).Ribbon.Tabs["Compare"].Visible);
+            }
+        }
+    }
+}

@@ -91,12 +91,12 @@ namespace TALLENEX.Applications.StruWalker
                 "Misc:FontList|FontSize|FontColour|DefaultFont|Imperial" },
             new[] { "ModelTools", "Model",
                 "Model:LoadStruWalkerModel|ImportStruWalkerModel|RemoveSelectedModel|MostRecentList|SaveStruWalkerModelToFile|FixUpCellBeams",
-                "Output:PrintPreviewStruWalkerModel|PrintStruWalkerModel|QuickPrintStruWalkerModel|Extract|Screenshots|ExportGoogleEarthModel|ExportSTRUMXDocument|Export IFC file|Export AWS|GenerateEstimate|RFIMenu|RFAfile",
+                "Output:PrintPreviewStruWalkerModel|PrintStruWalkerModel|QuickPrintStruWalkerModel|Extract|Screenshots|ExportGoogleEarthModel|ExportSTRUMXDocument|Export IFC file|GenerateEstimate|RFIMenu|RFAfile",
                 "Drawings:ShowDrawingsPanel|ShowDrawings|ShowShaftDrawings|ShowFittingDrawings|ShowAssemblyDrawings|PrintDrawing|PrintAssembly|ShowCamFile|HighlightShopFittings|ShowCentresOfGravity|DisplayAssemblyCentreofGravity",
                 "Panels:ShowGridPanel|ShowGanttChartPanel|ShowWeldPanel|Assembly Welding|BIMShare|BIMShareTool|ComparisonMode",
                 "Application:Options|Help|About|Exit" },
-            new[] { "Marking", "Marking", "Marking:Mark|MarkingOptions|WeldMarking|Export Weld Marking" },
-            new[] { "Welding", "Welding", "Welding:Create Weld|Check Welding|Fix Welding|Undo Welding|Redo Welding|Part Order|Close Welding" },
+            new[] { "Marking", "Marking", "Marking:Mark|MarkingOptions|WeldMarking" },
+            new[] { "Welding", "Welding", "Welding:Create Weld|Check Welding|Fix Welding|Undo Welding|Redo Welding|Part Order|Export AWS|Export Weld Marking|Close Welding" },
             new[] { "Compare", "Compare", "Compare:LoadModel|Compare|CloseComparisonMode" }
         };
 

@@ -42,5 +42,15 @@ namespace StruWalker.Tests
                 Assert.False(MainWindowTests.Toolbars(form).Ribbon.Tabs["Compare"].Visible);
             }
         }
+
+        [Fact]
+        public void TheWeldExportsSitOnlyOnTheWeldingTabWhereTheSessionIsOpen()
+        {
+            using (MainStruWalkerForm form = new MainStruWalkerForm(string.Empty))
+            {
+                Assert.Equal(new[] { "Welding" }, TabsHolding(form, "Export AWS"));
+                Assert.Equal(new[] { "Welding" }, TabsHolding(form, "Export Weld Marking"));
+            }
+        }
     }
 }

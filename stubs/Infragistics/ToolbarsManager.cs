@@ -409,8 +409,8 @@ namespace Infragistics.Win.UltraWinToolbars
 					return;
 				}
 				visible = value;
-				Ribbon?.Manager?.RibbonChanged();
-				AttachedParentTab?.Ribbon?.Manager?.RibbonChanged();
+				Ribbon?.Manager?.TabVisibilityChanged(this);
+				AttachedParentTab?.Ribbon?.Manager?.TabVisibilityChanged(AttachedParentTab);
 			}
 		}
 	}
@@ -676,6 +676,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			(attachedTo ?? this).BuildRibbon();
 		}
 
+		/// <summary>Shows or hides the menu of the tab in place: rebuilding the menu strip would tear down a menu that is opening.</summary>
+		internal void TabVisibilityChanged(RibbonTab tab)
+		{
+			ToolStripItem item = ribbonItems.Find(i => i.Tag == tab);
+			if (item != null)
+				item.Available = tab.Visible;
+			else if (attachedTo == null)
+				RibbonChanged();
+		}
+
 		/// <summary>Builds (again) the toolbars and the ribbon menus.</summary>
 		void BuildUI()
 		{
@@ -801,10 +811,9 @@ namespace Infragistics.Win.UltraWinToolbars
 					ribbonItems.Add(item);
 			foreach (RibbonTab tab in Ribbon.Tabs)
 			{
-				if (!tab.Visible)
-					continue;
 				ToolStripMenuItem tabItem = ToolbarsUI.CreateTab(this, tab);
 				tabItem.Enabled = enabled;
+				tabItem.Available = tab.Visible;
 				menuStrip.Items.Add(tabItem);
 				ribbonItems.Add(tabItem);
 			}

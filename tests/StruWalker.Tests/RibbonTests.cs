@@ -43,6 +43,40 @@ namespace StruWalker.Tests
             }
         }
 
+        /// <summary>Answers the next modal dialog (a message box) with <paramref name="answer"/> once it shows.</summary>
+        private static void Answer(DialogResult answer)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box == null)
+                    return;
+                timer.Dispose();
+                box.DialogResult = answer;
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void OpeningAnotherTabsMenuAndAnsweringYesLeavesComparisonModeWithThatMenuOpen()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                MainWindowTests.Click(form, "ComparisonMode");
+                ToolStripMenuItem modelTab = shell.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(item => (item.Tag as RibbonTab)?.Caption == "Model");
+                Answer(DialogResult.Yes);
+                modelTab.ShowDropDown();
+                Application.DoEvents();
+
+                Assert.False(MainWindowTests.Toolbars(form).Ribbon.Tabs["Compare"].Visible);
+                Assert.Same(shell.MainMenuStrip, modelTab.Owner);
+                Assert.True(modelTab.DropDown.Visible);
+                modelTab.HideDropDown();
+            }
+        }
+
         [Fact]
         public void TheWeldExportsSitOnlyOnTheWeldingTabWhereTheSessionIsOpen()
         {

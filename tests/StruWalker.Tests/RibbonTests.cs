@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDataSource;
@@ -74,6 +75,29 @@ namespace StruWalker.Tests
                 Assert.Same(shell.MainMenuStrip, modelTab.Owner);
                 Assert.True(modelTab.DropDown.Visible);
                 modelTab.HideDropDown();
+            }
+        }
+
+        [Fact]
+        public void AttachmentEditorsOpenFromTheContextMenuOfASelectedPartAndNotFromTheRibbon()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                MainWindowTests.Select(form.StruWalkerControl, "C1");
+                ContextMenuStrip menu = form.StruWalkerControl.ContextMenuStrip;
+                menu.Show(form.StruWalkerControl, Point.Empty);
+                foreach (string key in new[] { "FileAttachments", "LinkAttachments" })
+                {
+                    Assert.Empty(TabsHolding(form, key));
+                    ToolStripMenuItem item = menu.Items.OfType<ToolStripMenuItem>().Single(i => (i.Tag as ToolBase)?.Key == key);
+                    item.ShowDropDown();
+                    Application.DoEvents();
+                    Assert.Same(((PopupControlContainerTool)MainWindowTests.Toolbars(form).Tools[key]).Control,
+                        item.DropDownItems.OfType<ToolStripControlHost>().Single().Control);
+                    item.HideDropDown();
+                }
+                menu.Close();
             }
         }
 

@@ -385,7 +385,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (hosted != null)
 			{
 				hosted.Visible = true;
-				items.Add(new ToolStripControlHost(hosted) { AutoSize = false, Size = hosted.Size });
+				ToolStripControlHost host = new ToolStripControlHost(hosted) { AutoSize = false, Size = hosted.Size };
+				// The tool keeps the control for its next drop-down: the host, dropped when the menu refills, must not dispose it when finalized.
+				GC.SuppressFinalize(host);
+				items.Add(host);
 			}
 		}
 	}

@@ -242,6 +242,8 @@ namespace TALLENEX.Applications.StruWalker
                 return new StateButtonTool(key, "UserToolsSet");
             if (key.EndsWith("Background"))
                 return new StateButtonTool(key, "BackgroundSet");
+            if (key == "NoGround" || key == "DisplayGroundPlane" || key == "DisplayTerrain")
+                return new StateButtonTool(key, "GroundSet");
             if (Array.IndexOf(StateButtonToolKeys, key) >= 0)
                 return new StateButtonTool(key);
             if (Array.IndexOf(PopupGalleryToolKeys, key) >= 0)

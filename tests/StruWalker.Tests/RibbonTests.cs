@@ -102,6 +102,22 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void ChoosingNoGroundUnchecksAndTurnsOffTheGroundPlane()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StateButtonTool groundPlane = (StateButtonTool)MainWindowTests.Toolbars(form).Tools["DisplayGroundPlane"];
+                groundPlane.Checked = true;
+                Assert.True(form.StruWalkerControl.DisplayGroundPlane);
+
+                ((StateButtonTool)MainWindowTests.Toolbars(form).Tools["NoGround"]).Checked = true;
+                Assert.False(groundPlane.Checked);
+                Assert.False(form.StruWalkerControl.DisplayGroundPlane);
+            }
+        }
+
+        [Fact]
         public void TheWeldExportsSitOnlyOnTheWeldingTabWhereTheSessionIsOpen()
         {
             using (MainStruWalkerForm form = new MainStruWalkerForm(string.Empty))

@@ -231,12 +231,17 @@ namespace Infragistics.Win.UltraWinToolbars
 			ToolStripTextBox box = new ToolStripTextBox();
 			if (tool.InstanceProps.Width > 0)
 				box.Width = tool.InstanceProps.Width;
+			// Enter is the box's own key (a menu would take it to close): it commits the text and raises ToolClick, whose
+			// handler may reset the text.
+			box.TextBox.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter;
 			box.KeyDown += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Enter)
 				{
 					tool.Text = box.Text;
 					e.SuppressKeyPress = true;
+					tool.RaiseToolClick();
+					box.Text = tool.Text;
 				}
 			};
 			box.LostFocus += (s, e) => tool.Text = box.Text;
@@ -244,6 +249,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				return Register(tool, box);
 			ToolStripMenuItem item = new ToolStripMenuItem();
 			WireDropDown(tool, item, items => items.Add(Register(tool, box)));
+			item.DropDown.Opened += (s, e) => box.Focus();
 			return Register(tool, item);
 		}
 

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinToolbars;
@@ -114,6 +115,33 @@ namespace StruWalker.Tests
                 ((StateButtonTool)MainWindowTests.Toolbars(form).Tools["NoGround"]).Checked = true;
                 Assert.False(groundPlane.Checked);
                 Assert.False(form.StruWalkerControl.DisplayGroundPlane);
+            }
+        }
+
+        [Fact]
+        public void TypingALengthInTheArrowLengthBoxOfTheMenuAndEnterAppliesItToTheLabels()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                MainWindowTests.Select(form.StruWalkerControl, "B1");
+                PopupGalleryTool gallery = (PopupGalleryTool)MainWindowTests.Toolbars(form).Tools["Label by Attribute"];
+                gallery.SelectedItem = gallery.Items.First(i => (i.Tag as AttributeDefinition)?.Name == "Profile");
+                Ui.Call(form, "LabelByAttribute_GalleryToolItemClick", MainWindowTests.Toolbars(form), new GalleryToolItemEventArgs(gallery, gallery.SelectedItem, null));
+                Annotation label = form.StruWalkerControl.StruWalkerDocument.Models.Single().AttributeAnnotations.Single();
+
+                ToolStripMenuItem view = shell.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(item => (item.Tag as RibbonTab)?.Caption == "View");
+                view.ShowDropDown();
+                ToolStripMenuItem attributes = view.DropDownItems.OfType<ToolStripMenuItem>().First(item => item.Text == "Attributes");
+                attributes.ShowDropDown();
+                ToolStripMenuItem arrow = attributes.DropDownItems.OfType<ToolStripMenuItem>().First(item => (item.Tag as ToolBase)?.Key == "LabelAttribArrowLength");
+                arrow.ShowDropDown();
+                ToolStripTextBox box = arrow.DropDownItems.OfType<ToolStripTextBox>().Single();
+                box.Text = "2500";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
+
+                Assert.Equal(2500, label.EndPosition.Z - label.StartPosition.Z);
+                view.HideDropDown();
             }
         }
 

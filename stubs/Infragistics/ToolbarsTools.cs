@@ -385,11 +385,26 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (hosted != null)
 			{
 				hosted.Visible = true;
-				ToolStripControlHost host = new ToolStripControlHost(hosted) { AutoSize = false, Size = hosted.Size };
+				ToolStripControlHost host = new HostAtOwnSize(hosted);
 				// The tool keeps the control for its next drop-down: the host, dropped when the menu refills, must not dispose it when finalized.
 				GC.SuppressFinalize(host);
 				items.Add(host);
 			}
+		}
+	}
+
+	/// <summary>Shows a control at its own size: Mono's host lays out at the control's preferred size, which squashes a user control to its smallest child.</summary>
+	internal sealed class HostAtOwnSize : ToolStripControlHost
+	{
+		public HostAtOwnSize(Control control) : base(control)
+		{
+			AutoSize = false;
+			Size = control.Size;
+		}
+
+		public override Size GetPreferredSize(Size constrainingSize)
+		{
+			return Size;
 		}
 	}
 

@@ -45,6 +45,19 @@ namespace StruWalker.Tests
             }
         }
 
+        /// <summary>Opens View > Attributes > the tool's drop-down in the shell's menu, as a user does; returns the tool's item.</summary>
+        private static ToolStripMenuItem OpenAttributesTool(ShellForm shell, string key)
+        {
+            ToolStripMenuItem view = shell.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(item => (item.Tag as RibbonTab)?.Caption == "View");
+            view.ShowDropDown();
+            ToolStripMenuItem attributes = view.DropDownItems.OfType<ToolStripMenuItem>().First(item => item.Text == "Attributes");
+            attributes.ShowDropDown();
+            ToolStripMenuItem tool = attributes.DropDownItems.OfType<ToolStripMenuItem>().First(item => (item.Tag as ToolBase)?.Key == key);
+            tool.ShowDropDown();
+            Application.DoEvents();
+            return tool;
+        }
+
         /// <summary>Answers the next modal dialog (a message box) with <paramref name="answer"/> once it shows.</summary>
         private static void Answer(DialogResult answer)
         {
@@ -130,18 +143,31 @@ namespace StruWalker.Tests
                 Ui.Call(form, "LabelByAttribute_GalleryToolItemClick", MainWindowTests.Toolbars(form), new GalleryToolItemEventArgs(gallery, gallery.SelectedItem, null));
                 Annotation label = form.StruWalkerControl.StruWalkerDocument.Models.Single().AttributeAnnotations.Single();
 
-                ToolStripMenuItem view = shell.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(item => (item.Tag as RibbonTab)?.Caption == "View");
-                view.ShowDropDown();
-                ToolStripMenuItem attributes = view.DropDownItems.OfType<ToolStripMenuItem>().First(item => item.Text == "Attributes");
-                attributes.ShowDropDown();
-                ToolStripMenuItem arrow = attributes.DropDownItems.OfType<ToolStripMenuItem>().First(item => (item.Tag as ToolBase)?.Key == "LabelAttribArrowLength");
-                arrow.ShowDropDown();
+                ToolStripMenuItem arrow = OpenAttributesTool(shell, "LabelAttribArrowLength");
                 ToolStripTextBox box = arrow.DropDownItems.OfType<ToolStripTextBox>().Single();
                 box.Text = "2500";
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
 
                 Assert.Equal(2500, label.EndPosition.Z - label.StartPosition.Z);
-                view.HideDropDown();
+                ((ToolStripMenuItem)arrow.OwnerItem.OwnerItem).HideDropDown();
+            }
+        }
+
+        [Fact]
+        public void TheUserAttributesPopupShowsItsControlWholeAndAddsAnAttribute()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                Control hosted = ((PopupControlContainerTool)MainWindowTests.Toolbars(form).Tools["UserAttributes"]).Control;
+                System.Drawing.Size size = hosted.Size;
+                ToolStripMenuItem userAttributes = OpenAttributesTool(shell, "UserAttributes");
+                Assert.Equal(size, hosted.Size);
+
+                Ui.Field<TextBox>(hosted, "mNameBox").Text = "Grade";
+                Ui.Field<FlowLayoutPanel>(hosted, "mAddPanel").Controls.OfType<Button>().Single().PerformClick();
+                ((ToolStripMenuItem)userAttributes.OwnerItem.OwnerItem).HideDropDown();
+                Assert.Contains(form.StruWalkerControl.StruWalkerDocument.GetAllUniqueAttributes(), a => a.Name == "Grade");
             }
         }
 

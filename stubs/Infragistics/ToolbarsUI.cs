@@ -28,6 +28,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			ToolBase root = tool.Root;
 			item.Tag = tool;
+			// A text or combo box dropped when its menu refills must not be disposed by its finalizer: Mono's host then
+			// disposes the created control off the UI thread and the program ends.
+			if (item is ToolStripControlHost)
+				GC.SuppressFinalize(item);
 			root.Items.Add(item);
 			registered[item] = root;
 			Update(tool, item);

@@ -66,8 +66,22 @@ namespace Infragistics.Win.UltraWinToolbars
 			SharedProps props = tool.SharedProps;
 			if (props.DisplayStyle == ToolDisplayStyle.TextOnlyAlways)
 				return null;
-			return props.Image ?? props.AppearancesSmall.Appearance.GetImage(tool.ToolbarsManager?.ImageListSmall)
+			Image image = props.Image ?? props.AppearancesSmall.Appearance.GetImage(tool.ToolbarsManager?.ImageListSmall)
 				?? props.AppearancesLarge.Appearance.GetImage(tool.ToolbarsManager?.ImageListLarge);
+			return IsBlank(image) ? null : image;
+		}
+
+		/// <summary>True for a blank placeholder (missing art: no pixel shows), which leaves the tool to show its caption.</summary>
+		static bool IsBlank(Image image)
+		{
+			Bitmap bitmap = image as Bitmap;
+			if (bitmap == null)
+				return false;
+			for (int y = 0; y < bitmap.Height; y++)
+				for (int x = 0; x < bitmap.Width; x++)
+					if (bitmap.GetPixel(x, y).A != 0)
+						return false;
+			return true;
 		}
 
 		/// <summary>Copies the tool's caption, image, tip, enabled, visible and checked state onto its item.</summary>

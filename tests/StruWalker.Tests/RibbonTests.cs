@@ -172,6 +172,28 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void TheClashPanelsImageOnlyButtonsShowTheirCaptionsWhileTheirArtIsBlank()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                ClashToolControl panel = new ClashToolControl(control.StruWalkerDocument.ClashJobs);
+                using (new PanelHost(control, panel))
+                {
+                    ToolStripItem add = Descendants(panel).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>())
+                        .Single(item => (item.Tag as ToolBase)?.Key == "AddClashJob");
+                    Assert.Equal("Add clash job", add.Text);
+                    Assert.Equal(ToolStripItemDisplayStyle.Text, add.DisplayStyle);
+                }
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        [Fact]
         public void TheWeldExportsSitOnlyOnTheWeldingTabWhereTheSessionIsOpen()
         {
             using (MainStruWalkerForm form = new MainStruWalkerForm(string.Empty))

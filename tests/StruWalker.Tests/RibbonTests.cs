@@ -160,7 +160,7 @@ namespace StruWalker.Tests
             using (shell)
             {
                 Control hosted = ((PopupControlContainerTool)MainWindowTests.Toolbars(form).Tools["UserAttributes"]).Control;
-                System.Drawing.Size size = hosted.Size;
+                Size size = hosted.Size;
                 ToolStripMenuItem userAttributes = OpenAttributesTool(shell, "UserAttributes");
                 Assert.Equal(size, hosted.Size);
 

@@ -70,7 +70,7 @@ namespace TALLENEX.Applications.StruWalker
             new[] { "Extract", "AllDrawingFiles", "AllCAMFiles" },
             new[] { "Screenshots", "TakeScreenshot", "EmailScreenshot" },
             new[] { "EntityPopupMenu", "AttributeDisplay", "ShowAll", "Transparency", "EdgeTransparency", "ResetView", "HighlightColour",
-                "SelectionMode", "EnquireEntities", "Isolate", "FitViewToSelection", "SelectAssembly", "SelectSimilar", "EditAttributes",
+                "SelectionMode", "EnquireEntities", "Isolate", "FitViewToSelection", "SelectAssembly", "SelectSimilar", "EditAttributes", "FileAttachments", "LinkAttachments",
                 "EntityTransparency", "EntityEdgeTransparency", "SelectedDisplayColour", "SelectionEdges", "SelectionFaces",
                 "SelectionEdgesandFaces", "SelectionHidden", "ShowDrawings", "ShowShaftDrawings", "ShowFittingDrawings",
                 "ShowAssemblyDrawings", "PrintDrawing", "PrintAssembly", "ShowCamFile", "HighlightShopFittings", "ShowCentresOfGravity",
@@ -84,20 +84,20 @@ namespace TALLENEX.Applications.StruWalker
                 "ViewManipulation:FitView|FitViewToSelection|RotateView|Zoom|PanView|CentreView|WindowZoom|IsoView|Iso2View|Iso3View|Iso4View|PlanView|FrontView|BackView|LeftView|RightView|ViewModeMenu|FullScreen|ResetView",
                 "Tools:Select|Measure|Annotate|MarkUp|Sectioning|Clip|MoveModel|CameraPath|Lights|Materials|Viewpoints|Clash|Enquire|TooltipEnquire|EnquireAttributes|Isolate|BIMConnect",
                 "Display:DisplayGrid|DisplayAxes|Transparency|EdgeTransparency|HighlightColour|EdgeColour|DisplayCoG|HideMeasurements|Display Entity Placement",
-                "Attributes:ColorByAttribute|ColorLegend|ColorGradient|Create Colour By Attribute Template|ApplyExistingTemplate|Label by Attribute|LabelByAttributeKey|LabelAttribArrowLength|SequenceAttribute|PauseErectionSequence|AnimationSpeed|FindByAttribute|AttributeDisplay|EditAttributes|UserAttributes|FileAttachments|LinkAttachments" },
+                "Attributes:ColorByAttribute|ColorLegend|ColorGradient|Create Colour By Attribute Template|ApplyExistingTemplate|Label by Attribute|LabelByAttributeKey|LabelAttribArrowLength|SequenceAttribute|PauseErectionSequence|AnimationSpeed|FindByAttribute|AttributeDisplay|EditAttributes|UserAttributes" },
             new[] { "DisplayTools", "Display",
                 "Entity:EntityTransparency|EntityEdgeTransparency|SelectedDisplayColour|AllEdges|AllFaces|AllEdgesandFaces|AllHidden|SelectionEdges|SelectionFaces|SelectionEdgesandFaces|SelectionHidden",
                 "Scene:BackgroundGallery|SolidBackground|GraduatedBackground|TexturedBackground|SkyBoxBackground|TopColourPicker|BottomColourPicker|BackgroundColourPicker|DisplayGroundPlane|NoGround|GroundPlaneColour|GroundPlaneElevation|GroundPlaneTexture|DisplayTerrain|RegenerateTerrain|DisplayShadows|DisplayReflections|AddLogo|TextureLoad|SafeMode",
                 "Misc:FontList|FontSize|FontColour|DefaultFont|Imperial" },
             new[] { "ModelTools", "Model",
-                "Model:LoadStruWalkerModel|LoadModel|ImportStruWalkerModel|RemoveSelectedModel|MostRecentList|SaveStruWalkerModelToFile|FixUpCellBeams",
-                "Output:PrintPreviewStruWalkerModel|PrintStruWalkerModel|QuickPrintStruWalkerModel|Extract|Screenshots|ExportGoogleEarthModel|ExportSTRUMXDocument|Export IFC file|Export AWS|GenerateEstimate|RFIMenu|RFAfile",
+                "Model:LoadStruWalkerModel|ImportStruWalkerModel|RemoveSelectedModel|MostRecentList|SaveStruWalkerModelToFile|FixUpCellBeams",
+                "Output:PrintPreviewStruWalkerModel|PrintStruWalkerModel|QuickPrintStruWalkerModel|Extract|Screenshots|ExportGoogleEarthModel|ExportSTRUMXDocument|Export IFC file|GenerateEstimate|RFIMenu|RFAfile",
                 "Drawings:ShowDrawingsPanel|ShowDrawings|ShowShaftDrawings|ShowFittingDrawings|ShowAssemblyDrawings|PrintDrawing|PrintAssembly|ShowCamFile|HighlightShopFittings|ShowCentresOfGravity|DisplayAssemblyCentreofGravity",
-                "Panels:ShowGridPanel|ShowGanttChartPanel|ShowWeldPanel|Assembly Welding|BIMShare|BIMShareTool|Compare|ComparisonMode",
+                "Panels:ShowGridPanel|ShowGanttChartPanel|ShowWeldPanel|Assembly Welding|BIMShare|BIMShareTool|ComparisonMode",
                 "Application:Options|Help|About|Exit" },
-            new[] { "Marking", "Marking", "Marking:Mark|MarkingOptions|WeldMarking|Export Weld Marking" },
-            new[] { "Welding", "Welding", "Welding:Create Weld|Check Welding|Fix Welding|Undo Welding|Redo Welding|Part Order|Close Welding" },
-            new[] { "Compare", "Compare", "Compare:CloseComparisonMode" }
+            new[] { "Marking", "Marking", "Marking:Mark|MarkingOptions|WeldMarking" },
+            new[] { "Welding", "Welding", "Welding:Create Weld|Check Welding|Fix Welding|Undo Welding|Redo Welding|Part Order|Export AWS|Export Weld Marking|Close Welding" },
+            new[] { "Compare", "Compare", "Compare:LoadModel|Compare|CloseComparisonMode" }
         };
 
         /// <summary>The remaining keys the code looks up or handles, not placed above.</summary>
@@ -242,6 +242,8 @@ namespace TALLENEX.Applications.StruWalker
                 return new StateButtonTool(key, "UserToolsSet");
             if (key.EndsWith("Background"))
                 return new StateButtonTool(key, "BackgroundSet");
+            if (key == "NoGround" || key == "DisplayGroundPlane" || key == "DisplayTerrain")
+                return new StateButtonTool(key, "GroundSet");
             if (Array.IndexOf(StateButtonToolKeys, key) >= 0)
                 return new StateButtonTool(key);
             if (Array.IndexOf(PopupGalleryToolKeys, key) >= 0)

@@ -28,6 +28,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			ToolBase root = tool.Root;
 			item.Tag = tool;
+			// A text or combo box dropped when its menu refills must not be disposed by its finalizer: Mono's host then
+			// disposes the created control off the UI thread and the program ends.
+			if (item is ToolStripControlHost)
+				GC.SuppressFinalize(item);
 			root.Items.Add(item);
 			registered[item] = root;
 			Update(tool, item);
@@ -62,8 +66,22 @@ namespace Infragistics.Win.UltraWinToolbars
 			SharedProps props = tool.SharedProps;
 			if (props.DisplayStyle == ToolDisplayStyle.TextOnlyAlways)
 				return null;
-			return props.Image ?? props.AppearancesSmall.Appearance.GetImage(tool.ToolbarsManager?.ImageListSmall)
+			Image image = props.Image ?? props.AppearancesSmall.Appearance.GetImage(tool.ToolbarsManager?.ImageListSmall)
 				?? props.AppearancesLarge.Appearance.GetImage(tool.ToolbarsManager?.ImageListLarge);
+			return IsBlank(image) ? null : image;
+		}
+
+		/// <summary>True for a blank placeholder (missing art: no pixel shows), which leaves the tool to show its caption.</summary>
+		static bool IsBlank(Image image)
+		{
+			Bitmap bitmap = image as Bitmap;
+			if (bitmap == null)
+				return false;
+			for (int y = 0; y < bitmap.Height; y++)
+				for (int x = 0; x < bitmap.Width; x++)
+					if (bitmap.GetPixel(x, y).A != 0)
+						return false;
+			return true;
 		}
 
 		/// <summary>Copies the tool's caption, image, tip, enabled, visible and checked state onto its item.</summary>
@@ -231,12 +249,17 @@ namespace Infragistics.Win.UltraWinToolbars
 			ToolStripTextBox box = new ToolStripTextBox();
 			if (tool.InstanceProps.Width > 0)
 				box.Width = tool.InstanceProps.Width;
+			// Enter is the box's own key (a menu would take it to close): it commits the text and raises ToolClick, whose
+			// handler may reset the text.
+			box.TextBox.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter;
 			box.KeyDown += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Enter)
 				{
 					tool.Text = box.Text;
 					e.SuppressKeyPress = true;
+					tool.RaiseToolClick();
+					box.Text = tool.Text;
 				}
 			};
 			box.LostFocus += (s, e) => tool.Text = box.Text;
@@ -244,6 +267,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				return Register(tool, box);
 			ToolStripMenuItem item = new ToolStripMenuItem();
 			WireDropDown(tool, item, items => items.Add(Register(tool, box)));
+			item.DropDown.Opened += (s, e) => box.Focus();
 			return Register(tool, item);
 		}
 

@@ -533,11 +533,18 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			IsolateEntities(GetSelectedEntities().ToList(), fitView);
 		}
 
-		/// <summary>Ends an isolation: every entity not hidden by the user is shown again.</summary>
+		/// <summary>
+		/// Ends an isolation: every entity not hidden by the user is shown again, and one left with
+		/// neither edges nor faces (as comparison leaves the unchanged ones) gets both back.
+		/// </summary>
 		public void ResetIsolate(bool fitView)
 		{
 			foreach (Entity entity in GetAllEntities())
+			{
 				entity.SetFlag(Entity.DisplayFlag.On, true);
+				if (!entity.ShowEdges && !entity.ShowFaces)
+					SetDisplay(entity, Entity.DisplayFlag.EdgesAndFaces);
+			}
 			if (fitView && mView3DControl != null)
 				FitViewToTransformedClippedBox();
 			InvalidateView();

@@ -42,6 +42,8 @@ namespace StruWalker.Tests
                     row => (row.Tag as Entity)?.Name == "P1" && (string)row["Change"] == "Removed");
                 MainWindowTests.Click(form, "CloseComparisonMode");
                 Assert.False(MainWindowTests.Toolbars(form).Ribbon.Tabs["Compare"].Visible);
+                // Closing shows again the unchanged parts the comparison left out.
+                Assert.All(form.StruWalkerControl.GetAllEntities(), entity => Assert.True(entity.ShowEdges && entity.ShowFaces));
             }
         }
 

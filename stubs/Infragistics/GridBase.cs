@@ -397,6 +397,19 @@ namespace Infragistics.Win.UltraWinGrid
 			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
+		/// <summary>A right click on a column header that filters opens the filter menu alone, without the grid's context menu.</summary>
+		protected override void WndProc(ref Message m)
+		{
+			const int WM_CONTEXTMENU = 0x7B;
+			if (m.Msg == WM_CONTEXTMENU && this is UltraGrid)
+			{
+				DataGridView.HitTestInfo hit = View.HitTest(View.PointToClient(MousePosition).X, View.PointToClient(MousePosition).Y);
+				if (hit.Type == DataGridViewHitTestType.ColumnHeader && hit.ColumnIndex >= 0 && View.Columns[hit.ColumnIndex].Tag is UltraGridColumn column && column.FilteringAllowed)
+					return;
+			}
+			base.WndProc(ref m);
+		}
+
 		/// <summary>The main element: an element per displayed row, each with an element per cell.</summary>
 		internal UIElement BuildElements()
 		{

@@ -157,7 +157,14 @@ namespace TALLENEX.Shared.Controls
 			{
 				case "FilterColumns":
 					if (BoundGrid != null)
-						BoundGrid.DisplayLayout.Override.AllowRowFiltering = ((StateButtonTool)e.Tool).Checked ? DefaultableBoolean.True : DefaultableBoolean.False;
+					{
+						// The columns too, as a column's own setting outranks the grid's.
+						DefaultableBoolean filtering = ((StateButtonTool)e.Tool).Checked ? DefaultableBoolean.True : DefaultableBoolean.False;
+						BoundGrid.DisplayLayout.Override.AllowRowFiltering = filtering;
+						foreach (UltraGridBand band in BoundGrid.DisplayLayout.Bands)
+							foreach (UltraGridColumn column in band.Columns)
+								column.AllowRowFiltering = filtering;
+					}
 					break;
 				case "RowSummaries":
 					RowSummaries(((StateButtonTool)e.Tool).Checked);

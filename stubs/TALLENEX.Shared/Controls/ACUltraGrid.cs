@@ -116,7 +116,7 @@ namespace TALLENEX.Shared.Controls
 				column.SortComparer = new GridColumnSorter();
 		}
 
-		/// <summary>Asks for a column and a value and writes the value into that column of the selected rows (all rows when none is selected).</summary>
+		/// <summary>Asks for a column and a value, writes the value into that column of the selected rows (all rows when none is selected) and commits them.</summary>
 		public void BatchUpdate()
 		{
 			UltraGridRow[] rows = Selected.Rows.Count > 0 ? Selected.Rows.ToArray() : Rows.Cast<UltraGridRow>().ToArray();
@@ -136,6 +136,7 @@ namespace TALLENEX.Shared.Controls
 				object value = column.DataType == typeof(string) ? valueBox.Text : Convert.ChangeType(valueBox.Text, column.DataType);
 				foreach (UltraGridRow row in rows)
 					row.Cells[column].Value = value;
+				UpdateData();
 			}
 		}
 

@@ -3,8 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Forms;
+using TALLENEX.Shared.Controls;
 using Xunit;
 
 namespace StruWalker.Tests
@@ -52,6 +55,42 @@ namespace StruWalker.Tests
                     Assert.Equal("3", Phase(control, "C1"));
                     Assert.Equal("1", Phase(control, "C2"));
                 }
+            }
+        }
+
+        /// <summary>Clicks the ribbon tool; the dialog it opens is answered by <paramref name="answer"/>.</summary>
+        private static void ClickAnswering(MainStruWalkerForm form, string key, Action<Form> answer)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    answer(dialog);
+                };
+                timer.Start();
+                MainWindowTests.Click(form, key);
+            }
+        }
+
+        private static ModelDataControl Panel(MainStruWalkerForm form)
+        {
+            return Ui.Field<ModelDataControl>(form, "mModelDataControl");
+        }
+
+        [Fact]
+        public void EditAttributesInTheEmbeddedWindowMakesTheModelDataPanelWithoutItsExportTools()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                ClickAnswering(form, "EditAttributes", dialog => dialog.DialogResult = DialogResult.Cancel);
+
+                UltraToolbarsManager tools = Ui.Field<UltraToolbarsManager>(Panel(form), "mGridOptionsToolbarsManager");
+                Assert.All(new[] { "Export", "CopyToClipboard", "PrintPreview" }, key => Assert.False(tools.Tools[key].SharedProps.Visible));
             }
         }
     }

@@ -15,7 +15,8 @@ namespace TALLENEX.Shared.Controls
 {
 	/// <summary>
 	/// Its toolbar "GridOptions" holds the popup "GridDropDown" with the tools FilterColumns, RowSummaries, ShowHideColumns,
-	/// ResetSortOrder, SaveGrid, LoadGrid, ResetGridLayouts and the (hidden) SavedFilters menu; derived panels add their own.
+	/// ResetSortOrder, SaveGrid, LoadGrid, ResetGridLayouts, Export, CopyToClipboard, PrintPreview and the (hidden) SavedFilters
+	/// menu; derived panels add their own.
 	/// </summary>
 	public class ACGridOptionsControl : BaseControl
 	{
@@ -30,7 +31,8 @@ namespace TALLENEX.Shared.Controls
 			var savedFilters = new PopupMenuTool("SavedFilters");
 			savedFilters.SharedProps.Visible = false;
 			ToolBase[] tools = { new StateButtonTool("FilterColumns"), new StateButtonTool("RowSummaries"), new ButtonTool("ShowHideColumns"),
-				new ButtonTool("ResetSortOrder"), new ButtonTool("SaveGrid"), new ButtonTool("LoadGrid"), new ButtonTool("ResetGridLayouts"), savedFilters };
+				new ButtonTool("ResetSortOrder"), new ButtonTool("SaveGrid"), new ButtonTool("LoadGrid"), new ButtonTool("ResetGridLayouts"),
+				new ButtonTool("Export"), new ButtonTool("CopyToClipboard"), new ButtonTool("PrintPreview"), savedFilters };
 			mGridOptionsToolbarsManager.Tools.Add(dropDown);
 			foreach (ToolBase tool in tools)
 			{
@@ -186,6 +188,53 @@ namespace TALLENEX.Shared.Controls
 				case "ResetGridLayouts":
 					OnResetGridLayout();
 					break;
+				case "Export":
+					if (BoundGrid != null)
+						using (var dialog = new SaveFileDialog { Filter = "Text (Tab delimited) (*.txt)|*.txt|All files (*.*)|*.*" })
+							if (dialog.ShowDialog() == DialogResult.OK)
+								File.WriteAllLines(dialog.FileName, GridLines(false));
+					break;
+				case "CopyToClipboard":
+					if (BoundGrid != null)
+						Clipboard.SetText(string.Join(Environment.NewLine, GridLines(true)));
+					break;
+				case "PrintPreview":
+					if (BoundGrid != null)
+						PrintPreview(GridLines(false));
+					break;
+			}
+		}
+
+		/// <summary>The header captions and the cell texts of the shown columns, tab separated, a line a row (only the selected rows when asked and there are some).</summary>
+		private string[] GridLines(bool selectedOnly)
+		{
+			UltraGridBand band = BoundGrid.DisplayLayout.Bands.Count > 0 ? BoundGrid.DisplayLayout.Bands[0] : null;
+			if (band == null)
+				return new string[0];
+			UltraGridColumn[] columns = band.Columns.Where(c => !c.Hidden).ToArray();
+			var rows = selectedOnly && BoundGrid.Selected.Rows.Count > 0 ? BoundGrid.Selected.Rows.ToArray()
+				: BoundGrid.Rows.Cast<UltraGridRow>().Where(r => !r.Hidden && !r.IsFilteredOut).ToArray();
+			return new[] { string.Join("\t", columns.Select(c => c.Header.Caption)) }
+				.Concat(rows.Select(row => string.Join("\t", columns.Select(c => row.Cells[c].Text)))).ToArray();
+		}
+
+		/// <summary>Previews the lines as printed pages.</summary>
+		private void PrintPreview(string[] lines)
+		{
+			int next = 0;
+			using (var document = new System.Drawing.Printing.PrintDocument())
+			using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 8f))
+			using (var preview = new PrintPreviewDialog { Document = document })
+			{
+				document.BeginPrint += (s, e) => next = 0;
+				document.PrintPage += (s, e) =>
+				{
+					float y = e.MarginBounds.Top;
+					for (; next < lines.Length && y + font.Height <= e.MarginBounds.Bottom; next++, y += font.Height)
+						e.Graphics.DrawString(lines[next].Replace("\t", "   "), font, System.Drawing.Brushes.Black, e.MarginBounds.Left, y);
+					e.HasMorePages = next < lines.Length;
+				};
+				preview.ShowDialog(this);
 			}
 		}
 

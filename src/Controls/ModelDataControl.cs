@@ -958,6 +958,12 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                     // key is null and its name is in the set.
                     bool flag = ((attributeDefinition != null) ? ((attributeDefinition.Key == null) ? mEditableAttributeKeys.Contains(attributeDefinition.Name) : mEditableAttributeKeys.Contains(attributeDefinition.Key)) : false);
                     column.CellClickAction = (flag ? CellClickAction.CellSelect : CellClickAction.EditAndSelectText);
+                    // As where the set is first filled, an editable column's key joins the set
+                    // too, since GridDataSource_RowEndEdit matches columns by key.
+                    if (flag)
+                    {
+                        mEditableAttributeKeys.Add(column.Key);
+                    }
                     if (ultraDataBand.Columns.Exists(column.Key))
                     {
                         UltraDataColumn ultraDataColumn = ultraDataBand.Columns[column.Key];

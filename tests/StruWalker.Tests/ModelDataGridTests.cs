@@ -93,5 +93,27 @@ namespace StruWalker.Tests
                 Assert.All(new[] { "Export", "CopyToClipboard", "PrintPreview" }, key => Assert.False(tools.Tools[key].SharedProps.Visible));
             }
         }
+
+        [Fact]
+        public void EditAttributesAfterAColumnIsMadeEditableChangesTheParts()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                ClickAnswering(form, "EditAttributes", dialog => dialog.DialogResult = DialogResult.Cancel);
+                Ui.Call(Panel(form), "EnableDisableColumnEditingForm_ApplyClicked", Panel(form), new EditableAttributeKeysEventArgs(new[] { "Phase" }));
+
+                ClickAnswering(form, "EditAttributes", dialog =>
+                {
+                    ComboBox column = dialog.Controls.OfType<ComboBox>().Single();
+                    column.SelectedIndex = column.Items.IndexOf("Phase");
+                    dialog.Controls.OfType<TextBox>().Single().Text = "4";
+                    dialog.DialogResult = DialogResult.OK;
+                });
+
+                Assert.Equal("4", Phase(form.StruWalkerControl, "C1"));
+                Assert.Equal("4", Phase(form.StruWalkerControl, "B1"));
+            }
+        }
     }
 }

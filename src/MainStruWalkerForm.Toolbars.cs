@@ -574,7 +574,7 @@ namespace TALLENEX.Applications.StruWalker
 					break;
 
 				case "ShowGridPanel":
-					if (!((StateButtonTool)e.Tool).Checked)
+					if (!((StateButtonTool)e.Tool).Checked && mModelDataControl != null)
 					{
 						mDockManager.PaneFromControl(mModelDataControl).Close();
 					}
@@ -777,7 +777,7 @@ namespace TALLENEX.Applications.StruWalker
 					break;
 
 				case "ShowGanttChartPanel":
-					if (!((StateButtonTool)e.Tool).Checked)
+					if (!((StateButtonTool)e.Tool).Checked && mGanttChartControl != null)
 					{
 						mDockManager.PaneFromControl(mGanttChartControl).Close();
 					}

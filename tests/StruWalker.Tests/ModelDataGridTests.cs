@@ -115,5 +115,24 @@ namespace StruWalker.Tests
                 Assert.Equal("4", Phase(form.StruWalkerControl, "B1"));
             }
         }
+
+        [Theory]
+        [InlineData("ShowGridPanel", "mModelDataControl")]
+        [InlineData("ShowGanttChartPanel", "mGanttChartControl")]
+        public void ASecondClickOnAPanelTheDemoRefusedLeavesTheProgramRunning(string key, string panel)
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StateButtonTool tool = (StateButtonTool)MainWindowTests.Toolbars(form).Tools[key];
+                tool.InitializeChecked(true);
+                MainWindowTests.Click(form, key);
+                tool.InitializeChecked(false);
+
+                MainWindowTests.Click(form, key);
+
+                Assert.Null(Ui.Field<Control>(form, panel));
+            }
+        }
     }
 }

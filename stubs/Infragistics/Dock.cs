@@ -54,9 +54,10 @@ namespace Infragistics.Win.UltraWinDock
 		public DockAreaPane DockAreaPane { get; internal set; }
 		internal DockableWindow Window { get; }
 
+		/// <summary>The pane's control; a control moved out of the pane's window is no longer the pane's.</summary>
 		public Control Control
 		{
-			get { return control; }
+			get { return control != null && control.Parent == Window ? control : null; }
 			set
 			{
 				if (control != null)
@@ -368,14 +369,17 @@ namespace Infragistics.Win.UltraWinDock
 			return All.Any(p => p.Control == control);
 		}
 
-		/// <summary>Removes the pane (its control leaves the form).</summary>
+		/// <summary>Removes the pane; its control stays inside the host window, as a control the manager no longer docks.</summary>
 		public void Remove(string key)
 		{
 			DockableControlPane pane = All.FirstOrDefault(p => string.Equals(p.Key, key, StringComparison.OrdinalIgnoreCase));
 			if (pane == null)
 				return;
+			Control control = pane.Control;
 			pane.DockAreaPane.Panes.Remove(pane);
 			pane.Control = null;
+			if (control != null)
+				manager.HostControl?.Controls.Add(control);
 		}
 
 		public IEnumerator<DockableControlPane> GetEnumerator()

@@ -134,5 +134,25 @@ namespace StruWalker.Tests
                 Assert.Null(Ui.Field<Control>(form, panel));
             }
         }
+
+        [Fact]
+        public void FullScreenMovesTheModelDataPanelIntoItsOwnWindowAndBack()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                ClickAnswering(form, "EditAttributes", dialog => dialog.DialogResult = DialogResult.Cancel);
+                ModelDataControl panel = Panel(form);
+
+                Ui.Click(panel, "mGridOptionsToolbarsManager", "FullScreen_ToolClick", "FullScreen");
+                Assert.True(panel.FullScreen);
+                Assert.NotSame(form, panel.FindForm());
+                Assert.True(panel.FindForm().Visible);
+
+                Ui.Click(panel, "mGridOptionsToolbarsManager", "FullScreen_ToolClick", "FullScreen");
+                Assert.False(panel.FullScreen);
+                Assert.Same(form, panel.FindForm());
+            }
+        }
     }
 }

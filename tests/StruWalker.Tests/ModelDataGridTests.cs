@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDataSource;
@@ -152,6 +154,29 @@ namespace StruWalker.Tests
                 Ui.Click(panel, "mGridOptionsToolbarsManager", "FullScreen_ToolClick", "FullScreen");
                 Assert.False(panel.FullScreen);
                 Assert.Same(form, panel.FindForm());
+            }
+        }
+
+        [Fact]
+        public void UntickingALegendValueLeavesTheOtherPartsInTheColourTheyWereLoadedWith()
+        {
+            StruWalkerDocument document = SampleModel.Build();
+            foreach (Entity part in document.Models.Single().Entities)
+                part.DisplayColor = Color.Silver;
+            string path = Path.Combine(Path.GetDirectoryName(SampleModel.Save()), "silver.bswx");
+            document.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
+            MainStruWalkerForm form = MainWindowTests.Start(out ShellForm shell);
+            using (shell)
+            {
+                form.LoadDocument(path, false, false);
+                PopupGalleryTool gallery = (PopupGalleryTool)MainWindowTests.Toolbars(form).Tools["ColorByAttribute"];
+                gallery.SelectedItem = gallery.Items.Cast<GalleryToolItem>().First(i => (i.Tag as AttributeDefinition)?.Name == "Profile");
+                Ui.Call(form, "ColorByAttribute_GalleryToolItemClick", gallery, new GalleryToolItemEventArgs(gallery, gallery.SelectedItem, null));
+
+                ListView legend = Ui.Field<Control>(form, "mAttributeColorLegend").Controls.OfType<ListView>().Single();
+                legend.Items.Cast<ListViewItem>().Single(i => Equals(i.Tag, "UB406x178x60")).Checked = false;
+
+                Assert.Equal(Color.Silver.ToArgb(), MainWindowTests.Part(form.StruWalkerControl, "C1").DisplayColor.ToArgb());
             }
         }
     }

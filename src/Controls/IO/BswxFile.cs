@@ -469,7 +469,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 					Type = ParseEnum<Entity.ElementType>(entityElement, "Type"),
 					EntityTransform = ReadMatrix((string)entityElement.Attribute("Transform")),
 					DisplayColor = Color.FromArgb((int)entityElement.Attribute("Color")),
-					InitialColor = Color.FromArgb((int)entityElement.Attribute("InitialColor")),
+					InitialColor = Color.FromArgb((int)entityElement.Attribute("Color")),
 					EdgeDisplayColor = Color.FromArgb((int)entityElement.Attribute("EdgeColor")),
 					Transparency = (byte)(int)entityElement.Attribute("Transparency"),
 					EdgeTransparency = (byte)(int)entityElement.Attribute("EdgeTransparency"),

@@ -306,7 +306,8 @@ namespace Infragistics.Win.UltraWinGrid
 					viewColumn.HeaderText = column.Header.Caption;
 					viewColumn.ToolTipText = column.Header.ToolTipText ?? "";
 					viewColumn.Width = Math.Max(column.Width, 20);
-					viewColumn.ReadOnly = column.IsReadOnly || column.CellActivation != Activation.AllowEdit;
+					// Text cells are checked when an edit starts (View_CellBeginEdit), as the column's state may change after this.
+					viewColumn.ReadOnly = column.IsCheckBox && (column.IsReadOnly || column.CellActivation != Activation.AllowEdit);
 					viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
 					viewColumn.HeaderCell.SortGlyphDirection = column.SortIndicator == SortIndicator.Ascending ? SortOrder.Ascending
 						: column.SortIndicator == SortIndicator.Descending ? SortOrder.Descending : SortOrder.None;
@@ -394,6 +395,19 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (GridKeyActionMapping mapping in KeyActionMappings)
 				if (mapping.Matches(keyData, state) && PerformAction(mapping.ActionCode)) return true;
 			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
+		/// <summary>A right click on a column header that filters opens the filter menu alone, without the grid's context menu.</summary>
+		protected override void WndProc(ref Message m)
+		{
+			const int WM_CONTEXTMENU = 0x7B;
+			if (m.Msg == WM_CONTEXTMENU && this is UltraGrid)
+			{
+				DataGridView.HitTestInfo hit = View.HitTest(View.PointToClient(MousePosition).X, View.PointToClient(MousePosition).Y);
+				if (hit.Type == DataGridViewHitTestType.ColumnHeader && hit.ColumnIndex >= 0 && View.Columns[hit.ColumnIndex].Tag is UltraGridColumn column && column.FilteringAllowed)
+					return;
+			}
+			base.WndProc(ref m);
 		}
 
 		/// <summary>The main element: an element per displayed row, each with an element per cell.</summary>
@@ -616,6 +630,12 @@ namespace Infragistics.Win.UltraWinGrid
 				e.Cancel = true;
 				if (ValueLists.Items(cell.ValueListOrColumn).Count > 0) BeginInvoke((Action)(() => ShowValueList(cell, e.RowIndex, e.ColumnIndex)));
 				return;
+			}
+			if (mActiveCell != cell)
+			{
+				mSyncing = true;
+				try { ActiveCell = cell; }
+				finally { mSyncing = false; }
 			}
 			CancelEventArgs args = new CancelEventArgs();
 			BeforeEnterEditMode?.Invoke(this, args);

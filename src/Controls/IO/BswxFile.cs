@@ -136,7 +136,6 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 					new XAttribute("Parent", model.Entities.IndexOf(entity.ParentEntity)),
 					new XAttribute("Transform", WriteMatrix(entity.EntityTransform)),
 					new XAttribute("Color", entity.DisplayColor.ToArgb()),
-					new XAttribute("InitialColor", entity.InitialColor.ToArgb()),
 					new XAttribute("EdgeColor", entity.EdgeDisplayColor.ToArgb()),
 					new XAttribute("Transparency", entity.Transparency),
 					new XAttribute("EdgeTransparency", entity.EdgeTransparency),
@@ -573,7 +572,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 				entity.Type = ParseEnum<Entity.ElementType>(entityElement, "Type");
 				entity.EntityTransform = ReadMatrix((string)entityElement.Attribute("Transform"));
 				entity.DisplayColor = Color.FromArgb((int)entityElement.Attribute("Color"));
-				entity.InitialColor = Color.FromArgb((int)entityElement.Attribute("InitialColor"));
+				entity.InitialColor = entity.DisplayColor;
 				entity.EdgeDisplayColor = Color.FromArgb((int)entityElement.Attribute("EdgeColor"));
 				entity.Transparency = (byte)(int)entityElement.Attribute("Transparency");
 				entity.EdgeTransparency = (byte)(int)entityElement.Attribute("EdgeTransparency");

@@ -265,10 +265,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
                 List<string> vBoltFilterIdentities = HasBodyTypeFilter(mCurrentClashJob, Body.BodyType.Bolt);
 
                 // A bolt filter can also be an attribute filter that starts with the bolt caption:
-                // "Body Type" for file models and "Family" for database models. Adding these
+                // "Body Type" for CATIA models and "Family" for Navisworks models. Adding these
                 // without duplicates means unchecking removes every form, and checking creates
                 // none while any form is present.
-                foreach (string vIdentity in HasAttributeStartsWithFilter(mCurrentClashJob, StruWalkerModel.ModelSource.File, "Body Type", StruCadSystemStrings.BoltCaption))
+                foreach (string vIdentity in HasAttributeStartsWithFilter(mCurrentClashJob, StruWalkerModel.ModelSource.CATIA, "Body Type", StruCadSystemStrings.BoltCaption))
                 {
                     if (!vBoltFilterIdentities.Contains(vIdentity))
                     {
@@ -276,7 +276,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
                     }
                 }
 
-                foreach (string vIdentity in HasAttributeStartsWithFilter(mCurrentClashJob, StruWalkerModel.ModelSource.Database, "Family", StruCadSystemStrings.BoltCaption))
+                foreach (string vIdentity in HasAttributeStartsWithFilter(mCurrentClashJob, StruWalkerModel.ModelSource.Navisworks, "Family", StruCadSystemStrings.BoltCaption))
                 {
                     if (!vBoltFilterIdentities.Contains(vIdentity))
                     {

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinDock;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTabControl;
+using TALLENEX;
+using TALLENEX.Applications.StruWalker.Common;
+using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Controls.Clash;
+using TALLENEX.Applications.StruWalker.Controls.IO;
+using TALLENEX.Shared.Controls;
+using TALLENEX.Shared.Geometry;
+using TALLENEX.Shared.Graphics3D;
+using TALLENEX.Shared.Utility;
+using Xunit;
+
+namespace StruWalker.Tests
+{
+    public class ClashViewpointPanelTests
+    {
+        /// <summary>Runs the body with the viewer showing the sample (changed first by <paramref name="change"/>) and the panel made for it docked as the main window docks it.</summary>
+        private static void Docked<T>(Func<StruWalkerDocument, T> make, Action<StruWalkerDocument> change, Action<StruWalkerControl, T> body) where T : Control
+        {
+            StruWalkerDocument document = SampleModel.Build();
+            change(document);
+            string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".bswx");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            document.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            control.LoadDocument(path, false, true, false);
+            using (host)
+            using (PanelHost panelHost = new PanelHost(control, new Panel()))
+            {
+                T panel = make(control.StruWalkerDocument);
+                UltraDockManager dock = new UltraDockManager { HostControl = panelHost };
+                DockAreaPane area = StruWalkerBusinessLogic.CreateDockAreaPane(dock, "Right", DockedLocation.DockedRight, new System.Drawing.Size(450, 600), System.Drawing.Point.Empty);
+                StruWalkerBusinessLogic.DockRuntimeControl(panel, area, "Tool", "Tool", string.Empty);
+                Application.DoEvents();
+                body(control, panel);
+            }
+        }
+
+        [Fact]
+        public void OmitBoltsUntickedOnACatiaModelRemovesTheBoltFilterAndTickingAgainAddsOne()
+        {
+            Docked(document => new ClashToolControl(document.ClashJobs), document =>
+            {
+                StruWalkerModel model = document.Models.Single();
+                model.Source = StruWalkerModel.ModelSource.CATIA;
+                SampleModel.AddPart(model, "BT1", "M20", "2", new Vector3(5100, 50, 2950), new Vector3(5250, 100, 3050)).SetAttribute("Body Type", "Bolt M20");
+                ClashJob job = new ClashJob(UnitsOfMeasurement.Millimetres, document) { Name = "Columns v beam" };
+                foreach (string phase in new[] { "1", "2" })
+                    job.SelectionGroups.Add(new ClashGroup { ModelIdentifier = model.Identifier, GroupType = ClashGroup.SelectionGroupType.AttributeValue, SelectionKey = "Phase", SelectionValue = phase });
+                document.ClashJobs.Add(job);
+            }, (control, panel) =>
+            {
+                ClashJob job = control.StruWalkerDocument.ClashJobs.Single();
+                UltraGrid jobs = Ui.Field<UltraGrid>(panel, "mJobGrid");
+                Ui.DataRows(jobs).Single().Selected = true;
+                UltraTabControl tabs = Ui.Field<UltraTabControl>(panel, "mClashToolTabControl");
+                tabs.SelectedTab = tabs.Tabs["ClashFilters"];
+                Application.DoEvents();
+                ACUltraCheckBox omitBolts = Ui.Field<ACUltraCheckBox>(panel, "mOmitBoltsCheckBox");
+
+                omitBolts.Checked = true;
+                Assert.Equal("Body Type", job.Filters.Single().AttributeKey);
+                omitBolts.Checked = false;
+                Assert.Empty(job.Filters);
+                omitBolts.Checked = true;
+                Assert.Single(job.Filters);
+            });
+        }
+    }
+}

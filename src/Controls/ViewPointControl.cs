@@ -258,11 +258,11 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
             // Reset ClipPlanes and then activate the required ones
             StruWalkerControl.StruWalkerDocument.SetupDefaultClipPlanes();
-            // After the defaults are restored, entry i of the stored list replaces ClipPlanes[i].
-            // The stored list must not be longer than the document's clip plane collection.
-            for (int index = 0; index < viewPoint.EnabledClipPlanes.Count; index++)
+            // After the defaults are restored, each stored plane replaces the default plane of its
+            // own face (the one facing the same way), so the Clip menu's ticks name the right faces.
+            foreach (var clipPlane in viewPoint.EnabledClipPlanes)
             {
-               StruWalkerControl.StruWalkerDocument.ClipPlanes[index] = viewPoint.EnabledClipPlanes[index];
+               StruWalkerControl.StruWalkerDocument.ClipPlanes[StruWalkerControl.StruWalkerDocument.ClipPlanes.FindIndex(plane => plane.Plane.Normal == clipPlane.Plane.Normal)] = clipPlane;
             }
 
             if (StruWalkerControl.AnimateViews)

@@ -72,5 +72,38 @@ namespace StruWalker.Tests
                 Assert.Single(job.Filters);
             });
         }
+
+        [Fact]
+        public void ViewpointRestoresItsClipPlanesAsSavedEachInTheSlotOfItsFace()
+        {
+            bool animate = StruWalkerControl.AnimateViews;
+            StruWalkerControl.AnimateViews = false;
+            try
+            {
+                Docked(document => new ViewPointControl(document.ViewPoints), document => { }, (control, panel) =>
+                {
+                    StruWalkerDocument document = control.StruWalkerDocument;
+                    document.SetupDefaultClipPlanes();
+                    ClipPlane left = document.ClipPlanes[0], top = document.ClipPlanes[5];
+                    left.Enabled = top.Enabled = true;
+                    top.Plane = new Plane(-Vector3.ZAxis, new Vector3(0, 0, 2000));
+                    Ui.Click(panel, "mViewPointToolbarsManager", "ViewPointToolbarsManager_ToolClick", "AddViewPoint");
+
+                    top.Plane = new Plane(-Vector3.ZAxis, new Vector3(0, 0, 3400));
+                    left.Enabled = false;
+                    Ui.Click(panel, "mViewPointToolbarsManager", "ViewPointToolbarsManager_ToolClick", "ViewViewPoint");
+                    Assert.Equal(new[] { true, false, false, false, false, true }, document.ClipPlanes.Select(plane => plane.Enabled));
+                    Assert.Equal(2000, document.ClipPlanes[5].Origin.Z);
+
+                    document.ClipPlanes[5].Enabled = false;
+                    Ui.Click(panel, "mViewPointToolbarsManager", "ViewPointToolbarsManager_ToolClick", "ViewViewPoint");
+                    Assert.True(document.ClipPlanes[5].Enabled);
+                });
+            }
+            finally
+            {
+                StruWalkerControl.AnimateViews = animate;
+            }
+        }
     }
 }

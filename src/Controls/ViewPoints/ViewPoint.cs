@@ -48,7 +48,22 @@ namespace TALLENEX.Applications.StruWalker.Controls.ViewPoints
 		public Image ViewPointImage { get; set; }
 		public List<string> ParentModelIdentifiers { get; set; }
 		public List<Entity> HiddenEntities { get; set; }
-		public List<ClipPlane> EnabledClipPlanes { get; set; }
+		/// <summary>
+		/// Copies of the planes as they were when set, so moving or unticking a plane later leaves
+		/// the viewpoint alone; each read gives new copies for the same reason.
+		/// </summary>
+		public List<ClipPlane> EnabledClipPlanes
+		{
+			get { return mEnabledClipPlanes.Select(CopyOf).ToList(); }
+			set { mEnabledClipPlanes = value.Select(CopyOf).ToList(); }
+		}
+		private List<ClipPlane> mEnabledClipPlanes;
+
+		private static ClipPlane CopyOf(ClipPlane plane)
+		{
+			return new ClipPlane(plane.Plane) { Enabled = plane.Enabled };
+		}
+
 		public Pair<Entity, Entity> IsolatedClashEntities { get; set; }
 
 		/// <summary>Records how every entity of the document looks now.</summary>

@@ -947,10 +947,11 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		public void LoadDocumentFromFile(string fileName, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling, ImportSelectionResult? selectionResult)
 		{
 			CameraSetup? camera;
+			CameraPath cameraPath = new CameraPath();
 			StruWalkerDocument document;
 			try
 			{
-				document = BswxFile.Read(fileName, out camera);
+				document = BswxFile.Read(fileName, out camera, cameraPath);
 			}
 			catch (Exception exception)
 			{
@@ -1001,6 +1002,13 @@ namespace TALLENEX.Applications.StruWalker.Controls
 					mView3DControl.Camera.CameraSetup = camera.Value;
 				else
 					FitViewToTransformedClippedBox();
+				if (!importToExistingDocument)
+				{
+					// The file's camera path replaces the one of the document before.
+					mView3DControl.Camera.CameraPath.ClearKeyFrames();
+					mView3DControl.Camera.CameraPath.CameraKeyFrames.AddRange(cameraPath.CameraKeyFrames);
+					mView3DControl.Camera.CameraPath.Loop = cameraPath.Loop;
+				}
 			}
 			if (AutoSave && !string.IsNullOrEmpty(AutoSaveFileName))
 				SaveModelNoPrompts(AutoSaveFileName);

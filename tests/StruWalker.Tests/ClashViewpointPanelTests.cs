@@ -105,5 +105,27 @@ namespace StruWalker.Tests
                 StruWalkerControl.AnimateViews = animate;
             }
         }
+
+        [Fact]
+        public void CameraPathKeyFramesAndLoopComeBackWhenTheSavedFileIsOpened()
+        {
+            Docked(document => new CameraPathToolControl(), document => { }, (control, panel) =>
+            {
+                CameraPathTool tool = new CameraPathTool(control.View3DControl);
+                control.View3DControl.SelectUserTool(tool);
+                tool.AddKeyFrame();
+                control.View3DControl.SetStandardView(Camera.StandardView.OrthoPlan, false);
+                tool.AddKeyFrame();
+                tool.SetLooped(true);
+                CameraSetup[] saved = tool.CameraPath.CameraKeyFrames.Select(frame => frame.CameraSetup).ToArray();
+                string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".bswx");
+                control.StruWalkerDocument.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, new AdditionalSerialisedData { Camera = control.View3DControl.Camera });
+
+                panel.CameraPathTool = tool;
+                control.LoadDocument(path, false, true, false);
+                Assert.Equal(saved, tool.CameraPath.CameraKeyFrames.Select(frame => frame.CameraSetup));
+                Assert.True(tool.CameraPath.Loop);
+            });
+        }
     }
 }

@@ -92,6 +92,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			}
 			if (additionalData != null && additionalData.Camera != null)
 				root.Add(WriteBinary("Camera", writer => BinaryParts.WriteObject(writer, additionalData.Camera.CameraSetup)));
+			if (additionalData != null && additionalData.Camera != null)
+				root.Add(WriteCameraPath(additionalData.Camera.CameraPath));
 
 			new XDocument(root).Save(fileName);
 		}
@@ -325,6 +327,12 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 		/// </summary>
 		public static StruWalkerDocument Read(string fileName, out CameraSetup? camera)
 		{
+			return Read(fileName, out camera, null);
+		}
+
+		/// <summary>As above; a camera path given gets the file's key frames and loop setting.</summary>
+		public static StruWalkerDocument Read(string fileName, out CameraSetup? camera, CameraPath cameraPath)
+		{
 			XElement root = XDocument.Load(fileName).Root;
 			if (root == null || root.Name != "StruWalkerDocument")
 				throw new InvalidDataException(fileName + " is not a StruWalker document.");
@@ -419,6 +427,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 			if (root.Element("Camera") != null)
 				ReadBinary(root.Element("Camera"), reader => setup = (CameraSetup?)BinaryParts.ReadObject(reader));
 			camera = setup;
+			if (cameraPath != null && root.Element("CameraPath") != null)
+				ReadCameraPath(root.Element("CameraPath"), cameraPath);
 			return document;
 		}
 
@@ -606,6 +616,29 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 		{
 			double[] m = text.Split(' ').Select(value => double.Parse(value, Invariant)).ToArray();
 			return new Matrix4(new Matrix3(m[0], m[4], m[8], m[1], m[5], m[9], m[2], m[6], m[10]), new Vector3(m[12], m[13], m[14]));
+		}
+
+		#endregion
+
+		#region Camera path
+
+		/// <summary>The camera path's loop setting and its key frames' camera setups.</summary>
+		private static XElement WriteCameraPath(CameraPath cameraPath)
+		{
+			return WriteBinary("CameraPath", writer =>
+			{
+				writer.Write(cameraPath.Loop);
+				BinaryParts.WriteObject(writer, cameraPath.CameraKeyFrames.Select(frame => frame.CameraSetup).ToArray());
+			});
+		}
+
+		private static void ReadCameraPath(XElement element, CameraPath cameraPath)
+		{
+			ReadBinary(element, reader =>
+			{
+				cameraPath.Loop = reader.ReadBoolean();
+				cameraPath.CameraKeyFrames.AddRange(((CameraSetup[])BinaryParts.ReadObject(reader)).Select(setup => new CameraKeyFrame(setup)));
+			});
 		}
 
 		#endregion

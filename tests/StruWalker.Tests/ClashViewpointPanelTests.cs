@@ -10,6 +10,7 @@ using TALLENEX.Applications.StruWalker.Common;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 using TALLENEX.Applications.StruWalker.Controls.IO;
+using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
@@ -104,6 +105,28 @@ namespace StruWalker.Tests
             {
                 StruWalkerControl.AnimateViews = animate;
             }
+        }
+
+        [Fact]
+        public void ViewpointPanelOpenWhileAFileWithTwoViewpointsIsOpenedListsAndDeletesThem()
+        {
+            Docked(document => new ViewPointControl(document.ViewPoints), document =>
+            {
+                document.ViewPoints.Add(new ViewPoint { Name = "North", ViewPointImage = new System.Drawing.Bitmap(8, 8), Viewpoint = new CameraSetup { Scale = 1 }, ParentModelIdentifiers = { "frame" } });
+                document.ViewPoints.Add(new ViewPoint { Name = "South", ViewPointImage = new System.Drawing.Bitmap(8, 8), Viewpoint = new CameraSetup { Scale = 2 }, ParentModelIdentifiers = { "frame" } });
+            }, (control, panel) =>
+            {
+                string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".bswx");
+                control.StruWalkerDocument.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
+                control.LoadDocument(path, false, true, false);
+                Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar bar = Ui.Field<Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar>(panel, "mModelVPExplorerBar");
+                Infragistics.Win.Misc.UltraTilePanel tiles = (Infragistics.Win.Misc.UltraTilePanel)bar.ActiveGroup.Container.Controls[0];
+                Assert.Equal(new[] { "North", "South" }, tiles.Tiles.Cast<Infragistics.Win.Misc.UltraTile>().Select(tile => ((ViewPoint)tile.Tag).Name));
+
+                panel.ActivateViewPoint(control.StruWalkerDocument.ViewPoints[0], false);
+                Ui.Click(panel, "mViewPointToolbarsManager", "ViewPointToolbarsManager_ToolClick", "DeleteViewPoint");
+                Assert.Equal("South", control.StruWalkerDocument.ViewPoints.Single().Name);
+            });
         }
 
         [Fact]

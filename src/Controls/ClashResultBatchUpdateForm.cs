@@ -21,7 +21,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		private static readonly string[] EditableColumnKeys = { "StatusText", "VisibleText", "AssignedTo", "Notes" };
 
 		private readonly ACUltraGrid mGrid;
-		private readonly ComboBox mColumnCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
+		private readonly ComboBox mColumnCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200, FormattingEnabled = true };
 		private readonly ComboBox mValueCombo = new ComboBox { Width = 200 };
 
 		public ClashResultBatchUpdateForm(ACUltraGrid grid)

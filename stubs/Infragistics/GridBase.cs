@@ -535,7 +535,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell == null) return;
-			if (cell.Column.Style == ColumnStyle.Button) ClickCellButton?.Invoke(this, new CellEventArgs(cell));
+			if ((cell.Style == ColumnStyle.Default ? cell.Column.Style : cell.Style) == ColumnStyle.Button) ClickCellButton?.Invoke(this, new CellEventArgs(cell));
 			else if (cell.Column.IsCheckBox && !cell.Column.IsReadOnly)
 			{
 				View.CommitEdit(DataGridViewDataErrorContexts.Commit);

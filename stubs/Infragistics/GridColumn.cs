@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		private string mCaption;
 		internal string DefaultCaption { get; set; } = "";
-		public string Caption { get => mCaption ?? DefaultCaption; set => mCaption = value; }
+		public string Caption { get => mCaption ?? DefaultCaption; set { mCaption = value; (this as ColumnHeader)?.Column.Band?.Layout?.Grid?.ScheduleView(); } }
 		public int VisiblePosition { get; set; }
 		public Appearance Appearance { get; set; } = new Appearance();
 		public string ToolTipText { get; set; }
@@ -75,7 +75,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public int Index => Band == null ? -1 : Band.Columns.IndexOf(this);
 		public ColumnHeader Header { get; }
 		public RowLayoutColumnInfo RowLayoutColumnInfo { get; } = new RowLayoutColumnInfo();
-		public bool Hidden { get; set; }
+		private bool mHidden;
+		public bool Hidden { get => mHidden; set { mHidden = value; Band?.Layout?.Grid?.ScheduleView(); } }
 		public int Width { get; set; } = 100;
 		public int MinWidth { get; set; }
 		public ColumnStyle Style { get; set; }
@@ -280,13 +281,16 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (valueList == null) return null;
 			foreach (KeyValuePair<object, string> item in Items(valueList))
-				if (Equals(item.Key, value)) return item.Value;
+				if (Same(item.Key, value)) return item.Value;
 			return null;
 		}
 
+		/// <summary>An item matches a cell value of another type by its text (a string column holding an enum or bool item's value).</summary>
+		private static bool Same(object key, object value) => Equals(key, value) || key != null && value != null && key.ToString() == value.ToString();
+
 		internal static int IndexOf(List<KeyValuePair<object, string>> items, object value)
 		{
-			for (int i = 0; i < items.Count; i++) if (Equals(items[i].Key, value)) return i;
+			for (int i = 0; i < items.Count; i++) if (Same(items[i].Key, value)) return i;
 			return -1;
 		}
 	}

@@ -306,7 +306,8 @@ namespace Infragistics.Win.UltraWinGrid
 					viewColumn.HeaderText = column.Header.Caption;
 					viewColumn.ToolTipText = column.Header.ToolTipText ?? "";
 					viewColumn.Width = Math.Max(column.Width, 20);
-					viewColumn.ReadOnly = column.IsReadOnly || column.CellActivation != Activation.AllowEdit;
+					// Text cells are checked when an edit starts (View_CellBeginEdit), as the column's state may change after this.
+					viewColumn.ReadOnly = column.IsCheckBox && (column.IsReadOnly || column.CellActivation != Activation.AllowEdit);
 					viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
 					viewColumn.HeaderCell.SortGlyphDirection = column.SortIndicator == SortIndicator.Ascending ? SortOrder.Ascending
 						: column.SortIndicator == SortIndicator.Descending ? SortOrder.Descending : SortOrder.None;
@@ -616,6 +617,12 @@ namespace Infragistics.Win.UltraWinGrid
 				e.Cancel = true;
 				if (ValueLists.Items(cell.ValueListOrColumn).Count > 0) BeginInvoke((Action)(() => ShowValueList(cell, e.RowIndex, e.ColumnIndex)));
 				return;
+			}
+			if (mActiveCell != cell)
+			{
+				mSyncing = true;
+				try { ActiveCell = cell; }
+				finally { mSyncing = false; }
 			}
 			CancelEventArgs args = new CancelEventArgs();
 			BeforeEnterEditMode?.Invoke(this, args);

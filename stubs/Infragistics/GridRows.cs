@@ -196,8 +196,9 @@ namespace Infragistics.Win.UltraWinGrid
 				CellClickAction click = Column.CellClickAction;
 				if (click == CellClickAction.Default) click = Band.Override.CellClickAction;
 				if (click == CellClickAction.Default) click = Band.Layout.Override.CellClickAction;
+				// CellSelect only keeps a click from starting the edit; typing or F2 still edit the cell.
 				return activation == Activation.AllowEdit && !Column.IsReadOnly && Column.Style != ColumnStyle.Button
-					&& click != CellClickAction.RowSelect && click != CellClickAction.CellSelect;
+					&& click != CellClickAction.RowSelect;
 			}
 		}
 
@@ -212,10 +213,13 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>The shown text; while the cell is edited, the editor's text.</summary>
 		public string Text
 		{
 			get
 			{
+				if (IsInEditMode && Row.Grid.View.EditingControl != null)
+					return Row.Grid.View.EditingControl.Text;
 				if (ValueListOrColumn != null)
 				{
 					string text = ValueLists.TextFor(ValueListOrColumn, Value);

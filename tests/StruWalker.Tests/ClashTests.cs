@@ -87,9 +87,8 @@ namespace StruWalker.Tests
                 {
                     Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddClashJob");
                     UltraGrid jobs = Ui.Field<UltraGrid>(panel, "mJobGrid");
-                    jobs.ActiveCell = jobs.ActiveRow.Cells["ClashJobName"];
-                    jobs.ActiveCell.Value = "Steel v steel";
-                    Ui.Call(panel, "JobGrid_BeforeExitEditMode", jobs, new BeforeExitEditModeEventArgs(false, false));
+                    jobs.Controls.OfType<DataGridView>().Single().EditingControl.Text = "Steel v steel";
+                    jobs.PerformAction(UltraGridAction.ExitEditMode);
 
                     ClashJob job = control.StruWalkerDocument.ClashJobs.Single();
                     Assert.Equal("Steel v steel", job.Name);

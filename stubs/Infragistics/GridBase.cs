@@ -530,13 +530,15 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell != null) OnClickCell(cell);
+			// A cell styled as a button among a column's text cells shows as text; a click on it is its button's click.
+			if (cell != null && cell.Style == ColumnStyle.Button && cell.Column.Style != ColumnStyle.Button) ClickCellButton?.Invoke(this, new CellEventArgs(cell));
 		}
 
 		private void View_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
 			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell == null) return;
-			if ((cell.Style == ColumnStyle.Default ? cell.Column.Style : cell.Style) == ColumnStyle.Button) ClickCellButton?.Invoke(this, new CellEventArgs(cell));
+			if (cell.Column.Style == ColumnStyle.Button) ClickCellButton?.Invoke(this, new CellEventArgs(cell));
 			else if (cell.Column.IsCheckBox && !cell.Column.IsReadOnly)
 			{
 				View.CommitEdit(DataGridViewDataErrorContexts.Commit);
@@ -600,7 +602,13 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				int index = i;
 				ToolStripMenuItem item = new ToolStripMenuItem(items[i].Value) { Checked = Equals(items[i].Key, cell.Value) };
-				item.Click += (s, e) => cell.PickFromList(items, index);
+				item.Click += (s, e) =>
+				{
+					cell.PickFromList(items, index);
+					// The pick ends the drop-down's edit, so handlers that take the value on leaving the cell see the picked item.
+					BeforeExitEditMode?.Invoke(this, new BeforeExitEditModeEventArgs(false, false));
+					AfterExitEditMode?.Invoke(this, EventArgs.Empty);
+				};
 				menu.Items.Add(item);
 			}
 			menu.Closed += (s, e) => BeginInvoke((Action)menu.Dispose);
@@ -612,17 +620,18 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell == null || !cell.CanEdit) { e.Cancel = true; return; }
-			if (cell.ValueListOrColumn != null && (cell.Style == ColumnStyle.DropDownList || cell.Style == ColumnStyle.Default && cell.Column.Style != ColumnStyle.Edit))
-			{
-				e.Cancel = true;
-				if (ValueLists.Items(cell.ValueListOrColumn).Count > 0) BeginInvoke((Action)(() => ShowValueList(cell, e.RowIndex, e.ColumnIndex)));
-				return;
-			}
+			// The cell dropped down or edited becomes the active cell, as handlers read the changed cell through ActiveCell.
 			if (mActiveCell != cell)
 			{
 				mSyncing = true;
 				try { ActiveCell = cell; }
 				finally { mSyncing = false; }
+			}
+			if (cell.ValueListOrColumn != null && (cell.Style == ColumnStyle.DropDownList || cell.Style == ColumnStyle.Default && cell.Column.Style != ColumnStyle.Edit))
+			{
+				e.Cancel = true;
+				if (ValueLists.Items(cell.ValueListOrColumn).Count > 0) BeginInvoke((Action)(() => ShowValueList(cell, e.RowIndex, e.ColumnIndex)));
+				return;
 			}
 			CancelEventArgs args = new CancelEventArgs();
 			BeforeEnterEditMode?.Invoke(this, args);

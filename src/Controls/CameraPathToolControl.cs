@@ -26,7 +26,16 @@ namespace TALLENEX.Applications.StruWalker.Controls
         public CameraPathTool CameraPathTool
         {
             get { return mCameraPathTool; }
-            set { mCameraPathTool = value; }
+            set
+            {
+                mCameraPathTool = value;
+                // A panel shown again lists the path as it is now: a file opened meanwhile refills it.
+                if (mCameraPathTool != null && IsHandleCreated)
+                {
+                    PopulateKeyFramesList();
+                    mLoopAnimationCheckBox.Checked = mCameraPathTool.CameraPath.Loop;
+                }
+            }
         }
 
         private void PopulateKeyFramesList()

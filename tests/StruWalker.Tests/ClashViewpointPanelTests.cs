@@ -148,6 +148,11 @@ namespace StruWalker.Tests
                 control.LoadDocument(path, false, true, false);
                 Assert.Equal(saved, tool.CameraPath.CameraKeyFrames.Select(frame => frame.CameraSetup));
                 Assert.True(tool.CameraPath.Loop);
+
+                // The main window closes the panel on loading and hands it the tool when shown again.
+                panel.CameraPathTool = tool;
+                Assert.Equal(2, Ui.Field<Infragistics.Win.UltraWinListView.UltraListView>(panel, "mKeyFramesListView").Items.Count);
+                Assert.True(Ui.Field<ACUltraCheckBox>(panel, "mLoopAnimationCheckBox").Checked);
             });
         }
     }

@@ -75,6 +75,48 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void BatchUpdateOffersTheResultColumnsByCaptionAndSetsTheChosenStatusOnTheSelectedResult()
+        {
+            System.Threading.SynchronizationContext previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                Docked(document => new ClashToolControl(document.ClashJobs), document =>
+                {
+                    StruWalkerModel model = document.Models.Single();
+                    model.Entities.Single(e => e.Name == "B1").Body.MinPoint = new Vector3(0, 0, 2900);
+                    ClashJob job = new ClashJob(UnitsOfMeasurement.Millimetres, document) { Name = "Columns v beam", Active = true };
+                    foreach (string phase in new[] { "1", "2" })
+                        job.SelectionGroups.Add(new ClashGroup { ModelIdentifier = model.Identifier, GroupType = ClashGroup.SelectionGroupType.AttributeValue, SelectionKey = "Phase", SelectionValue = phase });
+                    document.ClashJobs.Add(job);
+                }, (control, panel) =>
+                {
+                    ClashJob job = control.StruWalkerDocument.ClashJobs.Single();
+                    job.Active = true;
+                    Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "StartClashJob");
+                    Ui.WaitFor(() => job.Status == ClashJob.ClashStatus.Complete && Ui.DataRows(Ui.Field<ACUltraGrid>(panel, "mClashResultsGrid")).Count == 2);
+                    ACUltraGrid results = Ui.Field<ACUltraGrid>(panel, "mClashResultsGrid");
+                    UltraGridRow first = Ui.DataRows(results).First();
+                    first.Selected = true;
+
+                    using (ClashResultBatchUpdateForm form = new ClashResultBatchUpdateForm(results))
+                    {
+                        ComboBox columns = Ui.Field<ComboBox>(form, "mColumnCombo");
+                        Assert.Equal(results.DisplayLayout.Bands[0].Columns["StatusText"].Header.Caption, columns.GetItemText(columns.SelectedItem));
+                        ComboBox values = Ui.Field<ComboBox>(form, "mValueCombo");
+                        values.SelectedItem = ClashBusinessLogic.FindResultStatusText(ClashResult.ResultStatus.Approved);
+                        Ui.Call(form, "OkButton_Click", form, EventArgs.Empty);
+                    }
+                    Assert.Equal(new[] { ClashResult.ResultStatus.Approved, ClashResult.ResultStatus.New }, job.Results.OrderBy(r => r.Reference).Select(r => r.Status).ToArray());
+                });
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        [Fact]
         public void ViewpointRestoresItsClipPlanesAsSavedEachInTheSlotOfItsFace()
         {
             bool animate = StruWalkerControl.AnimateViews;

@@ -12,7 +12,8 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		private string mCaption;
 		internal string DefaultCaption { get; set; } = "";
-		public string Caption { get => mCaption ?? DefaultCaption; set { mCaption = value; (this as ColumnHeader)?.Column.Band?.Layout?.Grid?.ScheduleView(); } }
+		public string Caption { get => mCaption ?? DefaultCaption; set { mCaption = value; OnCaptionChanged(); } }
+		internal virtual void OnCaptionChanged() { }
 		public int VisiblePosition { get; set; }
 		public Appearance Appearance { get; set; } = new Appearance();
 		public string ToolTipText { get; set; }
@@ -27,6 +28,8 @@ namespace Infragistics.Win.UltraWinGrid
 	public class ColumnHeader : HeaderBase
 	{
 		internal ColumnHeader(UltraGridColumn column) { Column = column; }
+		/// <summary>A caption set after the grid is shown shows at once.</summary>
+		internal override void OnCaptionChanged() => Column.Band?.Layout?.Grid.ScheduleView();
 		public UltraGridColumn Column { get; }
 		public HeaderCheckBoxVisibility CheckBoxVisibility { get; set; }
 	}

@@ -36,6 +36,24 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void TheModelDataGridHeadsItsColumnsWithTheAttributeNames()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                ModelDataControl panel = new ModelDataControl();
+                using (new PanelHost(control, panel))
+                {
+                    panel.RefreshGrid();
+                    Application.DoEvents();
+
+                    DataGridView view = Ui.Field<UltraGrid>(panel, "mUltraGrid").Controls.OfType<DataGridView>().Single();
+                    Assert.Equal(new[] { "Mark", "Profile", "Phase" }, view.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).Take(3));
+                }
+            }
+        }
+
+        [Fact]
         public void ATypedEditOfAColumnMadeEditableReachesThePart()
         {
             StruWalkerControl control = SampleModel.LoadedControl(out Form host);

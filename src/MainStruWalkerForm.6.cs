@@ -541,7 +541,7 @@ namespace TALLENEX.Applications.StruWalker
             }
         }
 
-        private void ShowAbout()
+        public void ShowAbout()
         {
             using(AboutForm aboutForm = new AboutForm(this))
             {

@@ -96,8 +96,16 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
         private void RegisterButton_Click(object sender, System.EventArgs e)
         {
-            // Passing a URL opens it in the user's default browser.
-            Process.Start(StruWalkerLicensing.StruWalkerRegistrationWebsite);
+            // Passing a URL opens it in the user's default browser. Without one, the page's address
+            // is shown instead.
+            try
+            {
+                Process.Start(StruWalkerLicensing.StruWalkerRegistrationWebsite);
+            }
+            catch (Win32Exception)
+            {
+                System.Windows.Forms.MessageBox.Show(this, StruWalkerLicensing.StruWalkerRegistrationWebsite, Text);
+            }
         }
 
         private void OkButton_Click(object sender, System.EventArgs e)

@@ -1007,8 +1007,9 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		}
 
 		/// <summary>
-		/// Leaves out of a loaded document what the import choices exclude, and applies their
-		/// display options.
+		/// Leaves out of a loaded document what the import choices exclude (parts by their body
+		/// kind), colours the parts by kind unless by layer, and applies the display options or the
+		/// chosen grid, axes and edge colours.
 		/// </summary>
 		private void ApplyImportSelection(StruWalkerDocument document, ImportSelectionResult selection)
 		{
@@ -1021,6 +1022,25 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				foreach (Entity entity in document.AllEntities)
 					entity.RemoveAttribute("FileAttachments");
 			}
+			Dictionary<Body.BodyType, KeyValuePair<bool, Color>> kinds = new Dictionary<Body.BodyType, KeyValuePair<bool, Color>>
+			{
+				{ Body.BodyType.Member, new KeyValuePair<bool, Color>(selection.ImportMembers, selection.MemberColor) },
+				{ Body.BodyType.Plate, new KeyValuePair<bool, Color>(selection.ImportPlates, selection.PlateColor) },
+				{ Body.BodyType.Cleat, new KeyValuePair<bool, Color>(selection.ImportCleats, selection.CleatColor) },
+				{ Body.BodyType.Bolt, new KeyValuePair<bool, Color>(selection.ImportBolts, selection.BoltColor) },
+				{ Body.BodyType.Weld, new KeyValuePair<bool, Color>(selection.ImportWelds, selection.WeldColor) }
+			};
+			foreach (Entity entity in document.AllEntities.ToList())
+			{
+				Body.BodyType kind;
+				KeyValuePair<bool, Color> choice;
+				if (!entity.Body.GetAttribute("BodyType", out kind) || !kinds.TryGetValue(kind, out choice))
+					continue;
+				if (!choice.Key)
+					entity.ParentModel.RemoveEntity(entity);
+				else if (!selection.UseLayerColor)
+					entity.DisplayColor = entity.InitialColor = choice.Value;
+			}
 			if (selection.UseOptions)
 			{
 				DisplayAxes = selection.DisplayAxes;
@@ -1030,6 +1050,13 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				DisplayShadows = selection.DisplayShadows;
 				DisplayReflections = selection.DisplayReflections;
 				DisplayTerrain = selection.DisplayTerrain;
+			}
+			else
+			{
+				GridColor = selection.GridColor;
+				AxesColor = selection.AxesColor;
+				foreach (Entity entity in document.AllEntities)
+					entity.EdgeDisplayColor = selection.EdgeColor;
 			}
 		}
 

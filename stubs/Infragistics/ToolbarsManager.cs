@@ -862,7 +862,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			handler = (s, e) =>
 			{
 				menu.Closed -= handler;
-				closed?.Invoke(owner, EventArgs.Empty);
+				// The menu closes before the clicked item's Click runs, so the owner hears of the close after it.
+				owner.BeginInvoke(new MethodInvoker(() => closed?.Invoke(owner, EventArgs.Empty)));
 			};
 			menu.Closed += handler;
 			menu.Show(screenLocation);

@@ -40,7 +40,7 @@ namespace TALLENEX.Applications.StruWalker.Core.Properties
 		public bool BackgroundGradient { get { return (bool)this["BackgroundGradient"]; } set { this["BackgroundGradient"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("White")]
 		public Color BottomColour { get { return (Color)this["BottomColour"]; } set { this["BottomColour"] = value; } }
-		[UserScopedSetting, DefaultSettingValue("")]
+		[UserScopedSetting, DefaultSettingValue("http://www.product-site.example/en/register")]
 		public string BuyStruWalkerURL { get { return (string)this["BuyStruWalkerURL"]; } set { this["BuyStruWalkerURL"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("True")]
 		public bool CadViewAnimation { get { return (bool)this["CadViewAnimation"]; } set { this["CadViewAnimation"] = value; } }

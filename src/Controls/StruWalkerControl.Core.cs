@@ -960,6 +960,15 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			}
 			if (selectionResult.HasValue)
 				ApplyImportSelection(document, selectionResult.Value);
+			if (StruWalkerSettings.Default.FilterModelOnLoad)
+			{
+				using (Forms.ModelImportFilterForm filter = new Forms.ModelImportFilterForm(document))
+				{
+					if (filter.ShowDialog(this) != DialogResult.OK)
+						return;
+					document = filter.FilteredDocument;
+				}
+			}
 
 			if (useAlternateImportHandling)
 			{

@@ -167,5 +167,44 @@ namespace StruWalker.Tests
                 }
             }
         }
+
+        [Fact]
+        public void FilterOnLoadRefusesNoTickedRowsLoadsNothingOnCancelAndOnlyTheTickedPartsOnOk()
+        {
+            string sample = SampleModel.Save();
+            StruWalkerSettings.Default.FilterModelOnLoad = true;
+            try
+            {
+                using (Start(out MainStruWalkerForm form))
+                {
+                    int notices = 0;
+                    WhenShown("ModelImportFilterForm", filter =>
+                    {
+                        WhenShown("MessageBoxForm", notice => { notices++; notice.Close(); });
+                        Ui.Field<Button>(filter, "mDeselectAllButton").PerformClick();
+                        Ui.Field<Button>(filter, "mOkButton").PerformClick();
+                        filter.BeginInvoke(new Action(Ui.Field<Button>(filter, "mCancelButton").PerformClick));
+                    });
+                    Load(form, sample);
+
+                    Assert.Equal(1, notices);
+                    Assert.Empty(form.StruWalkerControl.StruWalkerDocument.Models);
+
+                    WhenShown("ModelImportFilterForm", filter =>
+                    {
+                        UltraGrid grid = Ui.Field<UltraGrid>(filter, "mFilterGrid");
+                        Ui.DataRows(grid).First(r => ((WeakReference)((Infragistics.Win.UltraWinDataSource.UltraDataRow)r.ListObject).Tag).Target is Entity e && e.Name == "P1").Cells[0].Value = false;
+                        Ui.Field<Button>(filter, "mOkButton").PerformClick();
+                    });
+                    Load(form, sample);
+
+                    Assert.Equal(new[] { "B1", "C1", "C2" }, form.StruWalkerControl.GetAllEntities().Select(e => e.Name).OrderBy(n => n));
+                }
+            }
+            finally
+            {
+                StruWalkerSettings.Default.FilterModelOnLoad = false;
+            }
+        }
     }
 }

@@ -34,6 +34,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
         public void LoadDocument(string filename, bool importToExistingDocument, bool waitUntilFinished, bool useAlternateImportHandling, ImportSelectionResult selectionResult)
         {
             string ext = Path.GetExtension(filename).ToLower();
+            AddToMostRecent(filename);
 
             switch (ext)
             {
@@ -94,9 +95,6 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
             //remember save location for next time ExportCADFiles called
             mInitialSaveDirectory = Path.GetDirectoryName(filename);
-
-            AddToMostRecent(filename);
-
         }
 
         #region Licensing

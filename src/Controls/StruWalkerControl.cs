@@ -857,6 +857,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
         {
             //  Get the file extension to determine the stream type.
             string fileExtension = Path.GetExtension(filename).ToLower();
+			// The file joins the recent list before the load refreshes the list, whatever the load's outcome.
+			AddToMostRecent(filename);
 
 			switch (fileExtension)
 			{
@@ -928,10 +930,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 					break;
 			}
 
-			// Every path through the switch, including an unknown extension, sets the save folder
-			// and adds the file to the recent list.
+			// Every path through the switch, including an unknown extension, sets the save folder.
 			mInitialSaveDirectory = Path.GetDirectoryName(filename);
-			AddToMostRecent(filename);
 		}
         		#endregion
 	}

@@ -206,5 +206,17 @@ namespace StruWalker.Tests
                 StruWalkerSettings.Default.FilterModelOnLoad = false;
             }
         }
+
+        [Fact]
+        public void TheRecentListShowsTheModelJustOpened()
+        {
+            string sample = SampleModel.Save();
+            using (Start(out MainStruWalkerForm form))
+            {
+                Load(form, sample);
+
+                Assert.Equal(sample, ((ListTool)MainWindowTests.Toolbars(form).Tools["MostRecentList"]).ListToolItems[0].Text);
+            }
+        }
     }
 }

@@ -420,6 +420,7 @@ namespace TALLENEX.Applications.StruWalker
             PopulateGridLevels();
 
             PopulateAttributeGalleries();
+            PopulateToolTipAttributesContainer();
 
             UpdateColorByAttributeEnableStates();
 

@@ -218,5 +218,17 @@ namespace StruWalker.Tests
                 Assert.Equal(sample, ((ListTool)MainWindowTests.Toolbars(form).Tools["MostRecentList"]).ListToolItems[0].Text);
             }
         }
+
+        [Fact]
+        public void EnquireAttributesListsTheSelectedModelsAttributesToChooseForTheTooltip()
+        {
+            using (Start(out MainStruWalkerForm form))
+            {
+                Load(form, SampleModel.Save());
+
+                UltraListView list = Ui.Field<UltraListView>(form, "mEnquireAttributesListView");
+                Assert.Equal(new[] { "Mark", "Phase", "Profile" }, list.Items.Cast<UltraListViewItem>().Select(i => i.Text).OrderBy(t => t));
+            }
+        }
     }
 }

@@ -5,7 +5,7 @@ namespace TALLENEX.Shared.StruCad
 	{
 		public static readonly string AboutStruWalkerEvolutionCaption = "About bim-review";
 		public static readonly string AddLogoCaption = "Add logo";
-		public static readonly string AddLogoWarningCaption = "The logo image could not be used.";
+		public static readonly string AddLogoWarningCaption = "The logo is drawn in the corner of the 3D view at the image's own size and saved with the model: choose a small image.";
 		public static readonly string AdvanceExportFileCaption = "Advance export file";
 		public static readonly string AllCaption = "All";
 		public static readonly string AllFilesCaption = "All files";

@@ -111,6 +111,7 @@ namespace StruWalker.Tests
             finally
             {
                 StruWalkerSettings.Default.LiteMode = false;
+                StruWalkerSettings.Default.Save();
             }
         }
 
@@ -204,6 +205,7 @@ namespace StruWalker.Tests
             finally
             {
                 StruWalkerSettings.Default.FilterModelOnLoad = false;
+                StruWalkerSettings.Default.Save();
             }
         }
 

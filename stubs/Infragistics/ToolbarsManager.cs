@@ -681,7 +681,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			ToolStripItem item = ribbonItems.Find(i => i.Tag == tab);
 			if (item != null)
-				item.Available = tab.Visible;
+				item.Visible = tab.Visible;
 			else if (attachedTo == null)
 				RibbonChanged();
 		}

@@ -130,10 +130,11 @@ namespace TALLENEX.Applications.StruWalker
             // Colours are cached before the comparison recolours entities, and restored from this
             // cache when the mode is closed.
             mStruWalkerControl.CacheAllEntityColors();
-            mComparisonModeControl.Update3DViewColours();
             // Starts with an empty change list so results from a previous comparison are not
-            // shown.
+            // shown (nor used to hide or colour the entities).
+            mComparisonModeControl.AllChanges = null;
             mComparisonModeControl.PopulateGrid(new List<Change>());
+            mComparisonModeControl.Update3DViewColours();
             mComparisonModeControl.UltraTabControl1.SelectedTab = mComparisonModeControl.UltraTabControl1.Tabs[0];
         }
 

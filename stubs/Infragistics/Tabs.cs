@@ -112,6 +112,12 @@ namespace Infragistics.Win.UltraWinTabControl
 			}
 			owner.SyncPages();
 		}
+
+		public new void RemoveAt(int index)
+		{
+			base.RemoveAt(index);
+			owner.SyncPages();
+		}
 	}
 
 	public class SelectedTabChangedEventArgs : EventArgs

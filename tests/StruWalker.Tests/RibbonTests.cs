@@ -27,23 +27,31 @@ namespace StruWalker.Tests
             MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
             using (shell)
             {
-                MainWindowTests.Click(form, "ComparisonMode");
-                Assert.Equal(new[] { "Compare" }, TabsHolding(form, "LoadModel"));
-                Assert.Equal(new[] { "Compare" }, TabsHolding(form, "Compare"));
+                // Twice: opening the mode again starts afresh, the model shown in its own colours, the Compare tab in the menu.
+                Color[] colours = form.StruWalkerControl.GetAllEntities().Select(entity => entity.DisplayColor).ToArray();
+                for (int round = 0; round < 2; round++)
+                {
+                    MainWindowTests.Click(form, "ComparisonMode");
+                    Assert.Equal(new[] { "Compare" }, TabsHolding(form, "LoadModel"));
+                    Assert.Equal(new[] { "Compare" }, TabsHolding(form, "Compare"));
+                    Assert.All(form.StruWalkerControl.GetAllEntities(), entity => Assert.True(entity.ShowEdges && entity.ShowFaces));
+                    Assert.Equal(colours, form.StruWalkerControl.GetAllEntities().Select(entity => entity.DisplayColor));
+                    Assert.Contains(shell.MainMenuStrip.Items.OfType<ToolStripMenuItem>(), item => item.Text == "Compare" && item.Visible);
 
-                // The second model as Load Model's import hands it on, then Compare.
-                StruWalkerDocument revision = BswxFile.Read(form.StruWalkerControl.StruWalkerDocument.DocumentPath, out CameraSetup? camera);
-                revision.Models.Single().RemoveEntity(revision.Models.Single().Entities.Single(e => e.Name == "P1"));
-                Ui.Call(form, "StruWalkerControl_AlternateModelImportCompleted", form.StruWalkerControl, new ModelImportCompleteEventArgs(revision));
-                MainWindowTests.Click(form, "Compare");
+                    // The second model as Load Model's import hands it on, then Compare.
+                    StruWalkerDocument revision = BswxFile.Read(form.StruWalkerControl.StruWalkerDocument.DocumentPath, out CameraSetup? camera);
+                    revision.Models.Single().RemoveEntity(revision.Models.Single().Entities.Single(e => e.Name == "P1"));
+                    Ui.Call(form, "StruWalkerControl_AlternateModelImportCompleted", form.StruWalkerControl, new ModelImportCompleteEventArgs(revision));
+                    MainWindowTests.Click(form, "Compare");
 
-                ComparisonModeControl panel = Ui.Field<ComparisonModeControl>(form, "mComparisonModeControl");
-                Assert.Contains(Ui.DataRows(panel.GridCompare).Select(row => (UltraDataRow)row.ListObject),
-                    row => (row.Tag as Entity)?.Name == "P1" && (string)row["Change"] == "Removed");
-                MainWindowTests.Click(form, "CloseComparisonMode");
-                Assert.False(MainWindowTests.Toolbars(form).Ribbon.Tabs["Compare"].Visible);
-                // Closing shows again the unchanged parts the comparison left out.
-                Assert.All(form.StruWalkerControl.GetAllEntities(), entity => Assert.True(entity.ShowEdges && entity.ShowFaces));
+                    ComparisonModeControl panel = Ui.Field<ComparisonModeControl>(form, "mComparisonModeControl");
+                    Assert.Contains(Ui.DataRows(panel.GridCompare).Select(row => (UltraDataRow)row.ListObject),
+                        row => (row.Tag as Entity)?.Name == "P1" && (string)row["Change"] == "Removed");
+                    MainWindowTests.Click(form, "CloseComparisonMode");
+                    Assert.False(MainWindowTests.Toolbars(form).Ribbon.Tabs["Compare"].Visible);
+                    // Closing shows again the unchanged parts the comparison left out.
+                    Assert.All(form.StruWalkerControl.GetAllEntities(), entity => Assert.True(entity.ShowEdges && entity.ShowFaces));
+                }
             }
         }
 

@@ -309,6 +309,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		static void Fill(ToolStripDropDownItem item, Func<bool> opening, Action<ToolStripItemCollection> fill)
 		{
 			item.DropDownItems.Add(new ToolStripMenuItem { Available = false });
+			// A toolbar's drop-down that runs off the bottom of the screen moves above its button (Mono's host does not flip it).
+			item.DropDown.Opened += (s, e) =>
+			{
+				Rectangle screen = Screen.FromControl(item.DropDown).WorkingArea;
+				if (item.Owner != null && !(item.Owner is ToolStripDropDown) && item.DropDown.Bounds.Bottom > screen.Bottom)
+					item.DropDown.Top = Math.Max(screen.Top, item.Owner.PointToScreen(item.Bounds.Location).Y - item.DropDown.Height);
+			};
 			item.DropDown.Opening += (s, e) =>
 			{
 				if (!opening())

@@ -224,7 +224,7 @@ namespace TALLENEX.Shared.Controls
 			int next = 0;
 			using (var document = new System.Drawing.Printing.PrintDocument())
 			using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 8f))
-			using (var preview = new PrintPreviewDialog { Document = document })
+			using (var preview = new PrintPreviewDialog { Document = document, StartPosition = FormStartPosition.CenterScreen })
 			{
 				document.BeginPrint += (s, e) => next = 0;
 				document.PrintPage += (s, e) =>

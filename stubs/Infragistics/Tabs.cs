@@ -230,6 +230,14 @@ namespace Infragistics.Win.UltraWinTabControl
 			initializing = false;
 		}
 
+		/// <summary>The tab selected when the control is first shown is reported as selected then, so handlers set up its page (a panel's toolbars).</summary>
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			if (selected != null && !DesignMode)
+				SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(null, selected));
+		}
+
 		/// <summary>Shows the pages of the visible tabs, in the order of Tabs.</summary>
 		internal void SyncPages()
 		{

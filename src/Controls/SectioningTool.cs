@@ -226,6 +226,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 						if (mSelectedArrow != ArrowSelection.None)
 						{
 							var offset = GetDistanceMoved(positionToPick, directionToMove, mPickPosition);
+							// The point dragged moves with the face, for when the cursor has left the arrow.
+							mPickPosition += offset;
 							if (negative)
 							{
 								// For the arrows on the negative faces the drag distance is
@@ -236,8 +238,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 							OnBoundingBoxResized(offset, negative);
 
 							// Picks again at the new cursor position, which refreshes
-							// mPickPosition. The next move is then measured from here, not from
-							// where the drag began.
+							// mPickPosition while the cursor is on the arrow. The next move is then
+							// measured from here, not from where the drag began.
 							mStruWalkerControl.View3DControl.CustomPick(new Vector2(positionToPick.X, positionToPick.Y), new Vector2(12, 12), Custom_PickDrawEvent, Custom_PickResultEvent);
 						}
 					}
@@ -413,15 +415,17 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			if (!mMouseDown)
 			{
 				mSelectedArrow = ArrowSelection.None;
+				mPickPosition = Render.Impl.Camera.GetWorldPickPosition(0);
 			}
-			mPickPosition = Render.Impl.Camera.GetWorldPickPosition(0);
-			PickResult r;
+			PickResult r, arrow;
 			if ((int)mToolMode == (int)SectioningToolMode.Default && pickResult.Children.TryGetValue(DrawArrowsPickID, out r))
 			{
-				// The nearest arrow hit is taken as the selection, and its depth gives the world
-				// point the drag is measured from.
-				mSelectedArrow = (ArrowSelection)r.GetMinDepthChild();
-				mPickPosition = Render.Impl.Camera.GetWorldPickPosition(r.Children[(int)mSelectedArrow].MinDepth);
+				// On the press the nearest arrow hit is taken as the selection; while the cursor is on
+				// that arrow, its depth gives the world point the drag is measured from.
+				if (!mMouseDown)
+					mSelectedArrow = (ArrowSelection)r.GetMinDepthChild();
+				if (r.Children.TryGetValue((int)mSelectedArrow, out arrow))
+					mPickPosition = Render.Impl.Camera.GetWorldPickPosition(arrow.MinDepth);
 			}
 		}
 

@@ -135,6 +135,38 @@ namespace StruWalker.Tests
 		}
 
 		[Fact]
+		public void ASectionArrowDraggedInPerspectiveAtAFlatterAngleStillGrowsTheBox()
+		{
+			SectioningToolControl panel = new SectioningToolControl();
+			using (PanelHost host = new PanelHost(panel))
+			{
+				StruWalkerControl control = host.StruWalkerControl;
+				Camera camera = control.View3DControl.Camera;
+				camera.SetFieldOfView(Camera.PerspectiveAngle, false);
+				camera.SetView(new Vector3(1, 0.2, -0.2), Vector3.ZAxis);
+				SectioningTool tool = new SectioningTool(control);
+				control.View3DControl.SelectUserTool(tool);
+				panel.SectioningTool = tool;
+				control.StruWalkerDocument.SectioningBoxes.Add(tool.SectionBox);
+
+				// The +X arrow points away from the eye; the drag leaves its base nearly square to it, two pixels outwards.
+				Point start = Mouse(control, new Vector3(5218 + 20, 101.5, 1703)).Location, tip = Mouse(control, new Vector3(5218 + 3000, 101.5, 1703)).Location;
+				double dx = tip.X - start.X, dy = tip.Y - start.Y, length = Math.Sqrt(dx * dx + dy * dy);
+				Point end = new Point(start.X + (int)Math.Round((2 * dx - 30 * dy) / length), start.Y + (int)Math.Round((2 * dy + 30 * dx) / length));
+				tool.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, start.X, start.Y, 0));
+				tool.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 1, end.X, end.Y, 0));
+				double grown = control.StruWalkerDocument.SectioningBox.MaxPoint.X;
+				Assert.InRange(grown, 5218 + 50, 5218 + 1000);
+
+				// Off the arrow now, the drag goes on outwards along it.
+				tool.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 1, end.X + (int)Math.Round(20 * dx / length), end.Y + (int)Math.Round(20 * dy / length), 0));
+				tool.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, end.X, end.Y, 0));
+				Assert.InRange(control.StruWalkerDocument.SectioningBox.MaxPoint.X, grown + 500, grown + 5000);
+				Assert.Equal(new Vector3(203, 3406, 0), new Vector3(control.StruWalkerDocument.SectioningBox.Size.Y, control.StruWalkerDocument.SectioningBox.Size.Z, 0));
+			}
+		}
+
+		[Fact]
 		public void AMoveTypedInTheGridMovesTheModelBoxAndItsArrowsOnce()
 		{
 			StruWalkerControl control = SampleModel.LoadedControl(out Form host);

@@ -57,12 +57,22 @@ namespace TALLENEX.Shared.Graphics3D
 		public virtual void OnToolDeactivate() { }
 		public virtual void OnParentPaint() { }
 
-		/// <summary>The move along the axis through the pick position to where the mouse ray (window point from the bottom-left) passes it.</summary>
+		/// <summary>
+		/// The move along the axis through the pick position to the point of it drawn nearest the mouse (window point from
+		/// the bottom-left): the rays through the screen line square to the drawn axis at the mouse make a plane that the
+		/// axis crosses there. (The point nearest the mouse ray in space lies nearer the eye in perspective, so a drag off
+		/// the drawn axis went backwards.)
+		/// </summary>
 		protected Vector3 GetDistanceMoved(Point mousePosition, Vector3 axis, Vector3 pickPosition)
 		{
-			Vector3 onAxis;
-			if (!new Ray(pickPosition, axis).GetClosestPointOnRay(mControl.Camera.GetCameraRay(mousePosition), out onAxis))
+			Camera camera = mControl.Camera;
+			Vector2 from = camera.MapPoint(pickPosition), to = camera.MapPoint(pickPosition + axis * (camera.GetScalePerPixel(pickPosition) * 100));
+			Ray ray = camera.GetCameraRay(mousePosition);
+			Vector3 normal = ray.Direction * (camera.Right * (from.Y - to.Y) + camera.Up * (to.X - from.X));
+			double along = axis % normal;
+			if (Math.Abs(along) <= 1e-9 * normal.Length() * axis.Length())
 				return Vector3.Zero;
+			Vector3 onAxis = pickPosition + axis * (((ray.Position - pickPosition) % normal) / along);
 			return axis * ((onAxis - pickPosition) % axis);
 		}
 

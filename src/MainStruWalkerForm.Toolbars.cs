@@ -851,7 +851,8 @@ namespace TALLENEX.Applications.StruWalker
 
 				case "ResetPlanes":
 					mStruWalkerControl.StruWalkerDocument.SetupDefaultClipPlanes();
-					mClipPlaneToolControl.RefreshClipTool();
+					if (mClipPlaneToolControl != null)
+						mClipPlaneToolControl.RefreshClipTool();
 					mStruWalkerControl.Invalidate(true);
 					break;
 

@@ -91,7 +91,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
     public void RefreshClipTool()
     {
-      if (mClipPlaneTool != null)
+      // A panel never shown (on a hidden tab) has not loaded: it takes the planes when it is shown.
+      if (mClipPlaneTool != null && StruWalkerControl != null)
       {
         int planeIndex = mCurrentPlaneCombo.SelectedIndex;
 

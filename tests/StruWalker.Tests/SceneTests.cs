@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
@@ -141,6 +142,27 @@ namespace StruWalker.Tests
                 ClipPlaneTool tool = (ClipPlaneTool)form.StruWalkerControl.View3DControl.CurrentUserTool;
                 Assert.Same(document.ClipPlanes[0], tool.ClipPlane);
                 Assert.Equal(new[] { document.ClipPlanes[0] }, document.EnabledClipPlanes);
+            }
+        }
+
+        [Fact]
+        public void ResetPlanesWorksWithTheClipPanelNeverOpenedOrOnAHiddenTab()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                StruWalkerDocument document = form.StruWalkerControl.StruWalkerDocument;
+                document.ClipPlanes[0].Enabled = true;
+                Click(form, "ResetPlanes");
+                Assert.Empty(document.EnabledClipPlanes);
+
+                // Another panel holds the right-hand tab group, so the Clip panel docks on a hidden tab.
+                form.DockToolPanel(new UserControl(), DockedLocation.DockedRight, "Other", "Other");
+                ((PopupMenuTool)Toolbars(form).Tools["Clip"]).Checked = true;
+                Click(form, "Clip");
+                Application.DoEvents();
+                Click(form, "ResetPlanes");
+                Assert.Equal(6, document.ClipPlanes.Count);
             }
         }
 

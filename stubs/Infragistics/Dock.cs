@@ -240,6 +240,8 @@ namespace Infragistics.Win.UltraWinDock
 				return;
 			List<DockableControlPane> shown = Panes.ControlPanes.Where(p => !p.Closed).ToList();
 			panel.SuspendLayout();
+			// The pane in front stays in front (a pane's caption changing rebuilds the tabs).
+			Control front = tabs.SelectedTab?.Controls.Count > 0 ? tabs.SelectedTab.Controls[0] : null;
 			foreach (TabPage page in tabs.TabPages.Cast<TabPage>().ToList())
 			{
 				page.Controls.Clear();
@@ -255,6 +257,8 @@ namespace Infragistics.Win.UltraWinDock
 					TabPage page = new TabPage(pane.Text);
 					page.Controls.Add(pane.Window);
 					tabs.TabPages.Add(page);
+					if (pane.Window == front)
+						tabs.SelectedTab = page;
 				}
 				panel.Controls.Add(tabs);
 			}

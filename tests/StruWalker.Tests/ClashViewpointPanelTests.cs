@@ -44,6 +44,16 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void ClashPanelOpensOnItsJobsTabWithOnlyTheJobsToolbar()
+        {
+            Docked(document => new ClashToolControl(document.ClashJobs), document => { }, (control, panel) =>
+            {
+                var toolbars = Ui.Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(panel, "mClashToolbarsManager").Toolbars;
+                Assert.Equal(new[] { "ClashJobsToolbar" }, toolbars.Cast<Infragistics.Win.UltraWinToolbars.UltraToolbar>().Where(t => t.Visible).Select(t => t.Key));
+            });
+        }
+
+        [Fact]
         public void OmitBoltsUntickedOnACatiaModelRemovesTheBoltFilterAndTickingAgainAddsOne()
         {
             Docked(document => new ClashToolControl(document.ClashJobs), document =>

@@ -246,7 +246,9 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public static ToolStripItem CreateTextBox(TextBoxTool tool, bool inMenu)
 		{
-			ToolStripTextBox box = new ToolStripTextBox();
+			// Mono draws a focused box's border with the renderer of the strip it sits in; a click on the menu item reopens
+			// the menu, which refills while the box has the focus and is out of any strip: a box without border draws none.
+			ToolStripTextBox box = new ToolStripTextBox { BorderStyle = BorderStyle.None };
 			if (tool.InstanceProps.Width > 0)
 				box.Width = tool.InstanceProps.Width;
 			// Enter is the box's own key (a menu would take it to close): it commits the text and raises ToolClick, whose

@@ -155,6 +155,17 @@ namespace StruWalker.Tests
 
                 ToolStripMenuItem arrow = OpenAttributesTool(shell, "LabelAttribArrowLength");
                 ToolStripTextBox box = arrow.DropDownItems.OfType<ToolStripTextBox>().Single();
+                // A click on the item shuts and reopens its menu, which refills while the box has the focus.
+                System.Exception fault = null;
+                System.Threading.ThreadExceptionEventHandler record = (sender, e) => fault = e.Exception;
+                Application.ThreadException += record;
+                box.TextBox.Focus();
+                arrow.HideDropDown();
+                arrow.ShowDropDown();
+                Application.DoEvents();
+                box.TextBox.Refresh();
+                Application.ThreadException -= record;
+                Assert.Null(fault);
                 box.Text = "2500";
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
 

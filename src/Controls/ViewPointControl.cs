@@ -116,17 +116,16 @@ namespace TALLENEX.Applications.StruWalker.Controls
       /// <param name="explorerBar"><see cref="UltraExplorerBar"/> that requires clearance.</param>
       private void ClearExistingData(UltraExplorerBar explorerBar) 
       {
-         // The container's children are cleared first, then the groups, then the bar's controls.
-         // This detaches the tile panel from its container before the container leaves the bar.
-         if (explorerBar.Controls.Count > 0)
-         {
-            if (explorerBar.Controls[0] is UltraExplorerBarContainerControl)
-            {
-               explorerBar.Controls[0].Controls.Clear();
-            }
-         }
+         // The groups are cleared, then the bar's containers leave it and are disposed with their
+         // tile panels: a panel left undisposed still hears the mouse and would call this control's
+         // tile handlers after the control is gone.
+         Control[] containers = explorerBar.Controls.Cast<Control>().ToArray();
          explorerBar.Groups.Clear();
          explorerBar.Controls.Clear();
+         foreach (Control container in containers)
+         {
+            container.Dispose();
+         }
       }
 
       /// <summary>

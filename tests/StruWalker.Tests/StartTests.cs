@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
@@ -12,6 +13,7 @@ using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 using TALLENEX.Applications.StruWalker.Controls.IO;
+using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 using TALLENEX.Applications.StruWalker.Core.Properties;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
@@ -230,6 +232,25 @@ namespace StruWalker.Tests
 
                 UltraListView list = Ui.Field<UltraListView>(form, "mEnquireAttributesListView");
                 Assert.Equal(new[] { "Mark", "Phase", "Profile" }, list.Items.Cast<UltraListViewItem>().Select(i => i.Text).OrderBy(t => t));
+            }
+        }
+
+        [Fact]
+        public void TheViewpointPanelRefilledByAnOpenDisposesItsOldTilePanels()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            control.StruWalkerDocument.ViewPoints.Add(new ViewPoint { Name = "North", ViewPointImage = new Bitmap(8, 8), Viewpoint = new CameraSetup { Scale = 1 }, ParentModelIdentifiers = { "frame" } });
+            string path = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".bswx");
+            control.StruWalkerDocument.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
+            ViewPointControl panel = new ViewPointControl(control.StruWalkerDocument.ViewPoints);
+            using (host)
+            using (new PanelHost(control, panel))
+            {
+                Control tiles = Ui.Field<UltraExplorerBar>(panel, "mModelVPExplorerBar").ActiveGroup.Container.Controls[0];
+                control.LoadDocument(path, false, true, false);
+                Application.DoEvents();
+
+                Assert.True(tiles.IsDisposed);
             }
         }
     }

@@ -26,8 +26,8 @@ namespace StruWalker.Tests
         [Fact]
         public void TheOptionsSavedOnOkAreReadBackByTheFormAndTheMainWindow()
         {
+            // The options file is shared by every run on the machine: it is written over, never deleted while in use.
             string kept = File.Exists(OptionsFile) ? File.ReadAllText(OptionsFile) : null;
-            File.Delete(OptionsFile);
             try
             {
                 using (StruWalkerOptionsForm options = new StruWalkerOptionsForm())
@@ -60,9 +60,10 @@ namespace StruWalker.Tests
             }
             finally
             {
-                File.Delete(OptionsFile);
                 if (kept != null)
                     File.WriteAllText(OptionsFile, kept);
+                else
+                    File.Delete(OptionsFile);
             }
         }
 

@@ -35,6 +35,9 @@ namespace StruWalker.Tests
                     Combo(options, "mColourSchemeComboEditor").SelectedIndex = 2;
                     Combo(options, "mNumbersOnMainPartComboEditor").SelectedIndex = 2;
                     Combo(options, "mNumbersOnSecondaryPartsComboEditor").SelectedIndex = 0;
+                    // Lite mode or the load filter left in the machine-wide file by another run stays out of this run's settings.
+                    foreach (string box in new[] { "mLiteModeCheckBox", "mFilterModelCheckBox" })
+                        ((CheckBox)typeof(StruWalkerOptionsForm).GetField(box, Private).GetValue(options)).Checked = false;
 
                     typeof(StruWalkerOptionsForm).GetMethod("OkButton_Click", Private).Invoke(options, new object[] { null, EventArgs.Empty });
 

@@ -22,7 +22,9 @@ namespace TALLENEX.Shared.Controls.Forms
 			MaximizeBox = MinimizeBox = false;
 			mDetails.Columns.Add(string.Empty, 160);
 			mDetails.Columns.Add(string.Empty, 240);
-			Controls.AddRange(new Control[] { mDetails, mContact, mTitle, mCopyright });
+			Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+			AcceptButton = CancelButton = ok;
+			Controls.AddRange(new Control[] { mDetails, mContact, mTitle, mCopyright, ok });
 		}
 
 		public string TitleText

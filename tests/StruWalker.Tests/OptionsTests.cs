@@ -26,8 +26,8 @@ namespace StruWalker.Tests
         [Fact]
         public void TheOptionsSavedOnOkAreReadBackByTheFormAndTheMainWindow()
         {
+            // The options file is shared by every run on the machine: it is written over, never deleted while in use.
             string kept = File.Exists(OptionsFile) ? File.ReadAllText(OptionsFile) : null;
-            File.Delete(OptionsFile);
             try
             {
                 using (StruWalkerOptionsForm options = new StruWalkerOptionsForm())
@@ -35,6 +35,9 @@ namespace StruWalker.Tests
                     Combo(options, "mColourSchemeComboEditor").SelectedIndex = 2;
                     Combo(options, "mNumbersOnMainPartComboEditor").SelectedIndex = 2;
                     Combo(options, "mNumbersOnSecondaryPartsComboEditor").SelectedIndex = 0;
+                    // Lite mode or the load filter left in the machine-wide file by another run stays out of this run's settings.
+                    foreach (string box in new[] { "mLiteModeCheckBox", "mFilterModelCheckBox" })
+                        ((CheckBox)typeof(StruWalkerOptionsForm).GetField(box, Private).GetValue(options)).Checked = false;
 
                     typeof(StruWalkerOptionsForm).GetMethod("OkButton_Click", Private).Invoke(options, new object[] { null, EventArgs.Empty });
 
@@ -60,9 +63,10 @@ namespace StruWalker.Tests
             }
             finally
             {
-                File.Delete(OptionsFile);
                 if (kept != null)
                     File.WriteAllText(OptionsFile, kept);
+                else
+                    File.Delete(OptionsFile);
             }
         }
 

@@ -193,7 +193,8 @@ namespace Infragistics.Win.UltraWinDock
 	public class DockAreaPane : DockablePaneBase
 	{
 		readonly Panel panel = new Panel();
-		readonly Splitter splitter = new Splitter();
+		// A plain bar dragged by hand: the toolkit's Splitter clamps against every docked sibling, hidden ones too, and undoes the drag.
+		readonly Control splitter = new Control { Width = 3, Height = 3 };
 		readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
 		Form floatingForm;
 		Size size = new Size(250, 250);
@@ -203,7 +204,17 @@ namespace Infragistics.Win.UltraWinDock
 			DockedLocation = location;
 			Panes = new DockablePanesCollection(this);
 			splitter.MouseDown += (s, e) => Manager?.OnBeforeSplitterDrag(this);
-			splitter.SplitterMoved += (s, e) => size = panel.Size;
+			splitter.MouseMove += (s, e) =>
+			{
+				if (e.Button != MouseButtons.Left || panel.Parent == null)
+					return;
+				Size room = panel.Parent.ClientSize;
+				if (splitter.Dock == DockStyle.Top || splitter.Dock == DockStyle.Bottom)
+					panel.Height = Math.Max(25, Math.Min(room.Height - 50, panel.Height + (splitter.Dock == DockStyle.Top ? e.Y : -e.Y)));
+				else
+					panel.Width = Math.Max(25, Math.Min(room.Width - 50, panel.Width + (splitter.Dock == DockStyle.Left ? e.X : -e.X)));
+				size = panel.Size;
+			};
 		}
 
 		public DockedLocation DockedLocation { get; }
@@ -278,6 +289,7 @@ namespace Infragistics.Win.UltraWinDock
 			DockStyle dock = DockedLocation == DockedLocation.DockedLeft ? DockStyle.Left : DockedLocation == DockedLocation.DockedRight ? DockStyle.Right
 				: DockedLocation == DockedLocation.DockedTop ? DockStyle.Top : DockStyle.Bottom;
 			panel.Dock = splitter.Dock = dock;
+			splitter.Cursor = dock == DockStyle.Left || dock == DockStyle.Right ? Cursors.VSplit : Cursors.HSplit;
 			panel.Size = size;
 			host.Controls.Add(panel);
 			host.Controls.Add(splitter);

@@ -6,6 +6,7 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using TALLENEX;
+using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Common;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
@@ -206,6 +207,33 @@ namespace StruWalker.Tests
                 Assert.Equal(2, Ui.Field<Infragistics.Win.UltraWinListView.UltraListView>(panel, "mKeyFramesListView").Items.Count);
                 Assert.True(Ui.Field<ACUltraCheckBox>(panel, "mLoopAnimationCheckBox").Checked);
             });
+        }
+
+        [Fact]
+        public void DraggingTheBarAboveTheBottomPanelsMakesThemTallerAndTheSizeStays()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                Panel tool = new Panel();
+                form.DockToolPanel(tool, DockedLocation.DockedBottom, "Tool", "Tool");
+                DockableControlPane pane = Ui.Field<UltraDockManager>(form, "mDockManager").PaneFromControl(tool);
+                pane.Show();
+                Application.DoEvents();
+                int height = pane.DockAreaPane.Size.Height, view = form.StruWalkerControl.Height;
+                Control bar = form.Controls.Cast<Control>().Single(c => c.Dock == DockStyle.Bottom && c.Visible && c.Height == 3);
+
+                // Dragged up by 120 px, in two moves of the mouse.
+                foreach (int y in new[] { -60, -60 })
+                {
+                    typeof(Control).GetMethod("OnMouseMove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 10, y, 0) });
+                    Application.DoEvents();
+                }
+                pane.Show();
+                Application.DoEvents();
+                Assert.Equal(height + 120, pane.DockAreaPane.Size.Height);
+                Assert.Equal(view - 120, form.StruWalkerControl.Height);
+            }
         }
     }
 }

@@ -15,6 +15,7 @@ using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
+using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Utility;
 using Xunit;
 
@@ -119,6 +120,35 @@ namespace StruWalker.Tests
                         Ui.Call(form, "OkButton_Click", form, EventArgs.Empty);
                     }
                     Assert.Equal(new[] { ClashResult.ResultStatus.Approved, ClashResult.ResultStatus.New }, job.Results.OrderBy(r => r.Reference).Select(r => r.Status).ToArray());
+                });
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        [Fact]
+        public void AFinishedRunShowsTheJobAsCompleteInTheJobList()
+        {
+            System.Threading.SynchronizationContext previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                Docked(document => new ClashToolControl(document.ClashJobs), document =>
+                {
+                    ClashJob job = new ClashJob(UnitsOfMeasurement.Millimetres, document) { Name = "Columns v beam" };
+                    foreach (string phase in new[] { "1", "2" })
+                        job.SelectionGroups.Add(new ClashGroup { ModelIdentifier = document.Models.Single().Identifier, GroupType = ClashGroup.SelectionGroupType.AttributeValue, SelectionKey = "Phase", SelectionValue = phase });
+                    document.ClashJobs.Add(job);
+                }, (control, panel) =>
+                {
+                    ClashJob job = control.StruWalkerDocument.ClashJobs.Single();
+                    job.Active = true;
+                    Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "StartClashJob");
+                    Ui.WaitFor(() => job.Status == ClashJob.ClashStatus.Complete);
+                    Application.DoEvents();
+                    Assert.Equal(string.Format(StruCadSystemStrings.ClashCompleteCaption, job.CompletedDataTime), Ui.DataRows(Ui.Field<UltraGrid>(panel, "mJobGrid")).Single().Cells["ClashJobStatus"].Text);
                 });
             }
             finally

@@ -227,6 +227,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 				}
 				Progress = 100;
 				CompletedDataTime = DateTime.Now;
+				if (ProgressEvent != null)
+					ProgressEvent(this, new ProgressEventArgs(1, 1, ProgressEventArgs.Phases.Finished));
 				if (CompleteEvent != null)
 					CompleteEvent(this, EventArgs.Empty);
 			});

@@ -16,7 +16,9 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 			Initialising,
 			CalculatingObjects,
 			Clashing,
-			MinimumDistance
+			MinimumDistance,
+			// The run has ended: the job list shows the job's status with no phase.
+			Finished
 		}
 
 		public ProgressEventArgs(int currentValue, int currentTotalValue, Phases phase)

@@ -718,7 +718,10 @@ namespace Infragistics.Win.UltraWinGrid
 			BeforeRowInsert?.Invoke(this, before);
 			if (before.Cancel) return null;
 			UltraGridRow row = band.AddNewRow(parentRow);
-			if (row != null) AfterRowInsert?.Invoke(this, new RowEventArgs(row));
+			if (row == null) return null;
+			AfterRowInsert?.Invoke(this, new RowEventArgs(row));
+			// The added row is the active row once the insert is done, whatever the handlers activated.
+			ActiveRow = row;
 			return row;
 		}
 	}

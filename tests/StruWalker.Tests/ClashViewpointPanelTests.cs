@@ -158,6 +158,24 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void ASecondJobAddedWhileTheFirstIsSelectedTakesTheNameTypedForIt()
+        {
+            Docked(document => new ClashToolControl(document.ClashJobs), document => { }, (control, panel) =>
+            {
+                UltraGrid jobs = Ui.Field<UltraGrid>(panel, "mJobGrid");
+                DataGridView view = jobs.Controls.OfType<DataGridView>().Single();
+                foreach (string name in new[] { "Columns v beams", "Columns v bolts" })
+                {
+                    Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddClashJob");
+                    view.EditingControl.Text = name;
+                    jobs.PerformAction(UltraGridAction.ExitEditMode);
+                    Ui.DataRows(jobs).First().Selected = true;
+                }
+                Assert.Equal(new[] { "Columns v beams", "Columns v bolts" }, control.StruWalkerDocument.ClashJobs.Select(job => job.Name));
+            });
+        }
+
+        [Fact]
         public void ViewpointRestoresItsClipPlanesAsSavedEachInTheSlotOfItsFace()
         {
             bool animate = StruWalkerControl.AnimateViews;

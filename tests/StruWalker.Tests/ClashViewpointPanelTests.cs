@@ -6,6 +6,7 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using TALLENEX;
+using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Common;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
@@ -14,6 +15,7 @@ using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
+using TALLENEX.Shared.StruCad;
 using TALLENEX.Shared.Utility;
 using Xunit;
 
@@ -127,6 +129,53 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void AFinishedRunShowsTheJobAsCompleteInTheJobList()
+        {
+            System.Threading.SynchronizationContext previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                Docked(document => new ClashToolControl(document.ClashJobs), document =>
+                {
+                    ClashJob job = new ClashJob(UnitsOfMeasurement.Millimetres, document) { Name = "Columns v beam" };
+                    foreach (string phase in new[] { "1", "2" })
+                        job.SelectionGroups.Add(new ClashGroup { ModelIdentifier = document.Models.Single().Identifier, GroupType = ClashGroup.SelectionGroupType.AttributeValue, SelectionKey = "Phase", SelectionValue = phase });
+                    document.ClashJobs.Add(job);
+                }, (control, panel) =>
+                {
+                    ClashJob job = control.StruWalkerDocument.ClashJobs.Single();
+                    job.Active = true;
+                    Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "StartClashJob");
+                    Ui.WaitFor(() => job.Status == ClashJob.ClashStatus.Complete);
+                    Application.DoEvents();
+                    Assert.Equal(string.Format(StruCadSystemStrings.ClashCompleteCaption, job.CompletedDataTime), Ui.DataRows(Ui.Field<UltraGrid>(panel, "mJobGrid")).Single().Cells["ClashJobStatus"].Text);
+                });
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        [Fact]
+        public void ASecondJobAddedWhileTheFirstIsSelectedTakesTheNameTypedForIt()
+        {
+            Docked(document => new ClashToolControl(document.ClashJobs), document => { }, (control, panel) =>
+            {
+                UltraGrid jobs = Ui.Field<UltraGrid>(panel, "mJobGrid");
+                DataGridView view = jobs.Controls.OfType<DataGridView>().Single();
+                foreach (string name in new[] { "Columns v beams", "Columns v bolts" })
+                {
+                    Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddClashJob");
+                    view.EditingControl.Text = name;
+                    jobs.PerformAction(UltraGridAction.ExitEditMode);
+                    Ui.DataRows(jobs).First().Selected = true;
+                }
+                Assert.Equal(new[] { "Columns v beams", "Columns v bolts" }, control.StruWalkerDocument.ClashJobs.Select(job => job.Name));
+            });
+        }
+
+        [Fact]
         public void ViewpointRestoresItsClipPlanesAsSavedEachInTheSlotOfItsFace()
         {
             bool animate = StruWalkerControl.AnimateViews;
@@ -206,6 +255,33 @@ namespace StruWalker.Tests
                 Assert.Equal(2, Ui.Field<Infragistics.Win.UltraWinListView.UltraListView>(panel, "mKeyFramesListView").Items.Count);
                 Assert.True(Ui.Field<ACUltraCheckBox>(panel, "mLoopAnimationCheckBox").Checked);
             });
+        }
+
+        [Fact]
+        public void DraggingTheBarAboveTheBottomPanelsMakesThemTallerAndTheSizeStays()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                Panel tool = new Panel();
+                form.DockToolPanel(tool, DockedLocation.DockedBottom, "Tool", "Tool");
+                DockableControlPane pane = Ui.Field<UltraDockManager>(form, "mDockManager").PaneFromControl(tool);
+                pane.Show();
+                Application.DoEvents();
+                int height = pane.DockAreaPane.Size.Height, view = form.StruWalkerControl.Height;
+                Control bar = form.Controls.Cast<Control>().Single(c => c.Dock == DockStyle.Bottom && c.Visible && c.Height == 3);
+
+                // Dragged up by 120 px, in two moves of the mouse.
+                foreach (int y in new[] { -60, -60 })
+                {
+                    typeof(Control).GetMethod("OnMouseMove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 10, y, 0) });
+                    Application.DoEvents();
+                }
+                pane.Show();
+                Application.DoEvents();
+                Assert.Equal(height + 120, pane.DockAreaPane.Size.Height);
+                Assert.Equal(view - 120, form.StruWalkerControl.Height);
+            }
         }
     }
 }

@@ -24,42 +24,6 @@ namespace StruWalker.Tests
 {
 	public class ToolPanelTests
 	{
-		/// <summary>The viewer with the sample loaded and a tool panel docked beside it, as the main window holds them.</summary>
-		private sealed class PanelHost : Form, IStruWalkerFormInterface
-		{
-			public PanelHost(Control panel)
-			{
-				Width = 1000;
-				Height = 600;
-				StruWalkerControl = new StruWalkerControl { Dock = DockStyle.Fill };
-				Controls.Add(StruWalkerControl);
-				panel.Dock = DockStyle.Right;
-				panel.Width = 250;
-				Controls.Add(panel);
-				Show();
-				Application.DoEvents();
-				StruWalkerControl.LoadDocument(SampleModel.Save(), false, true, false);
-				Application.DoEvents();
-			}
-
-			public StruWalkerControl StruWalkerControl { get; private set; }
-			public Form Form { get { return this; } }
-			public StruWalkerModel GetSelectedModel() { return StruWalkerControl.StruWalkerDocument.Models.FirstOrDefault(); }
-			public void ShowDrawing(string path) { }
-			public void ShowCamFile(string path) { }
-			public void PrintDrawing(string path, bool dialog) { }
-			public void ClashJobsChanged() { }
-			public void ShowClashes() { }
-			public void ResetIsolateClashResult() { }
-			public void RefreshResultGridRowsAfterDelete(string identifier) { }
-			public void EnableViewPointTool(bool enable) { }
-			public void ActivateViewPoint(ViewPoint viewPoint, bool newViewpoint) { }
-			public void ViewViewPoint(ViewPoint viewPoint) { }
-			public void StopAttributeSequenceAnimation() { }
-			public void OpenWeldingEnvironment(TALLENEX.Applications.StruWalker.Controls.Assembly selectedAssembly = null) { }
-			void IStruWalkerFormInterface.KeyDown(Keys key) { }
-		}
-
 		/// <summary>What a property grid hands the converter: the object edited and the property.</summary>
 		private sealed class GridContext : ITypeDescriptorContext
 		{
@@ -104,7 +68,7 @@ namespace StruWalker.Tests
 		public void SectionBoxSizesTypedInTheGridResizeOnlyTheirOwnSide()
 		{
 			SectioningToolControl panel = new SectioningToolControl();
-			using (PanelHost host = new PanelHost(panel))
+			using (ToolTests.ToolHost host = new ToolTests.ToolHost { Panel = panel })
 			{
 				StruWalkerControl control = host.StruWalkerControl;
 				SectioningTool tool = new SectioningTool(control);
@@ -138,7 +102,7 @@ namespace StruWalker.Tests
 		public void ASectionArrowDraggedInPerspectiveAtAFlatterAngleStillGrowsTheBox()
 		{
 			SectioningToolControl panel = new SectioningToolControl();
-			using (PanelHost host = new PanelHost(panel))
+			using (ToolTests.ToolHost host = new ToolTests.ToolHost { Panel = panel })
 			{
 				StruWalkerControl control = host.StruWalkerControl;
 				Camera camera = control.View3DControl.Camera;
@@ -194,7 +158,7 @@ namespace StruWalker.Tests
 		public void TheLightsPanelListsTheDefaultLightsByNameAndFollowsTheGrid()
 		{
 			LightsToolControl panel = new LightsToolControl();
-			using (PanelHost host = new PanelHost(panel))
+			using (ToolTests.ToolHost host = new ToolTests.ToolHost { Panel = panel })
 			{
 				View3DControl view = host.StruWalkerControl.View3DControl;
 				LightTool tool = new LightTool(view);
@@ -222,7 +186,7 @@ namespace StruWalker.Tests
 		public void AutoMeasureFromThePanelMeasuresThePickedPartsAndTheLegendListsTheLines()
 		{
 			MeasureToolControl panel = new MeasureToolControl();
-			using (PanelHost host = new PanelHost(panel))
+			using (ToolTests.ToolHost host = new ToolTests.ToolHost { Panel = panel })
 			{
 				StruWalkerControl control = host.StruWalkerControl;
 				MeasureTool tool = new MeasureTool(control);
@@ -286,7 +250,7 @@ namespace StruWalker.Tests
 		public void ABcfExportPutsFreeHandLinesWhereTheyWereDrawnAndImportReadsThemBack()
 		{
 			MarkUpToolControl panel = new MarkUpToolControl(new List<MarkUp>());
-			using (PanelHost host = new PanelHost(panel))
+			using (ToolTests.ToolHost host = new ToolTests.ToolHost { Panel = panel })
 			{
 				StruWalkerControl control = host.StruWalkerControl;
 				View3DControl view = control.View3DControl;

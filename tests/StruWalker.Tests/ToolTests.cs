@@ -22,7 +22,7 @@ namespace StruWalker.Tests
 	public class ToolTests
 	{
 		/// <summary>A main window in miniature: the viewer with the sample loaded and a tool panel docked beside it.</summary>
-		private sealed class ToolHost : Form, IStruWalkerFormInterface
+		internal sealed class ToolHost : Form, IStruWalkerFormInterface
 		{
 			public ToolHost()
 			{

@@ -669,7 +669,10 @@ namespace Infragistics.Win.UltraWinGrid
 		private void View_CellEndEdit(object sender, DataGridViewCellEventArgs e)
 		{
 			AfterExitEditMode?.Invoke(this, EventArgs.Empty);
+			OnEditEnded(RowAt(e.RowIndex));
 		}
+
+		internal virtual void OnEditEnded(UltraGridRow row) { }
 
 		private void View_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
 		{
@@ -688,6 +691,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public event BeforeRowFilterChangedEventHandler BeforeRowFilterChanged;
 		public event AfterRowFilterChangedEventHandler AfterRowFilterChanged;
 		public event BeforeRowInsertEventHandler BeforeRowInsert;
+		private UltraGridRow mAddedRow;
 		public event RowEventHandler AfterRowInsert;
 
 		internal override void OnClickCell(UltraGridCell cell) => ClickCell?.Invoke(this, new ClickCellEventArgs(cell));
@@ -719,10 +723,17 @@ namespace Infragistics.Win.UltraWinGrid
 			if (before.Cancel) return null;
 			UltraGridRow row = band.AddNewRow(parentRow);
 			if (row == null) return null;
-			AfterRowInsert?.Invoke(this, new RowEventArgs(row));
-			// The added row is the active row once the insert is done, whatever the handlers activated.
+			// The added row is the active row; it is inserted (AfterRowInsert) once the edit begun in it is taken, so handlers see its typed values.
 			ActiveRow = row;
+			mAddedRow = row;
 			return row;
+		}
+
+		internal override void OnEditEnded(UltraGridRow row)
+		{
+			if (row == null || row != mAddedRow || row.IsDeleted) return;
+			mAddedRow = null;
+			AfterRowInsert?.Invoke(this, new RowEventArgs(row));
 		}
 	}
 

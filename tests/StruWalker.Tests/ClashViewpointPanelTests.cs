@@ -176,6 +176,19 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void AJobJustNamedIsTheSelectedJob()
+        {
+            Docked(document => new ClashToolControl(document.ClashJobs), document => { }, (control, panel) =>
+            {
+                UltraGrid jobs = Ui.Field<UltraGrid>(panel, "mJobGrid");
+                Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddClashJob");
+                jobs.Controls.OfType<DataGridView>().Single().EditingControl.Text = "Columns v beams";
+                jobs.PerformAction(UltraGridAction.ExitEditMode);
+                Assert.Equal("Columns v beams", panel.SelectedClashJobs.Single().Name);
+            });
+        }
+
+        [Fact]
         public void ViewpointRestoresItsClipPlanesAsSavedEachInTheSlotOfItsFace()
         {
             bool animate = StruWalkerControl.AnimateViews;

@@ -75,10 +75,12 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>Shown: not closed and in a shown area.</summary>
 		public bool IsVisible { get { return !Closed && DockAreaPane?.Manager != null; } }
 
+		/// <summary>Shows the pane in front of its area's other panes.</summary>
 		public void Show()
 		{
 			Closed = false;
 			DockAreaPane?.Layout();
+			DockAreaPane?.Select(this);
 		}
 
 		public void Activate()

@@ -271,6 +271,21 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void APanelOpenedInAnAreaWhereAnotherIsShownComesToTheFront()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                Panel data = new Panel(), tool = new Panel();
+                foreach (Panel panel in new[] { data, tool })
+                    typeof(MainStruWalkerForm).GetMethod("ShowToolPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(form, new object[] { panel, DockedLocation.DockedBottom, panel == data ? "Data" : "Tool", "Tool" });
+                Application.DoEvents();
+                Assert.True(tool.Visible);
+            }
+        }
+
+        [Fact]
         public void DraggingTheBarAboveTheBottomPanelsMakesThemTallerAndTheSizeStays()
         {
             MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);

@@ -313,6 +313,8 @@ namespace Infragistics.Win.UltraWinGrid
 						: column.SortIndicator == SortIndicator.Descending ? SortOrder.Descending : SortOrder.None;
 				}
 				View.AutoSizeColumnsMode = DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+				// Filled columns are shared out again at layout only, so the widths just set are fitted now.
+				View.PerformLayout();
 				View.ColumnHeadersVisible = band == null || band.ColHeadersVisible;
 				View.RowHeadersVisible = DisplayLayout.Override.RowSelectors != DefaultableBoolean.False || DisplayLayout.Bands.Count > 1;
 				SelectType selectType = DisplayLayout.Override.SelectTypeRow;

@@ -87,6 +87,26 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void FilterGridColumnsFillTheGridTheFirstTimeTheFiltersTabIsShown()
+        {
+            Docked(document => new ClashToolControl(document.ClashJobs), document =>
+            {
+                ClashJob job = new ClashJob(UnitsOfMeasurement.Millimetres, document) { Name = "Columns v beam" };
+                job.SelectionGroups.Add(new ClashGroup { ModelIdentifier = document.Models.Single().Identifier, GroupType = ClashGroup.SelectionGroupType.AttributeValue, SelectionKey = "Phase", SelectionValue = "1" });
+                document.ClashJobs.Add(job);
+            }, (control, panel) =>
+            {
+                Ui.DataRows(Ui.Field<UltraGrid>(panel, "mJobGrid")).Single().Selected = true;
+                UltraTabControl tabs = Ui.Field<UltraTabControl>(panel, "mClashToolTabControl");
+                tabs.SelectedTab = tabs.Tabs["ClashFilters"];
+                Application.DoEvents();
+                DataGridView view = Ui.Field<UltraGrid>(panel, "mFiltersGrid").Controls.OfType<DataGridView>().Single();
+                Assert.NotEmpty(view.Columns);
+                Assert.All(view.Columns.Cast<DataGridViewColumn>(), column => Assert.True(column.Width > 40));
+            });
+        }
+
+        [Fact]
         public void BatchUpdateOffersTheResultColumnsByCaptionAndSetsTheChosenStatusOnTheSelectedResult()
         {
             System.Threading.SynchronizationContext previous = System.Threading.SynchronizationContext.Current;

@@ -78,6 +78,24 @@ namespace Infragistics.Win.Misc
 			base.OnPaint(pevent);
 		}
 
+		/// <summary>The form takes the button's DialogResult once the Click handlers have run, so a handler that throws
+		/// leaves it open (Mono's Button gives it first, and a modal form closes at once).</summary>
+		protected override void OnClick(EventArgs e)
+		{
+			DialogResult result = DialogResult;
+			DialogResult = DialogResult.None;
+			try
+			{
+				base.OnClick(e);
+			}
+			finally
+			{
+				DialogResult = result;
+			}
+			if (FindForm() is Form form && form.DialogResult == DialogResult.None)
+				form.DialogResult = result;
+		}
+
 		void ApplyAppearance()
 		{
 			AppearanceApplier.Apply(appearance, this);

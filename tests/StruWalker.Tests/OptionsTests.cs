@@ -71,6 +71,27 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void AnEmptyLengthLeavesTheOptionsDialogOpenWithItsError()
+        {
+            using (StruWalkerOptionsForm options = new StruWalkerOptionsForm())
+            {
+                ((Control)typeof(StruWalkerOptionsForm).GetField("mScribinglineLinelengthMaskedEdit", Private).GetValue(options)).Text = string.Empty;
+                Exception error = null;
+                bool open = false;
+                options.Shown += (sender, e) =>
+                {
+                    error = Record.Exception(() => ((Button)typeof(StruWalkerOptionsForm).GetField("mOkButton", Private).GetValue(options)).PerformClick());
+                    open = options.Visible && options.DialogResult == DialogResult.None;
+                    options.Close();
+                };
+                options.ShowDialog();
+
+                Assert.IsType<FormatException>(error);
+                Assert.True(open);
+            }
+        }
+
+        [Fact]
         public void OnlyAnOptionThatTakesEffectAtTheNextStartAsksForARestart()
         {
             using (StruWalkerOptionsForm options = new StruWalkerOptionsForm())

@@ -221,7 +221,6 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				return;
 			if (entity.ParentAssembly != null)
 				entity.ParentAssembly.RemoveEntity(entity);
-			entity.ParentModel = null;
 			OnBoundsChanged();
 		}
 

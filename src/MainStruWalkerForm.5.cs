@@ -559,6 +559,9 @@ namespace TALLENEX.Applications.StruWalker
                 // off when no models are loaded, whatever the licence allows.
                 if (tool.Key == "ImportStruWalkerModel" && tool.SharedProps.Enabled)
                     tool.SharedProps.Enabled = mStruWalkerControl.StruWalkerDocument.Models.Count > 0;
+                // Removing the selected model needs another model left, as in EnableRibbonTools.
+                if (tool.Key == "RemoveSelectedModel" && tool.SharedProps.Enabled)
+                    tool.SharedProps.Enabled = mStruWalkerControl.StruWalkerDocument.Models.Count > 1;
 
 				// Every tool gets the unavailable tooltip while the licence is invalid, and the
 				// tooltip is cleared once it is valid again.

@@ -115,6 +115,7 @@ namespace StruWalker.Tests
                 Assert.Equal(4, form.StruWalkerControl.StruWalkerDocument.AllEntities.Count());
                 Assert.True(Enabled(form, "SaveStruWalkerModelToFile"));
                 Assert.True(Enabled(form, "ImportStruWalkerModel"));
+                Assert.False(Enabled(form, "RemoveSelectedModel"));
                 Assert.EndsWith("[Frame]", form.Text);
                 Assert.False(form.StruWalkerControl.ChangesMade);
             }

@@ -106,11 +106,13 @@ namespace StruWalker.Tests
                     tool.ChangeDrawShapeTool(Shapes.Line);
                     tool.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
                     tool.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 200, 150, 0));
-                    tool.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 200, 150, 0));
+                    tool.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 250, 180, 0));
+                    tool.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 250, 180, 0));
                     Application.DoEvents();
 
                     MarkUp markUp = document.MarkUps.Single();
                     Assert.Equal(Shapes.Line, markUp.RedLines.Single().RedLineShape);
+                    Assert.Equal(new[] { 100, 250 }, markUp.RedLines[0].Shape.MousePoints.Select(p => p.X));
                     Assert.Equal(new[] { "frame" }, markUp.ParentModelIdentifiers);
                     Assert.Same(markUp, panel.ActiveMarkup);
 

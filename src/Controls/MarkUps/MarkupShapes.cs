@@ -116,6 +116,11 @@ namespace TALLENEX.Applications.StruWalker.Controls.MarkUps
 	[Serializable]
 	public class Markup_LineShape : Markup_Shape
 	{
+		/// <summary>A line keeps both its points: the tool sets the press point twice and then moves the second.</summary>
+		public override void Validate()
+		{
+		}
+
 		public override IEnumerable<Tuple<Point, Point>> GetLineList()
 		{
 			return Polyline(MousePoints.Take(2).ToList(), false);

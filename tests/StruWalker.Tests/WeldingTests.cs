@@ -146,6 +146,23 @@ namespace StruWalker.Tests
 		}
 
 		[Fact]
+		public void PartsPickedInTwoInstancesOfAnAssemblySelectNoWeldInTheGrid()
+		{
+			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			using (host)
+			{
+				Part(control, "C2").ParentAssembly.SetAttribute("Mark", "C1");
+				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new CommandManager()) { Dock = DockStyle.Bottom, Height = 200 };
+				host.Controls.Add(grid);
+				Application.DoEvents();
+				grid.PopulateDataSource();
+
+				grid.SelectEntities(new[] { Part(control, "C1"), Part(control, "C2") });
+				Assert.Empty(grid.BoundGrid.Selected.Rows);
+			}
+		}
+
+		[Fact]
 		public void FixInsertsTheMissingWeldSizedFromTheThicknessTableAndUndoes()
 		{
 			StruWalkerControl control = SampleModel.LoadedControl(out Form host);

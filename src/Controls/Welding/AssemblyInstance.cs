@@ -17,12 +17,22 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 		public AssemblyInstance(Assembly instance)
 		{
 			Instance = instance;
-			WeldMap = new Dictionary<Weld, Weld>();
+			WeldMap = new WeldDictionary();
 		}
 
 		public Assembly Instance { get; private set; }
 
 		/// <summary>Each template weld and its matching weld in this instance.</summary>
-		public Dictionary<Weld, Weld> WeldMap { get; private set; }
+		public WeldDictionary WeldMap { get; private set; }
+
+		/// <summary>A weld map in which a null key (a picked part that is no weld) is simply not found.</summary>
+		public class WeldDictionary : Dictionary<Weld, Weld>
+		{
+			public new bool TryGetValue(Weld key, out Weld value)
+			{
+				value = null;
+				return key != null && base.TryGetValue(key, out value);
+			}
+		}
 	}
 }

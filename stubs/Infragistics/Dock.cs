@@ -261,6 +261,13 @@ namespace Infragistics.Win.UltraWinDock
 				tabs.TabPages.Remove(page);
 			}
 			panel.Controls.Clear();
+			// A closed pane's window stays in the area, hidden, so its control keeps its form (as the toolkit keeps it).
+			foreach (DockableControlPane pane in Panes.ControlPanes)
+			{
+				pane.Window.Visible = !pane.Closed;
+				if (pane.Closed)
+					panel.Controls.Add(pane.Window);
+			}
 			if (shown.Count == 1)
 				panel.Controls.Add(shown[0].Window);
 			else if (shown.Count > 1)

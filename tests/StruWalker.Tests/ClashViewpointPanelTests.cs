@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinToolbars;
 using TALLENEX;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Common;
@@ -302,6 +303,19 @@ namespace StruWalker.Tests
                         .Invoke(form, new object[] { panel, DockedLocation.DockedBottom, panel == data ? "Data" : "Tool", "Tool" });
                 Application.DoEvents();
                 Assert.True(tool.Visible);
+            }
+        }
+
+        [Fact]
+        public void MaterialsOpenedAgainAfterAnotherToolShowsItsPanel()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                foreach (string key in new[] { "Materials", "Lights", "Materials" })
+                    ((StateButtonTool)MainWindowTests.Toolbars(form).Tools[key]).Checked = true;
+                Application.DoEvents();
+                Assert.True(Ui.Field<Control>(form, "mMaterialsToolControl").Visible);
             }
         }
 

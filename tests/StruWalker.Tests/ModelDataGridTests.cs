@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -78,22 +79,31 @@ namespace StruWalker.Tests
             }
         }
 
-        /// <summary>Clicks the ribbon tool; the dialog it opens is answered by <paramref name="answer"/>.</summary>
-        private static void ClickAnswering(MainStruWalkerForm form, string key, Action<Form> answer)
+        /// <summary>Runs <paramref name="act"/>; the dialogs it opens are answered in turn by <paramref name="answers"/>.</summary>
+        private static void Answering(Action act, params Action<Form>[] answers)
         {
+            List<Form> answered = new List<Form>();
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !answered.Contains(f));
                     if (dialog == null)
                         return;
-                    timer.Stop();
-                    answer(dialog);
+                    answered.Add(dialog);
+                    if (answered.Count == answers.Length)
+                        timer.Stop();
+                    answers[answered.Count - 1](dialog);
                 };
                 timer.Start();
-                MainWindowTests.Click(form, key);
+                act();
             }
+        }
+
+        /// <summary>Clicks the ribbon tool; the dialogs it opens are answered in turn by <paramref name="answers"/>.</summary>
+        private static void ClickAnswering(MainStruWalkerForm form, string key, params Action<Form>[] answers)
+        {
+            Answering(() => MainWindowTests.Click(form, key), answers);
         }
 
         private static ModelDataControl Panel(MainStruWalkerForm form)
@@ -133,6 +143,28 @@ namespace StruWalker.Tests
 
                 Assert.Equal("4", Phase(form.StruWalkerControl, "C1"));
                 Assert.Equal("4", Phase(form.StruWalkerControl, "B1"));
+            }
+        }
+
+        [Fact]
+        public void EditAttributesRefusesAValueOfTheWrongKindWithAMessageAndLeavesTheRows()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                foreach (Entity part in form.StruWalkerControl.GetAllEntities())
+                    part.SetAttribute("Lot", 1);
+                bool told = false;
+                ClickAnswering(form, "EditAttributes", dialog =>
+                {
+                    ComboBox column = dialog.Controls.OfType<ComboBox>().Single();
+                    column.SelectedIndex = column.Items.IndexOf("Lot");
+                    dialog.Controls.OfType<TextBox>().Single().Text = "abc";
+                    dialog.DialogResult = DialogResult.OK;
+                }, message => { told = true; message.DialogResult = DialogResult.OK; });
+
+                Assert.True(told);
+                Assert.Equal(1, Cell(Panel(form), "C1", "Lot").Value);
             }
         }
 

@@ -133,7 +133,17 @@ namespace TALLENEX.Shared.Controls
 				if (form.ShowDialog(this) != DialogResult.OK || columnBox.SelectedIndex < 0)
 					return;
 				UltraGridColumn column = columns[columnBox.SelectedIndex];
-				object value = column.DataType == typeof(string) ? valueBox.Text : Convert.ChangeType(valueBox.Text, column.DataType);
+				object value;
+				try
+				{
+					value = column.DataType == typeof(string) ? valueBox.Text : Convert.ChangeType(valueBox.Text, column.DataType);
+				}
+				catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+				{
+					// Refused as a cell edit refuses it: the rows stay as they were.
+					MessageBox.Show(this, "'" + valueBox.Text + "' is not a value for " + column.Header.Caption + ": " + e.Message, StruCadSystemStrings.BatchUpdate, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				foreach (UltraGridRow row in rows)
 					row.Cells[column].Value = value;
 				UpdateData();

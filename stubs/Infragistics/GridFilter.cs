@@ -245,10 +245,17 @@ namespace Infragistics.Win.UltraWinGrid
 			columnFilter.ClearFilterConditions();
 			foreach (DataRow row in mTable.Rows)
 				if (row.RowState != DataRowState.Deleted && row["Operand"] != DBNull.Value)
-					columnFilter.FilterConditions.Add(new FilterCondition(columnFilter.Column, (FilterComparisionOperator)row["Operator"], row["Operand"]));
+					columnFilter.FilterConditions.Add(new FilterCondition(columnFilter.Column, (FilterComparisionOperator)row["Operator"], Operand(row["Operand"], columnFilter.Column.DataType)));
 			columnFilter.Suspended = false;
 			columnFilter.Changed();
 			return result;
+		}
+
+		/// <summary>The typed operand as a value of the column's type, so numbers compare as numbers; text that is no such value stays text.</summary>
+		private static object Operand(object operand, Type type)
+		{
+			try { return UltraGridColumn.ConvertTo(operand, type); }
+			catch (Exception) { return operand; }
 		}
 	}
 }

@@ -168,6 +168,34 @@ namespace StruWalker.Tests
             }
         }
 
+        [Fact]
+        public void ACustomFilterOnANumberColumnComparesNumbers()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                foreach (var weight in new[] { ("C1", 5.5), ("C2", 7.25), ("B1", 12.0), ("P1", 250.0) })
+                    MainWindowTests.Part(control, weight.Item1).SetAttribute("Weight", weight.Item2);
+                ModelDataControl panel = new ModelDataControl();
+                using (new PanelHost(control, panel))
+                {
+                    panel.RefreshGrid();
+                    UltraGrid grid = Ui.Field<UltraGrid>(panel, "mUltraGrid");
+                    UltraGridColumn column = Cell(panel, "C1", "Weight").Column;
+                    Answering(() => new CustomRowFiltersDialog(grid).ShowDialog(column.Band.ColumnFilters[column], grid.Rows), dialog =>
+                    {
+                        UltraGridRow condition = ((CustomRowFiltersDialog)dialog).Grid.Rows[0];
+                        condition.Cells["Operator"].Value = FilterComparisionOperator.GreaterThan;
+                        condition.Cells["Operand"].Value = "200";
+                        dialog.DialogResult = DialogResult.OK;
+                    });
+
+                    Assert.Equal(new[] { "P1" }, Ui.DataRows(grid).Where(r => !r.IsFilteredOut).Select(r => ((r.ListObject as UltraDataRow)?.Tag as WeakReference)?.Target)
+                        .OfType<Entity>().Select(e => e.Name));
+                }
+            }
+        }
+
         [Theory]
         [InlineData("ShowGridPanel", "mModelDataControl")]
         [InlineData("ShowGanttChartPanel", "mGanttChartControl")]

@@ -57,7 +57,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool Selected
 		{
 			get => Grid.Selected.Rows.Contains(this);
-			set { if (value) Grid.Selected.Rows.Add(this); else Grid.Selected.Rows.Remove(this); }
+			set
+			{
+				// The view paints the row it has current as its one selected row (moving there drops its other selected rows),
+				// so the active row selected in code is the selection, as painted.
+				if (value && Grid.ActiveRow == this) { if (Grid.Selected.Rows.SetAll(new List<UltraGridRow> { this })) Grid.OnSelectChange(typeof(UltraGridRow)); }
+				else if (value) Grid.Selected.Rows.Add(this);
+				else Grid.Selected.Rows.Remove(this);
+			}
 		}
 
 		internal UltraGridBase Grid => Band.Layout.Grid;

@@ -202,10 +202,15 @@ namespace StruWalker.Tests
             Docked(document => new ClashToolControl(document.ClashJobs), document => { }, (control, panel) =>
             {
                 UltraGrid jobs = Ui.Field<UltraGrid>(panel, "mJobGrid");
-                Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddClashJob");
-                jobs.Controls.OfType<DataGridView>().Single().EditingControl.Text = "Columns v beams";
-                jobs.PerformAction(UltraGridAction.ExitEditMode);
-                Assert.Equal("Columns v beams", panel.SelectedClashJobs.Single().Name);
+                // The second is added while the first is selected.
+                foreach (string name in new[] { "Columns v beams", "Columns v bolts" })
+                {
+                    Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddClashJob");
+                    jobs.Controls.OfType<DataGridView>().Single().EditingControl.Text = name;
+                    jobs.PerformAction(UltraGridAction.ExitEditMode);
+                    Application.DoEvents();
+                    Assert.Equal(name, panel.SelectedClashJobs.Single().Name);
+                }
             });
         }
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinToolbars;
 using TALLENEX;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Common;
@@ -201,10 +202,15 @@ namespace StruWalker.Tests
             Docked(document => new ClashToolControl(document.ClashJobs), document => { }, (control, panel) =>
             {
                 UltraGrid jobs = Ui.Field<UltraGrid>(panel, "mJobGrid");
-                Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddClashJob");
-                jobs.Controls.OfType<DataGridView>().Single().EditingControl.Text = "Columns v beams";
-                jobs.PerformAction(UltraGridAction.ExitEditMode);
-                Assert.Equal("Columns v beams", panel.SelectedClashJobs.Single().Name);
+                // The second is added while the first is selected.
+                foreach (string name in new[] { "Columns v beams", "Columns v bolts" })
+                {
+                    Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddClashJob");
+                    jobs.Controls.OfType<DataGridView>().Single().EditingControl.Text = name;
+                    jobs.PerformAction(UltraGridAction.ExitEditMode);
+                    Application.DoEvents();
+                    Assert.Equal(name, panel.SelectedClashJobs.Single().Name);
+                }
             });
         }
 
@@ -302,6 +308,19 @@ namespace StruWalker.Tests
                         .Invoke(form, new object[] { panel, DockedLocation.DockedBottom, panel == data ? "Data" : "Tool", "Tool" });
                 Application.DoEvents();
                 Assert.True(tool.Visible);
+            }
+        }
+
+        [Fact]
+        public void MaterialsOpenedAgainAfterAnotherToolShowsItsPanel()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                foreach (string key in new[] { "Materials", "Lights", "Materials" })
+                    ((StateButtonTool)MainWindowTests.Toolbars(form).Tools[key]).Checked = true;
+                Application.DoEvents();
+                Assert.True(Ui.Field<Control>(form, "mMaterialsToolControl").Visible);
             }
         }
 

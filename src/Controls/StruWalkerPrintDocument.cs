@@ -19,7 +19,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		{
 			if (container != null)
 				container.Add(this);
+			// The main window hands the view over flipped top to bottom, as printing takes it; it is
+			// turned back once here, as every page drawn (preview, then print) draws the same image.
 			mImage = image;
+			mImage.RotateFlip(RotateFlipType.RotateNoneFlipY);
 			string path = control.StruWalkerDocument.DocumentPath;
 			mTitle = string.IsNullOrEmpty(path) ? string.Empty : Path.GetFileName(path);
 			DocumentName = mTitle;
@@ -40,10 +43,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			double scale = Math.Min((double)bounds.Width / mImage.Width, (double)bounds.Height / mImage.Height);
 			int width = (int)(mImage.Width * scale);
 			int height = (int)(mImage.Height * scale);
-			// The main window hands the view over flipped top to bottom, as printing takes it; it is
-			// drawn turned back.
-			int left = bounds.X + (bounds.Width - width) / 2, top = bounds.Y + (bounds.Height - height) / 2;
-			e.Graphics.DrawImage(mImage, new[] { new Point(left, top + height), new Point(left + width, top + height), new Point(left, top) });
+			e.Graphics.DrawImage(mImage, bounds.X + (bounds.Width - width) / 2, bounds.Y + (bounds.Height - height) / 2, width, height);
 			e.HasMorePages = false;
 		}
 	}

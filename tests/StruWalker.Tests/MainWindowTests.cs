@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -275,6 +276,35 @@ namespace StruWalker.Tests
                 Assert.Equal(2609, target.X, 3);
                 Assert.Equal(89, target.Y, 3);
                 Assert.Equal(3203, target.Z, 3);
+            }
+        }
+
+        [Fact]
+        public void ThePrintedPageShowsTheViewUprightAndWithinThePage()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            using (Bitmap view = new Bitmap(2400, 1600))
+            {
+                using (Graphics graphics = Graphics.FromImage(view))
+                {
+                    graphics.Clear(Color.Blue);
+                    graphics.FillRectangle(Brushes.Red, 0, 0, 2400, 800);
+                }
+                view.RotateFlip(RotateFlipType.Rotate180FlipX); // as the main window hands the capture over
+                StruWalkerPrintDocument document = new StruWalkerPrintDocument(null, control, view);
+                using (Bitmap page = new Bitmap(1100, 850))
+                using (Graphics graphics = Graphics.FromImage(page))
+                {
+                    graphics.Clear(Color.White);
+                    typeof(StruWalkerPrintDocument).GetMethod("OnPrintPage", Private).Invoke(document, new object[] {
+                        new PrintPageEventArgs(graphics, new Rectangle(100, 100, 900, 650), new Rectangle(0, 0, 1100, 850), document.DefaultPageSettings) });
+                    int x = page.Width / 2;
+                    List<Color> column = Enumerable.Range(0, page.Height).Select(y => page.GetPixel(x, y)).Where(c => c.R < 250 || c.G < 250 || c.B < 250).ToList();
+                    Assert.Equal(Color.Red.ToArgb(), column.First().ToArgb());
+                    Assert.Equal(Color.Blue.ToArgb(), column.Last().ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), page.GetPixel(page.Width - 1, page.Height - 1).ToArgb());
+                }
             }
         }
 

@@ -167,6 +167,7 @@ namespace StruWalker.Tests
 
 				Weld inserted = BeamAssembly(control).Entities.OfType<Weld>().Single(w => w.SecondaryPart == stiffener || w.MainPart == stiffener);
 				Assert.Equal(5.0, (double)inserted.AbovePath.Size, 6);
+				Assert.Equal(386.0, inserted.AbovePath.Points[0].DistanceToPoint(inserted.AbovePath.Points[1]), 6);
 				ICommand command = fixer.CreateCommand();
 				Assert.NotNull(command);
 				command.Undo();

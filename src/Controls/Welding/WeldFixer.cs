@@ -260,7 +260,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 					axis = Vector3.YAxis;
 				else if (size.Z >= size.X && size.Z >= size.Y)
 					axis = Vector3.ZAxis;
-				double half = (size % axis) / 2;
+				double half = (size % axis) / 2 - ContactGap;
 				double thinnest = Math.Min(WeldCalculator.Thickness(other), WeldCalculator.Thickness(part));
 				WeldInputData data = new WeldInputData();
 				data.Size = SizeFor(thinnest, data.WeldType) ?? Math.Min(data.Size, thinnest);

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Welding;
+using TALLENEX.Applications.StruWalker.Core.Properties;
 using TALLENEX.Applications.StruWalker.Forms;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Utility;
@@ -254,15 +255,19 @@ namespace StruWalker.Tests
 		}
 
 		[Fact]
-		public void WeldMarkingExportWritesTheMainPartsNcFileWithTheWeld()
+		public void WeldMarkingExportWritesTheMainPartsNcFileWithTheWeldMarkedAsTheOptionsSay()
 		{
 			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
 			using (host)
 			{
-				WeldPlate(control, new AssemblyWelding(BeamAssembly(control)));
+				Weld weld = WeldPlate(control, new AssemblyWelding(BeamAssembly(control)));
+				weld.AbovePath.Size = 5.66;
+				weld.RootOpening = 2;
 				string file = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".nc1");
 				WeldMarkingDSTVExport export = new WeldMarkingDSTVExport();
-				export.ExportWeldAndLayoutMarking(UnitsOfMeasurement.Metric, 16, BeamAssembly(control), file);
+				StruWalkerSettings.Default.RootOpeningInWeldMark = true;
+				try { export.ExportWeldAndLayoutMarking(UnitsOfMeasurement.Metric, 16, BeamAssembly(control), file); }
+				finally { StruWalkerSettings.Default.RootOpeningInWeldMark = false; }
 
 				Assert.True(File.Exists(file));
 				string nc = File.ReadAllText(file);
@@ -270,6 +275,7 @@ namespace StruWalker.Tests
 				Assert.Contains("EN", nc);
 				Assert.Equal(0, export.NumFailedWelds);
 				Assert.Contains("P1", export.ResultsLog);
+				Assert.Contains("5.7 (2.0)", nc);
 			}
 		}
 	}

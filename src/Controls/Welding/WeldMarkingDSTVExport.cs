@@ -117,7 +117,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 						mLog.AppendLine("Weld between " + welding.GetPartMark(weld.MainPart) + " and " + welding.GetPartMark(weld.SecondaryPart) + ": not on the main part");
 						continue;
 					}
-					string size = (weld.Standard == Weld.WeldStandard.ISO ? "a" : string.Empty) + path.Size.ToString(units, imperialPrecision);
+					string size = (weld.Standard == Weld.WeldStandard.ISO ? "a" : string.Empty) + Mark(path.Size, units, imperialPrecision, settings)
+						+ (settings.RootOpeningInWeldMark ? " (" + Mark(weld.RootOpening, units, imperialPrecision, settings) + ")" : string.Empty);
 					AddText(text, (points[0] + points[points.Count - 1]) / 2, size);
 					mLog.AppendLine("Weld between " + welding.GetPartMark(weld.MainPart) + " and " + welding.GetPartMark(weld.SecondaryPart) + ": marked " + size);
 				}
@@ -147,6 +148,13 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 			int end = nc.LastIndexOf("EN", StringComparison.Ordinal);
 			File.WriteAllText(fileName, nc.Substring(0, end) + marks + nc.Substring(end));
 			ResultsLog = mLog.ToString();
+		}
+
+		/// <summary>A length of a weld mark: metric with the decimals the marking options give, imperial in fractions.</summary>
+		private static string Mark(Length length, UnitsOfMeasurement units, int imperialPrecision, StruWalkerSettings settings)
+		{
+			return units == UnitsOfMeasurement.Imperial ? length.ToString(units, imperialPrecision)
+				: length.Millimeters.ToString("F" + settings.NumberOfDecimalPlacesInWeldMark, CultureInfo.InvariantCulture);
 		}
 
 		private static string Block(string name, StringBuilder lines)

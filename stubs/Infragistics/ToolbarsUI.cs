@@ -251,25 +251,33 @@ namespace Infragistics.Win.UltraWinToolbars
 			ToolStripTextBox box = new ToolStripTextBox { BorderStyle = BorderStyle.None };
 			if (tool.InstanceProps.Width > 0)
 				box.Width = tool.InstanceProps.Width;
-			// Enter is the box's own key (a menu would take it to close): it commits the text and raises ToolClick, whose
-			// handler may reset the text.
+			// Text changed in the box is taken and ToolClick raised (whose handler may reset the text) on Enter, when the box
+			// loses the focus or when its menu closes: Mono's menu takes Enter, to close, before the box sees it.
+			Action take = () =>
+			{
+				if (box.Text == tool.Text)
+					return;
+				tool.Text = box.Text;
+				tool.RaiseToolClick();
+				box.Text = tool.Text;
+			};
 			box.TextBox.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter;
 			box.KeyDown += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Enter)
 				{
-					tool.Text = box.Text;
 					e.SuppressKeyPress = true;
-					tool.RaiseToolClick();
-					box.Text = tool.Text;
+					take();
 				}
 			};
-			box.LostFocus += (s, e) => tool.Text = box.Text;
+			box.LostFocus += (s, e) => take();
+			box.MouseDown += (s, e) => box.Focus();
 			if (!inMenu)
 				return Register(tool, box);
 			ToolStripMenuItem item = new ToolStripMenuItem();
 			WireDropDown(tool, item, items => items.Add(Register(tool, box)));
 			item.DropDown.Opened += (s, e) => box.Focus();
+			item.DropDown.Closed += (s, e) => take();
 			return Register(tool, item);
 		}
 

@@ -142,7 +142,7 @@ namespace StruWalker.Tests
         }
 
         [Fact]
-        public void TypingALengthInTheArrowLengthBoxOfTheMenuAndEnterAppliesItToTheLabels()
+        public void TypingALengthInTheArrowLengthBoxOfTheMenuAndEnterOrClosingTheMenuAppliesItToTheLabels()
         {
             MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
             using (shell)
@@ -170,7 +170,10 @@ namespace StruWalker.Tests
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
 
                 Assert.Equal(2500, label.EndPosition.Z - label.StartPosition.Z);
+                // Mono's menu takes Enter itself, to close: closing the menu takes the text too.
+                box.Text = "3000";
                 ((ToolStripMenuItem)arrow.OwnerItem.OwnerItem).HideDropDown();
+                Assert.Equal(3000, label.EndPosition.Z - label.StartPosition.Z);
             }
         }
 

@@ -399,6 +399,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		public HostAtOwnSize(Control control) : base(control)
 		{
 			AutoSize = false;
+			// At the popup's origin, in the font it has: one taken from the menu would scale it (AutoScaleMode.Font) each
+			// time it is hosted, and an earlier host moves it within its old bounds when it resizes.
+			ControlAlign = ContentAlignment.TopLeft;
+			control.Font = control.Font;
 			Size = control.Size;
 		}
 

@@ -178,6 +178,23 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void APopupToolShowsItsControlAtItsOriginAndSizeEachTimeItOpens()
+        {
+            MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                Control hosted = ((PopupControlContainerTool)MainWindowTests.Toolbars(form).Tools["FindByAttribute"]).Control;
+                Size size = hosted.Size;
+                for (int i = 0; i < 2; i++)
+                {
+                    ToolStripMenuItem find = OpenAttributesTool(shell, "FindByAttribute");
+                    Assert.Equal(new Rectangle(find.DropDownItems.OfType<ToolStripControlHost>().Single().Bounds.Location, size), hosted.Bounds);
+                    ((ToolStripMenuItem)find.OwnerItem.OwnerItem).HideDropDown();
+                }
+            }
+        }
+
+        [Fact]
         public void TheUserAttributesPopupShowsItsControlWholeAndAddsAnAttribute()
         {
             MainStruWalkerForm form = MainWindowTests.StartWithSample(out ShellForm shell);

@@ -21,6 +21,17 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		{
 			return Name;
 		}
+
+		/// <summary>Equal as <see cref="AttributeEqualityComparer"/> judges: a template's or another model's definition finds the model's own.</summary>
+		public override bool Equals(object obj)
+		{
+			return new AttributeEqualityComparer().Equals(this, obj as AttributeDefinition);
+		}
+
+		public override int GetHashCode()
+		{
+			return new AttributeEqualityComparer().GetHashCode(this);
+		}
 	}
 
 	/// <summary>

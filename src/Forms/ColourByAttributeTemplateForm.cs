@@ -24,7 +24,7 @@ namespace TALLENEX.Applications.StruWalker.Forms
 
 		private readonly TextBox mNameBox = new TextBox { Width = 200 };
 		private readonly Button mColourButton = new Button { Width = 60, BackColor = Color.Red };
-		private readonly NumericUpDown mTransparencyBox = new NumericUpDown { Minimum = 0, Maximum = 255, Width = 60 };
+		private readonly NumericUpDown mTransparencyBox = new NumericUpDown { Minimum = 0, Maximum = 255, Value = 255, Width = 60 };
 		private readonly ComboBox mItemCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 80 };
 		private readonly ComboBox mAttributeCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
 		private readonly ComboBox mConditionCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 120 };

@@ -9,6 +9,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Forms;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
@@ -415,6 +416,33 @@ namespace StruWalker.Tests
                 Assert.Equal(Part(control, "C1").DisplayColor, Part(control, "C2").DisplayColor);
                 Assert.Equal(3, new[] { "C1", "B1", "P1" }.Select(n => Part(control, n).DisplayColor).Distinct().Count());
                 Assert.True(control.ChangesMade);
+            }
+        }
+
+        [Fact]
+        public void AColourTemplateMadeWithTheFormsDefaultsAndReadFromItsFileRecoloursItsPartsOpaque()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            using (ColourByAttributeTemplateForm editor = new ColourByAttributeTemplateForm(form.StruWalkerControl.StruWalkerDocument))
+            {
+                Ui.Field<TextBox>(editor, "mNameBox").Text = "Columns";
+                ComboBox attributes = Ui.Field<ComboBox>(editor, "mAttributeCombo");
+                attributes.SelectedItem = attributes.Items.Cast<AttributeDefinition>().Single(a => a.Name == "Profile");
+                Ui.Field<TextBox>(editor, "mValueBox").Text = "UC203x203x46";
+                Ui.Call(editor, "AddButton_Click", null, EventArgs.Empty);
+                string path = Path.GetTempFileName();
+                ((AttributeTemplate)Ui.Call(editor, "CreateTemplate")).Write(path);
+                AttributeTemplate read = new AttributeTemplate();
+                read.Read(path);
+                File.Delete(path);
+
+                form.ApplyTemplate(read);
+
+                Entity column = Part(form.StruWalkerControl, "C2");
+                Assert.Equal(Color.Red.ToArgb(), column.DisplayColor.ToArgb());
+                Assert.Equal(255, column.Transparency);
+                Assert.NotEqual(Color.Red.ToArgb(), Part(form.StruWalkerControl, "B1").DisplayColor.ToArgb());
             }
         }
 

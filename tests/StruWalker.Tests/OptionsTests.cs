@@ -84,5 +84,12 @@ namespace StruWalker.Tests
                 Assert.True(options.RestartRequired);
             }
         }
+
+        [Fact]
+        public void TheUnitsListNamesTheMetricUnitsPlainly()
+        {
+            using (StruWalkerOptionsForm options = new StruWalkerOptionsForm())
+                Assert.Equal("Metric", Combo(options, "mUnitsComboEditor").Items[0].DisplayText);
+        }
     }
 }

@@ -3,10 +3,10 @@ namespace TALLENEX.Shared.Utility
 {
 	public enum UnitsOfMeasurement
 	{
-		Metric = 0,
 		Millimetres = Metric,
 		Millimeters = Metric,
 		UnitA = Metric,
+		Metric = 0, // after its other spellings: Enum.GetName, searching the names sorted by value, then finds this one
 		Imperial = 1,
 		imperial = Imperial,
 		Inches = Imperial,

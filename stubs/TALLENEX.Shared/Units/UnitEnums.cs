@@ -6,9 +6,9 @@ namespace TALLENEX.Shared.Utility
 		Millimetres = Metric,
 		Millimeters = Metric,
 		UnitA = Metric,
-		Metric = 0, // after its other spellings: Enum.GetName, searching the names sorted by value, then finds this one
-		Imperial = 1,
+		Metric = 0, // each plain name placed where Enum.GetName, searching the names sorted by value, finds it
 		imperial = Imperial,
+		Imperial = 1,
 		Inches = Imperial,
 		Inch = Imperial,
 	}

@@ -1038,7 +1038,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
 		/// <summary>
 		/// Leaves out of a loaded document what the import choices exclude (parts by their body
-		/// kind), colours the parts by kind unless by layer, and applies the display options or the
+		/// kind), grids and user attributes, colours the parts by kind unless by layer, and applies the display options or the
 		/// chosen grid, axes and edge colours.
 		/// </summary>
 		private void ApplyImportSelection(StruWalkerDocument document, ImportSelectionResult selection)
@@ -1051,6 +1051,23 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			{
 				foreach (Entity entity in document.AllEntities)
 					entity.RemoveAttribute("FileAttachments");
+			}
+			foreach (StruWalkerModel model in document.Models)
+			{
+				if (!selection.ImportGrids)
+				{
+					model.Grid.Lines.Clear();
+					model.Grid.GridLevels.Clear();
+				}
+				if (selection.ImportEUAs)
+					continue;
+				// User attributes are the keys starting "EUA".
+				foreach (AttributeDefinition definition in model.AttributeDefinitions.Where(definition => definition.Key != null && definition.Key.StartsWith("EUA")).ToList())
+				{
+					model.AttributeDefinitions.Remove(definition);
+					foreach (AttributeOwner owner in model.Entities.Concat<AttributeOwner>(model.Assemblies))
+						owner.RemoveAttribute(definition.Key);
+				}
 			}
 			Dictionary<Body.BodyType, KeyValuePair<bool, Color>> kinds = new Dictionary<Body.BodyType, KeyValuePair<bool, Color>>
 			{

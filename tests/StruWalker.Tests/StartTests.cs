@@ -13,6 +13,7 @@ using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
 using TALLENEX.Applications.StruWalker.Controls.Clash;
 using TALLENEX.Applications.StruWalker.Controls.IO;
+using TALLENEX.Applications.StruWalker.Controls.Measurements;
 using TALLENEX.Applications.StruWalker.Controls.ViewPoints;
 using TALLENEX.Applications.StruWalker.Core.Properties;
 using TALLENEX.Shared.Controls;
@@ -136,10 +137,11 @@ namespace StruWalker.Tests
             string folder = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N"), "Tower");
             Directory.CreateDirectory(folder);
             StruWalkerModel model = new StruWalkerModel { Identifier = "tower", Name = "Tower" };
-            Part(model, "C1", Body.BodyType.Member);
+            Part(model, "C1", Body.BodyType.Member).SetAttribute("EUAOwner", "Site");
             Part(model, "B1", Body.BodyType.Member);
             Part(model, "P1", Body.BodyType.Plate);
             Part(model, "K1", Body.BodyType.Bolt);
+            model.Grid.Lines.Add(new GridLine("A", new Vector3(0, 0, 0), new Vector3(0, 5000, 0)));
             StruWalkerDocument document = new StruWalkerDocument();
             document.AddModel(model);
             document.ClashJobs.Add(new ClashJob(UnitsOfMeasurement.Millimetres, document) { Name = "All" });
@@ -150,7 +152,7 @@ namespace StruWalker.Tests
             {
                 WhenShown("ImportSelectionForm", choices =>
                 {
-                    foreach (string box in new[] { "mPlatesCheckBox", "mBoltsCheckBox", "mClashesCheckBox", "mByLayerCheckBox" })
+                    foreach (string box in new[] { "mPlatesCheckBox", "mBoltsCheckBox", "mClashesCheckBox", "mByLayerCheckBox", "mGridsCheckBox", "mEuasCheckBox" })
                         Ui.Field<CheckBox>(choices, box).Checked = false;
                     Control member = Ui.Field<Control>(choices, "mMemberColorButton");
                     Ui.Call(choices, "ColorButton_DroppingDown", member, new CancelEventArgs());
@@ -167,6 +169,8 @@ namespace StruWalker.Tests
                     Assert.Equal(new[] { "B1", "C1" }, result.AllEntities.Select(e => e.Name).OrderBy(n => n));
                     Assert.All(result.AllEntities, e => Assert.Equal(Color.Orange.ToArgb(), e.DisplayColor.ToArgb()));
                     Assert.Empty(result.ClashJobs);
+                    Assert.Empty(result.Models.Single().Grid.Lines);
+                    Assert.DoesNotContain(result.Models.Single().AttributeDefinitions.Concat(result.AllEntities.SelectMany(e => e.Attributes.Keys)), d => d.Key.StartsWith("EUA"));
                 }
             }
         }

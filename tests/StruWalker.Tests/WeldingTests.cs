@@ -277,7 +277,13 @@ namespace StruWalker.Tests
 			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
 			using (host)
 			{
-				Weld weld = WeldPlate(control, new AssemblyWelding(BeamAssembly(control)));
+				AssemblyWelding welding = new AssemblyWelding(BeamAssembly(control));
+				Weld weld = WeldPlate(control, welding);
+				// A fin plate on the beam's side face: its layout mark outlines the 250 x 10 contact.
+				Entity fin = SampleModel.AddPart(control.StruWalkerDocument.Models.Single(), "F1", "PL10", "3", new Vector3(1000, 178, 3200), new Vector3(1250, 278, 3210));
+				fin.ParentAssembly.RemoveEntity(fin);
+				BeamAssembly(control).AddEntity(fin);
+				Assert.True(welding.CreateWeld(Part(control, "B1"), fin, new Segment3(new Vector3(1000, 178, 3200), new Vector3(1250, 178, 3200)), new WeldInputData()));
 				weld.AbovePath.Size = 5.66;
 				weld.RootOpening = 2;
 				string file = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".nc1");
@@ -293,6 +299,7 @@ namespace StruWalker.Tests
 				Assert.Equal(0, export.NumFailedWelds);
 				Assert.Contains("P1", export.ResultsLog);
 				Assert.Contains("5.7 (2.0)", nc);
+				Assert.Contains("h    1250.00     210.00", nc);
 			}
 		}
 	}

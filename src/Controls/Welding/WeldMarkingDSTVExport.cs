@@ -130,8 +130,10 @@ namespace TALLENEX.Applications.StruWalker.Controls.Welding
 				Box meet = Meet(mMainPart.WorldBoundingBox, part.WorldBoundingBox);
 				if (meet == null)
 					continue;
+				// The contact face lies across the meet box's thinnest side (corners 0-3 are its bottom face).
 				Vector3[] c = meet.GetCorners();
-				if (AddLine(layoutScribe, new List<Vector3> { c[0], c[1], c[2], c[3], c[0] }) && settings.Numbers == Numbers.PartMarks)
+				int[] face = new[] { new[] { 0, 3, 7, 4 }, new[] { 0, 1, 5, 4 }, new[] { 0, 1, 2, 3 } }[Enumerable.Range(0, 3).OrderBy(axis => meet.Size[axis]).First()];
+				if (AddLine(layoutScribe, face.Concat(new[] { face[0] }).Select(corner => c[corner]).ToList()) && settings.Numbers == Numbers.PartMarks)
 					AddText(layoutText, meet.Centre, welding.GetPartMark(part) ?? part.Name);
 			}
 

@@ -310,6 +310,18 @@ namespace StruWalker.Tests
 				Assert.NotSame(material, Part(control, "C2").Material);
 				Assert.True(control.ChangesMade);
 
+				material.MaterialName = "Steel";
+				material.BlendTextureWithColor = false;
+				material.Texture = Render.Factory.CreateTexture(Path.Combine(View3DControl.GetTexturesPath(), "Materials", "Metal", "Steel.png"), false);
+				string saved = Path.Combine(Path.GetDirectoryName(control.StruWalkerDocument.DocumentPath), "materials.bswx");
+				control.StruWalkerDocument.SerializeToFile(saved, StruWalkerDocument.FileFormat.Binary, null);
+				StruWalkerModel read = TALLENEX.Applications.StruWalker.Controls.IO.BswxFile.Read(saved, out CameraSetup? camera).Models.Single();
+				Material readMaterial = read.Materials.Single();
+				Assert.Equal(new object[] { "Steel", false, material.Texture.Filename }, new object[] { readMaterial.MaterialName, readMaterial.BlendTextureWithColor, readMaterial.Texture.Filename });
+				Assert.NotNull(readMaterial.Texture.Image);
+				Assert.Same(readMaterial, read.Entities.Single(e => e.Name == "C1").Material);
+				Assert.Null(read.Entities.Single(e => e.Name == "C2").Material);
+
 				ClickTool(panel, "RemoveMaterial");
 				Assert.Same(Material.DefaultMaterial, Part(control, "C1").Material);
 			}

@@ -129,6 +129,16 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 				element.Add(assemblyElement);
 			}
 
+			foreach (Material material in model.Materials)
+			{
+				XElement materialElement = new XElement("Material",
+					new XAttribute("Name", material.MaterialName ?? string.Empty),
+					new XAttribute("BlendTextureWithColor", material.BlendTextureWithColor));
+				if (material.Texture != null)
+					materialElement.Add(new XAttribute("Texture", material.Texture.Filename ?? string.Empty));
+				element.Add(materialElement);
+			}
+
 			foreach (Entity entity in model.Entities)
 			{
 				XElement entityElement = new XElement("Entity",
@@ -142,7 +152,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 					new XAttribute("Transparency", entity.Transparency),
 					new XAttribute("EdgeTransparency", entity.EdgeTransparency),
 					new XAttribute("Flags", (int)entity.DisplayFlags),
-					new XAttribute("Selected", entity.Selected));
+					new XAttribute("Selected", entity.Selected),
+					new XAttribute("Material", model.Materials.IndexOf(entity.Material)));
 				if (entity.Name != null)
 					entityElement.Add(new XAttribute("Name", entity.Name));
 				WriteAttributes(entityElement, entity);
@@ -573,6 +584,16 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 
 			if (element.Attribute("WeldStandard") != null)
 				model.WeldStandard = (Welding.Weld.WeldStandard)(int)element.Attribute("WeldStandard");
+			foreach (XElement material in element.Elements("Material"))
+			{
+				string texture = (string)material.Attribute("Texture");
+				model.Materials.Add(new Material
+				{
+					MaterialName = (string)material.Attribute("Name"),
+					BlendTextureWithColor = (bool)material.Attribute("BlendTextureWithColor"),
+					Texture = texture == null ? null : Render.Factory.CreateTexture(texture, false)
+				});
+			}
 			List<XElement> entityElements = element.Elements("Entity").ToList();
 			foreach (XElement entityElement in entityElements)
 			{
@@ -588,6 +609,9 @@ namespace TALLENEX.Applications.StruWalker.Controls.IO
 				entity.EdgeTransparency = (byte)(int)entityElement.Attribute("EdgeTransparency");
 				entity.DisplayFlags = (Entity.DisplayFlag)(int)entityElement.Attribute("Flags");
 				entity.Selected = (bool)entityElement.Attribute("Selected");
+				int materialIndex = (int?)entityElement.Attribute("Material") ?? -1;
+				if (materialIndex >= 0)
+					entity.Material = model.Materials[materialIndex];
 				XElement bodyElement = entityElement.Element("Body");
 				entity.Body.MinPoint = ReadVector((string)bodyElement.Attribute("Min"));
 				entity.Body.MaxPoint = ReadVector((string)bodyElement.Attribute("Max"));

@@ -246,9 +246,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public static ToolStripItem CreateTextBox(TextBoxTool tool, bool inMenu)
 		{
-			// Mono draws a focused box's border with the renderer of the strip it sits in; a click on the menu item reopens
-			// the menu, which refills while the box has the focus and is out of any strip: a box without border draws none.
-			ToolStripTextBox box = new ToolStripTextBox { BorderStyle = BorderStyle.None };
+			ToolStripTextBox box = new ToolStripTextBox();
 			if (tool.InstanceProps.Width > 0)
 				box.Width = tool.InstanceProps.Width;
 			// Text changed in the box is taken and ToolClick raised (whose handler may reset the text) on Enter, when the box
@@ -274,10 +272,13 @@ namespace Infragistics.Win.UltraWinToolbars
 			box.MouseDown += (s, e) => box.Focus();
 			if (!inMenu)
 				return Register(tool, box);
+			// The box stays in its drop-down, which is not refilled on opening: a click on the item shuts and reopens the menu while
+			// the box has the focus, and a focused box taken out and added back gets no parent under Mono (it neither paints nor takes keys).
 			ToolStripMenuItem item = new ToolStripMenuItem();
-			WireDropDown(tool, item, items => items.Add(Register(tool, box)));
-			item.DropDown.Opened += (s, e) => box.Focus();
-			item.DropDown.Closed += (s, e) => take();
+			item.DropDownItems.Add(Register(tool, box));
+			item.DropDown.Opening += (s, e) => e.Cancel = !tool.RaiseBeforeToolDropdown();
+			item.DropDown.Opened += (s, e) => { tool.RaiseAfterToolDropdown(); box.Focus(); };
+			item.DropDown.Closed += (s, e) => { tool.RaiseAfterToolCloseup(); take(); };
 			return Register(tool, item);
 		}
 

@@ -166,6 +166,9 @@ namespace StruWalker.Tests
                 box.TextBox.Refresh();
                 Application.ThreadException -= record;
                 Assert.Null(fault);
+                // The box stays in its menu (its control on the drop-down, so it paints and takes the keys), showing the length.
+                Assert.Same(arrow.DropDown, box.TextBox.Parent);
+                Assert.Equal("500", box.Text);
                 box.Text = "2500";
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
 

@@ -38,7 +38,7 @@ namespace Infragistics.Win.UltraWinGrid
 			View.SelectionChanged += View_SelectionChanged;
 			View.CurrentCellChanged += View_CurrentCellChanged;
 			View.CellClick += View_CellClick;
-			View.RowHeaderMouseClick += View_RowHeaderMouseClick;
+			View.MouseClick += View_MouseClick;
 			View.ColumnHeaderMouseClick += View_ColumnHeaderMouseClick;
 			View.CellBeginEdit += View_CellBeginEdit;
 			View.CellValidating += View_CellValidating;
@@ -293,7 +293,8 @@ namespace Infragistics.Win.UltraWinGrid
 					foreach (UltraGridColumn column in columns)
 					{
 						DataGridViewColumn viewColumn = column.IsCheckBox ? (DataGridViewColumn)new DataGridViewCheckBoxColumn()
-							: column.Style == ColumnStyle.Button ? new DataGridViewButtonColumn() : new DataGridViewTextBoxColumn();
+							: column.Style == ColumnStyle.Button ? new DataGridViewButtonColumn()
+							: column.IsImage ? new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom } : new DataGridViewTextBoxColumn();
 						viewColumn.Tag = column;
 						viewColumn.Name = column.Key;
 						View.Columns.Add(viewColumn);
@@ -380,6 +381,8 @@ namespace Infragistics.Win.UltraWinGrid
 			try { View.CurrentCell = View.Rows[index].Cells[column]; }
 			catch (InvalidOperationException) { }
 			finally { mSyncing = false; }
+			// The view selects the row it makes current; the selection stays the grid's.
+			SyncSelection();
 		}
 
 		internal void ScrollRowIntoView(UltraGridRow row)
@@ -468,7 +471,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
 			if (cell == null) return;
-			e.Value = cell.Column.IsCheckBox ? (object)(cell.Value is bool b && b) : cell.Text;
+			e.Value = cell.Column.IsCheckBox ? (object)(cell.Value is bool b && b) : cell.Column.IsImage ? cell.Value : cell.Text;
 		}
 
 		private void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
@@ -561,10 +564,12 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		private void View_RowHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		/// <summary>A click on a row header's mark expands or collapses the row (Mono's view raises no RowHeaderMouseClick).</summary>
+		private void View_MouseClick(object sender, MouseEventArgs e)
 		{
-			UltraGridRow row = RowAt(e.RowIndex);
-			if (row != null && row.HasChild() && e.X < 8 * row.Band.Depth + 16) row.Expanded = !row.Expanded;
+			DataGridView.HitTestInfo hit = View.HitTest(e.X, e.Y);
+			UltraGridRow row = hit.Type == DataGridViewHitTestType.RowHeader ? RowAt(hit.RowIndex) : null;
+			if (row != null && row.HasChild() && e.X - hit.ColumnX < 8 * row.Band.Depth + 16) row.Expanded = !row.Expanded;
 		}
 
 		private void View_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)

@@ -133,6 +133,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal bool FilteringAllowed => AllowRowFiltering == DefaultableBoolean.True || AllowRowFiltering == DefaultableBoolean.Default
 			&& ((Band?.Override.AllowRowFiltering ?? DefaultableBoolean.Default) == DefaultableBoolean.True || Band?.Layout?.Override.AllowRowFiltering == DefaultableBoolean.True);
 		internal bool IsCheckBox => Style == ColumnStyle.CheckBox || Style == ColumnStyle.Default && (DataType == typeof(bool) || DataType == typeof(bool?));
+		internal bool IsImage => typeof(Image).IsAssignableFrom(DataType);
 
 		internal static UltraGridColumn Unbound(string key) => new UltraGridColumn(key) { mUnbound = true };
 

@@ -59,8 +59,8 @@ namespace Infragistics.Win.UltraWinGrid
 			get => Grid.Selected.Rows.Contains(this);
 			set
 			{
-				// The view paints the row it has current as its one selected row (moving there drops its other selected rows),
-				// so the active row selected in code is the selection, as painted.
+				// Moving to a row leaves it the one selected row (its other selected rows are dropped),
+				// so the active row selected in code is the selection.
 				if (value && Grid.ActiveRow == this) { if (Grid.Selected.Rows.SetAll(new List<UltraGridRow> { this })) Grid.OnSelectChange(typeof(UltraGridRow)); }
 				else if (value) Grid.Selected.Rows.Add(this);
 				else Grid.Selected.Rows.Remove(this);

@@ -132,6 +132,10 @@ namespace StruWalker.Tests
             {
                 ClickAnswering(form, "EditAttributes", dialog => dialog.DialogResult = DialogResult.Cancel);
                 Ui.Call(Panel(form), "EnableDisableColumnEditingForm_ApplyClicked", Panel(form), new EditableAttributeKeysEventArgs(new[] { "Phase" }));
+                UltraGrid grid = Ui.Field<UltraGrid>(Panel(form), "mUltraGrid");
+                Cell(Panel(form), "C1", "Phase").Activate();
+                grid.Selected.Rows.AddRange(new[] { Cell(Panel(form), "C1", "Phase").Row, Cell(Panel(form), "B1", "Phase").Row });
+                Application.DoEvents();
 
                 ClickAnswering(form, "EditAttributes", dialog =>
                 {
@@ -143,6 +147,9 @@ namespace StruWalker.Tests
 
                 Assert.Equal("4", Phase(form.StruWalkerControl, "C1"));
                 Assert.Equal("4", Phase(form.StruWalkerControl, "B1"));
+                Assert.Equal("1", Phase(form.StruWalkerControl, "C2"));
+                Application.DoEvents();
+                Assert.Equal(2, grid.Controls.OfType<DataGridView>().Single().SelectedRows.Count);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -103,6 +104,7 @@ namespace StruWalker.Tests
                 using (new PanelHost(control, panel))
                 {
                     MarkUpTool tool = new MarkUpTool(control);
+                    control.View3DControl.SelectUserTool(tool);
                     tool.ChangeDrawShapeTool(Shapes.Line);
                     tool.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
                     tool.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 200, 150, 0));
@@ -121,6 +123,14 @@ namespace StruWalker.Tests
                     UltraTile tile = ((UltraTilePanel)bar.ActiveGroup.Container.Controls[0]).Tiles.Cast<UltraTile>().Single();
                     Ui.Call(panel, "PanelMode_Click", tile.Control, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
                     MarkUpDataControl card = Assert.IsType<MarkUpDataControl>(tile.Control);
+                    // A click on the picture while it is the current cell, then on Notes, leaves the picture.
+                    DataGridView view = Ui.Field<Control>(card, "mMarkUpGrid").Controls.OfType<DataGridView>().Single();
+                    Rectangle picture = view.GetCellDisplayRectangle(view.Columns["ViewPointImage"].Index, 0, false);
+                    Rectangle notes = view.GetCellDisplayRectangle(view.Columns["Notes"].Index, 0, false);
+                    WeldingTests.ClickView(view, new Point(picture.X + 5, picture.Y + 5));
+                    WeldingTests.ClickView(view, new Point(picture.X + 5, picture.Y + 5));
+                    WeldingTests.ClickView(view, new Point(notes.X + 5, notes.Y + 5));
+                    Assert.Same(markUp.ViewPointImage, view.Rows[0].Cells["ViewPointImage"].FormattedValue);
                     MarkUpReplyControl reply = Ui.Field<MarkUpReplyControl>(card, "mMarkUpReplyControl");
                     Ui.Field<TextBox>(reply, "mCommentBox").Text = "Plate is 15 thick";
                     Ui.Field<TextBox>(reply, "mCommentorBox").Text = "site";
@@ -130,6 +140,7 @@ namespace StruWalker.Tests
                     MarkUp read = SaveAndRead(document).MarkUps.Single();
                     Assert.Equal(markUp.Identifier, read.Identifier);
                     Assert.Equal("Check the cap plate", read.Notes);
+                    Assert.NotNull(read.ViewPointImage);
                     Assert.Equal(Shapes.Line, read.RedLines.Single().RedLineShape);
                     Assert.Equal(markUp.RedLines[0].MousePoints, read.RedLines[0].MousePoints);
                     Assert.Equal("Plate is 15 thick", read.MarUpReplies.Single().Comment);

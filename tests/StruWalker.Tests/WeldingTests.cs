@@ -163,6 +163,69 @@ namespace StruWalker.Tests
 			}
 		}
 
+		/// <summary>A left click at the point of the grid's inner view, as the view gets it from the mouse.</summary>
+		internal static void ClickView(DataGridView view, Point point)
+		{
+			foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+				typeof(DataGridView).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { Click(point) });
+		}
+
+		[Fact]
+		public void AClickOnAnAssemblyRowsMarkShowsAndHidesItsWeldRows()
+		{
+			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			using (host)
+			{
+				WeldPlate(control, new AssemblyWelding(BeamAssembly(control)));
+				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new CommandManager()) { Dock = DockStyle.Bottom, Height = 200 };
+				host.Controls.Add(grid);
+				Application.DoEvents();
+				grid.PopulateDataSource();
+				Application.DoEvents();
+				DataGridView view = grid.BoundGrid.Controls.OfType<DataGridView>().Single();
+				UltraGridRow beam = grid.BoundGrid.Rows.Single(r => !r.Hidden);
+				Rectangle header = view.GetRowDisplayRectangle(0, false);
+
+				ClickView(view, new Point(header.X + 8, header.Y + header.Height / 2));
+				Application.DoEvents();
+				Assert.True(beam.Expanded);
+				Assert.Equal(2, view.RowCount);
+				ClickView(view, new Point(header.X + 8, header.Y + header.Height / 2));
+				Application.DoEvents();
+				Assert.False(beam.Expanded);
+				Assert.Equal(1, view.RowCount);
+			}
+		}
+
+		[Fact]
+		public void APickInTheModelLeavesNoWeldRowPaintedSelectedAndAClickSelectsItAgain()
+		{
+			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			using (host)
+			{
+				WeldPlate(control, new AssemblyWelding(BeamAssembly(control)));
+				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new CommandManager()) { Dock = DockStyle.Bottom, Height = 200 };
+				host.Controls.Add(grid);
+				Application.DoEvents();
+				grid.PopulateDataSource();
+				UltraGridRow beam = grid.BoundGrid.Rows.Single(r => !r.Hidden);
+				beam.Expanded = beam.ChildBands[0].Rows[0].Expanded = true;
+				Application.DoEvents();
+				DataGridView view = grid.BoundGrid.Controls.OfType<DataGridView>().Single();
+				Rectangle weldCell = view.GetCellDisplayRectangle(0, 2, false);
+				ClickView(view, new Point(weldCell.X + 5, weldCell.Y + 5));
+				Application.DoEvents();
+				Assert.Equal("Weld", grid.BoundGrid.Selected.Rows.Single().Band.Key);
+
+				grid.SelectEntities(new[] { Part(control, "C1") });
+				Application.DoEvents();
+				Assert.Empty(grid.BoundGrid.Selected.Rows);
+				Assert.Empty(view.SelectedRows);
+				ClickView(view, new Point(weldCell.X + 5, weldCell.Y + 5));
+				Assert.Single(grid.BoundGrid.Selected.Rows);
+			}
+		}
+
 		[Fact]
 		public void FixInsertsTheMissingWeldSizedFromTheThicknessTableAndUndoes()
 		{

@@ -128,10 +128,7 @@ namespace StruWalker.Tests
 				if (unweldedStiffener)
 					AddStiffener(control);
 
-				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new CommandManager()) { Dock = DockStyle.Bottom, Height = 200 };
-				host.Controls.Add(grid);
-				Application.DoEvents();
-				grid.PopulateDataSource();
+				AssemblyWeldGridControl grid = ShowWeldGrid(control, host);
 
 				WeldCheckForm._MissingSecondaryCheck = true;
 				WeldChecker checker = WeldCheckForm.CreateChecker();
@@ -153,14 +150,21 @@ namespace StruWalker.Tests
 			using (host)
 			{
 				Part(control, "C2").ParentAssembly.SetAttribute("Mark", "C1");
-				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new CommandManager()) { Dock = DockStyle.Bottom, Height = 200 };
-				host.Controls.Add(grid);
-				Application.DoEvents();
-				grid.PopulateDataSource();
+				AssemblyWeldGridControl grid = ShowWeldGrid(control, host);
 
 				grid.SelectEntities(new[] { Part(control, "C1"), Part(control, "C2") });
 				Assert.Empty(grid.BoundGrid.Selected.Rows);
 			}
+		}
+
+		/// <summary>The weld panel's grid shown in the host and filled from the model.</summary>
+		private static AssemblyWeldGridControl ShowWeldGrid(StruWalkerControl control, Form host)
+		{
+			AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new CommandManager()) { Dock = DockStyle.Bottom, Height = 200 };
+			host.Controls.Add(grid);
+			Application.DoEvents();
+			grid.PopulateDataSource();
+			return grid;
 		}
 
 		/// <summary>A left click at the point of the grid's inner view, as the view gets it from the mouse.</summary>
@@ -177,10 +181,7 @@ namespace StruWalker.Tests
 			using (host)
 			{
 				WeldPlate(control, new AssemblyWelding(BeamAssembly(control)));
-				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new CommandManager()) { Dock = DockStyle.Bottom, Height = 200 };
-				host.Controls.Add(grid);
-				Application.DoEvents();
-				grid.PopulateDataSource();
+				AssemblyWeldGridControl grid = ShowWeldGrid(control, host);
 				Application.DoEvents();
 				DataGridView view = grid.BoundGrid.Controls.OfType<DataGridView>().Single();
 				UltraGridRow beam = grid.BoundGrid.Rows.Single(r => !r.Hidden);
@@ -204,10 +205,7 @@ namespace StruWalker.Tests
 			using (host)
 			{
 				WeldPlate(control, new AssemblyWelding(BeamAssembly(control)));
-				AssemblyWeldGridControl grid = new AssemblyWeldGridControl(control, new CommandManager()) { Dock = DockStyle.Bottom, Height = 200 };
-				host.Controls.Add(grid);
-				Application.DoEvents();
-				grid.PopulateDataSource();
+				AssemblyWeldGridControl grid = ShowWeldGrid(control, host);
 				UltraGridRow beam = grid.BoundGrid.Rows.Single(r => !r.Hidden);
 				beam.Expanded = beam.ChildBands[0].Rows[0].Expanded = true;
 				Application.DoEvents();

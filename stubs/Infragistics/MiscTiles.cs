@@ -206,10 +206,9 @@ namespace Infragistics.Win.Misc
 			if (value == TileState.Large && MaximumVisibleLargeTiles > 0)
 			{
 				List<UltraTile> large = LargeTiles;
-				for (int i = 0; large.Count - i > MaximumVisibleLargeTiles; i++)
+				large.Remove(tile);
+				for (int i = 0; large.Count + 1 - i > MaximumVisibleLargeTiles; i++)
 				{
-					if (large[i] == tile)
-						continue;
 					changed.Add(new KeyValuePair<UltraTile, TileState>(large[i], large[i].State));
 					large[i].SetState(TileState.Normal);
 				}

@@ -214,19 +214,22 @@ namespace StruWalker.Tests
         }
 
         [Fact]
-        public void JobWithResultsAndFiltersComesBackFromTheFile()
+        public void JobWithResultsAndFiltersAndASelectionSetsPictureComeBackFromTheFile()
         {
             StruWalkerDocument document = SampleModel.Build();
             ClashJob job = ColumnsAgainstBeam(document);
             job.Filters.Add(new ClashFilter { AttributeKey = "Mark", Operator = ClashFilter.FilterOperator.Equal, FilterValue = "P1", Source = StruWalkerModel.ModelSource.Source2 });
             Run(job, document);
             job.Results[0].Status = ClashResult.ResultStatus.Rejected;
+            document.ClashSelectionSets.Add(new ClashSelection { Name = "Beam set", SelectionImage = new System.Drawing.Bitmap(96, 96) });
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N") + ".bswx");
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
             document.SerializeToFile(path, StruWalkerDocument.FileFormat.Binary, null);
 
             TALLENEX.Shared.Graphics3D.CameraSetup? camera;
-            ClashJob read = TALLENEX.Applications.StruWalker.Controls.IO.BswxFile.Read(path, out camera).ClashJobs.Single();
+            StruWalkerDocument readDocument = TALLENEX.Applications.StruWalker.Controls.IO.BswxFile.Read(path, out camera);
+            ClashJob read = readDocument.ClashJobs.Single();
+            Assert.Equal(new System.Drawing.Size(96, 96), readDocument.ClashSelectionSets.Single().SelectionImage.Size);
             Assert.Equal(Pairs(job.Results), Pairs(read.Results));
             Assert.Equal(ClashResult.ResultStatus.Rejected, read.Results[0].Status);
             Assert.Equal("P1", read.Filters.Single().FilterValue);

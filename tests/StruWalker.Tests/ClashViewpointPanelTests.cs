@@ -248,7 +248,7 @@ namespace StruWalker.Tests
         }
 
         [Fact]
-        public void ViewpointPanelOpenWhileAFileWithTwoViewpointsIsOpenedListsAndDeletesThem()
+        public void ViewpointPanelOpenWhileAFileWithTwoViewpointsIsOpenedListsThemAndDeletesTheOneWhoseCardIsOpen()
         {
             Docked(document => new ViewPointControl(document.ViewPoints), document =>
             {
@@ -263,6 +263,8 @@ namespace StruWalker.Tests
                 Infragistics.Win.Misc.UltraTilePanel tiles = (Infragistics.Win.Misc.UltraTilePanel)bar.ActiveGroup.Container.Controls[0];
                 Assert.Equal(new[] { "North", "South" }, tiles.Tiles.Cast<Infragistics.Win.Misc.UltraTile>().Select(tile => ((ViewPoint)tile.Tag).Name));
 
+                // Opening the earlier card after the later one leaves only it open, so Delete takes it.
+                panel.ActivateViewPoint(control.StruWalkerDocument.ViewPoints[1], false);
                 panel.ActivateViewPoint(control.StruWalkerDocument.ViewPoints[0], false);
                 Ui.Click(panel, "mViewPointToolbarsManager", "ViewPointToolbarsManager_ToolClick", "DeleteViewPoint");
                 Assert.Equal("South", control.StruWalkerDocument.ViewPoints.Single().Name);

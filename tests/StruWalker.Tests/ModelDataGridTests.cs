@@ -140,6 +140,7 @@ namespace StruWalker.Tests
                 ClickAnswering(form, "EditAttributes", dialog =>
                 {
                     ComboBox column = dialog.Controls.OfType<ComboBox>().Single();
+                    Assert.DoesNotContain("Profile", column.Items.Cast<string>());
                     column.SelectedIndex = column.Items.IndexOf("Phase");
                     dialog.Controls.OfType<TextBox>().Single().Text = "4";
                     dialog.DialogResult = DialogResult.OK;
@@ -161,6 +162,8 @@ namespace StruWalker.Tests
             {
                 foreach (Entity part in form.StruWalkerControl.GetAllEntities())
                     part.SetAttribute("Lot", 1);
+                ClickAnswering(form, "EditAttributes", dialog => dialog.DialogResult = DialogResult.Cancel);
+                Ui.Call(Panel(form), "EnableDisableColumnEditingForm_ApplyClicked", Panel(form), new EditableAttributeKeysEventArgs(new[] { "Lot" }));
                 bool told = false;
                 ClickAnswering(form, "EditAttributes", dialog =>
                 {

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 
+using TALLENEX.Applications.StruWalker.Controls.IO;
+
 namespace TALLENEX.Applications.StruWalker.Controls.Clash
 {
 	/// <summary>
@@ -30,6 +32,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 		{
 			writer.Write(Name);
 			writer.Write(ModelIdentifier);
+			BinaryParts.WriteImage(writer, SelectionImage);
 			writer.Write(mEntityIndexes.Count);
 			foreach (int index in mEntityIndexes)
 				writer.Write(index);
@@ -39,6 +42,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Clash
 		{
 			Name = reader.ReadString();
 			ModelIdentifier = reader.ReadString();
+			SelectionImage = BinaryParts.ReadImage(reader);
 			mEntityIndexes.Clear();
 			for (int count = reader.ReadInt32(); count > 0; count--)
 				mEntityIndexes.Add(reader.ReadInt32());

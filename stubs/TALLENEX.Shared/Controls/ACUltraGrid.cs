@@ -122,7 +122,7 @@ namespace TALLENEX.Shared.Controls
 			UltraGridRow[] rows = Selected.Rows.Count > 0 ? Selected.Rows.ToArray() : Rows.Cast<UltraGridRow>().ToArray();
 			if (rows.Length == 0)
 				return;
-			UltraGridColumn[] columns = rows[0].Band.Columns.Where(c => !c.Hidden).ToArray();
+			UltraGridColumn[] columns = rows[0].Band.Columns.Where(c => !c.Hidden && !c.IsReadOnly).ToArray();
 			using (var form = new Forms.BaseForm { Text = StruCadSystemStrings.BatchUpdate, StartPosition = FormStartPosition.CenterParent, Height = 150 })
 			{
 				var columnBox = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList, DataSource = columns.Select(c => c.Header.Caption).ToList() };

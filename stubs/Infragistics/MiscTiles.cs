@@ -14,10 +14,18 @@ namespace Infragistics.Win.Misc
 
 	public class TileSettings
 	{
+		DefaultableBoolean showStateChangeButton;
+
 		public AppearanceBase HeaderAppearance { get; set; } = new Appearance();
 		public DefaultableBoolean ShowCloseButton { get; set; }
-		public DefaultableBoolean ShowStateChangeButton { get; set; }
+		public DefaultableBoolean ShowStateChangeButton
+		{
+			get { return showStateChangeButton; }
+			set { showStateChangeButton = value; Changed?.Invoke(this, EventArgs.Empty); }
+		}
 		public TileHeaderPosition HeaderPosition { get; set; }
+
+		internal event EventHandler Changed;
 	}
 
 	public class TileStateChangingEventArgs : CancelEventArgs
@@ -55,15 +63,19 @@ namespace Infragistics.Win.Misc
 		}
 	}
 
-	/// <summary>A tile: a header caption over the control it hosts.</summary>
+	/// <summary>A tile: a header caption, with a state change button where the settings show one, over the control it hosts.</summary>
 	public class UltraTile : Panel
 	{
-		readonly Label header = new Label { Dock = DockStyle.Top, Height = 18, TextAlign = ContentAlignment.MiddleLeft };
+		readonly Label header = new Label { Dock = DockStyle.Top, Height = 22, TextAlign = ContentAlignment.MiddleLeft };
+		readonly Button stateButton = new Button { Dock = DockStyle.Right, Width = 22, FlatStyle = FlatStyle.Flat, Text = "+", Visible = false };
 		Control control;
 		TileState state;
 
 		public UltraTile()
 		{
+			header.Controls.Add(stateButton);
+			stateButton.Click += (s, e) => State = state == TileState.Large ? TileState.Normal : TileState.Large;
+			Settings.Changed += (s, e) => UpdateStateButton();
 			Controls.Add(header);
 			header.MouseEnter += (s, e) => Owner?.OnTileMouseEnter(this);
 			MouseEnter += (s, e) => Owner?.OnTileMouseEnter(this);
@@ -124,6 +136,15 @@ namespace Infragistics.Win.Misc
 		internal void SetState(TileState value)
 		{
 			state = value;
+			UpdateStateButton();
+		}
+
+		/// <summary>Shows the state change button where the tile's setting, or the panel's when the tile's is Default, is on.</summary>
+		internal void UpdateStateButton()
+		{
+			DefaultableBoolean show = Settings.ShowStateChangeButton == DefaultableBoolean.Default && Owner != null ? Owner.TileSettings.ShowStateChangeButton : Settings.ShowStateChangeButton;
+			stateButton.Visible = show == DefaultableBoolean.True;
+			stateButton.Text = state == TileState.Large ? "-" : "+";
 		}
 
 		void ControlMouseEnter(object sender, EventArgs e)
@@ -145,6 +166,7 @@ namespace Infragistics.Win.Misc
 		{
 			base.Add(tile);
 			tile.Owner = owner;
+			tile.UpdateStateButton();
 			owner.Controls.Add(tile);
 			owner.PerformLayout();
 		}
@@ -169,6 +191,7 @@ namespace Infragistics.Win.Misc
 		{
 			Tiles = new TilesCollection(this);
 			AutoScroll = true;
+			TileSettings.Changed += (s, e) => Tiles.ForEach(t => t.UpdateStateButton());
 		}
 
 		public TilesCollection Tiles { get; }

@@ -272,6 +272,31 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void AClosedSelectionSetsStateButtonOpensItsCardSoAddFromViewAddsToThatSet()
+        {
+            Docked(document => new ClashToolControl(document.ClashJobs), document =>
+            {
+                document.ClashJobs.Add(new ClashJob(UnitsOfMeasurement.Millimetres, document) { Name = "Columns v beam" });
+                foreach (string name in new[] { "Columns", "Fit parts" })
+                    document.ClashSelectionSets.Add(new ClashSelection { Name = name, ModelIdentifier = document.Models.Single().Identifier });
+            }, (control, panel) =>
+            {
+                Ui.DataRows(Ui.Field<UltraGrid>(panel, "mJobGrid")).Single().Selected = true;
+                UltraTabControl tabs = Ui.Field<UltraTabControl>(panel, "mClashToolTabControl");
+                tabs.SelectedTab = tabs.Tabs["ClashSelections"];
+                Application.DoEvents();
+                Infragistics.Win.Misc.UltraTilePanel tiles = Ui.Field<Infragistics.Win.Misc.UltraTilePanel>(panel, "mSelectionSetTilePanel");
+                Infragistics.Win.Misc.UltraTile fitParts = tiles.Tiles[1];
+                fitParts.Controls.OfType<Label>().Single().Controls.OfType<Button>().Single().PerformClick();
+                Assert.Equal(new[] { fitParts }, tiles.LargeTiles);
+
+                MainWindowTests.Select(control, "C2");
+                Ui.Click(panel, "mClashToolbarsManager", "ClashToolbarsManager_ToolClick", "AddFromView");
+                Assert.Equal(new[] { 0, 1 }, control.StruWalkerDocument.ClashSelectionSets.Select(set => set.EntityIndexes.Count()));
+            });
+        }
+
+        [Fact]
         public void CameraPathKeyFramesAndLoopComeBackWhenTheSavedFileIsOpened()
         {
             Docked(document => new CameraPathToolControl(), document => { }, (control, panel) =>

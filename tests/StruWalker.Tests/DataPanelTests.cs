@@ -61,6 +61,27 @@ namespace StruWalker.Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
+        /// <summary>Runs <paramref name="act"/>; the dialogs it opens are answered in turn by <paramref name="answers"/>.</summary>
+        public static void Answering(Action act, params Action<Form>[] answers)
+        {
+            List<Form> answered = new List<Form>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !answered.Contains(f));
+                    if (dialog == null)
+                        return;
+                    answered.Add(dialog);
+                    if (answered.Count == answers.Length)
+                        timer.Stop();
+                    answers[answered.Count - 1](dialog);
+                };
+                timer.Start();
+                act();
+            }
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             MethodInfo info = target.GetType().GetMethods(Any).Single(m => m.Name == method && m.GetParameters().Length == args.Length);

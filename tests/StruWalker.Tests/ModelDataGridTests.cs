@@ -79,31 +79,10 @@ namespace StruWalker.Tests
             }
         }
 
-        /// <summary>Runs <paramref name="act"/>; the dialogs it opens are answered in turn by <paramref name="answers"/>.</summary>
-        private static void Answering(Action act, params Action<Form>[] answers)
-        {
-            List<Form> answered = new List<Form>();
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !answered.Contains(f));
-                    if (dialog == null)
-                        return;
-                    answered.Add(dialog);
-                    if (answered.Count == answers.Length)
-                        timer.Stop();
-                    answers[answered.Count - 1](dialog);
-                };
-                timer.Start();
-                act();
-            }
-        }
-
         /// <summary>Clicks the ribbon tool; the dialogs it opens are answered in turn by <paramref name="answers"/>.</summary>
         private static void ClickAnswering(MainStruWalkerForm form, string key, params Action<Form>[] answers)
         {
-            Answering(() => MainWindowTests.Click(form, key), answers);
+            Ui.Answering(() => MainWindowTests.Click(form, key), answers);
         }
 
         private static ModelDataControl Panel(MainStruWalkerForm form)
@@ -192,7 +171,7 @@ namespace StruWalker.Tests
                     panel.RefreshGrid();
                     UltraGrid grid = Ui.Field<UltraGrid>(panel, "mUltraGrid");
                     UltraGridColumn column = Cell(panel, "C1", "Weight").Column;
-                    Answering(() => new CustomRowFiltersDialog(grid).ShowDialog(column.Band.ColumnFilters[column], grid.Rows), dialog =>
+                    Ui.Answering(() => new CustomRowFiltersDialog(grid).ShowDialog(column.Band.ColumnFilters[column], grid.Rows), dialog =>
                     {
                         UltraGridRow condition = ((CustomRowFiltersDialog)dialog).Grid.Rows[0];
                         condition.Cells["Operator"].Value = FilterComparisionOperator.GreaterThan;

@@ -68,21 +68,6 @@ namespace StruWalker.Tests
             return tool;
         }
 
-        /// <summary>Answers the next modal dialog (a message box) with <paramref name="answer"/> once it shows.</summary>
-        private static void Answer(DialogResult answer)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (box == null)
-                    return;
-                timer.Dispose();
-                box.DialogResult = answer;
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void OpeningAnotherTabsMenuAndAnsweringYesLeavesComparisonModeWithThatMenuOpen()
         {
@@ -91,8 +76,7 @@ namespace StruWalker.Tests
             {
                 MainWindowTests.Click(form, "ComparisonMode");
                 ToolStripMenuItem modelTab = shell.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(item => (item.Tag as RibbonTab)?.Caption == "Model");
-                Answer(DialogResult.Yes);
-                modelTab.ShowDropDown();
+                Ui.Answering(() => modelTab.ShowDropDown(), box => box.DialogResult = DialogResult.Yes);
                 Application.DoEvents();
 
                 Assert.False(MainWindowTests.Toolbars(form).Ribbon.Tabs["Compare"].Visible);

@@ -140,6 +140,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			}
 			else if (Column.DataType == typeof(Length))
 			{
+				if (!(CompareValue is Length))
+				{
+					return false;
+				}
 				Length compareValue = (Length)CompareValue;
 				Length length = (Length)cellValue;
 
@@ -169,6 +173,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			}
 			else if (Column.DataType == typeof(double))
 			{
+				if (!(CompareValue is double))
+				{
+					return false;
+				}
 				double compareValue = (double)CompareValue;
 				double length = (double)cellValue;
 

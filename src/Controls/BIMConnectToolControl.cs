@@ -163,7 +163,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
             // Without a resolved BIMConnect executable, every control is disabled and only the
             // error text is shown.
             bool resolved = BIMConnectDirectoriesManager.Instance.BIMConenctExePathResolved;
-            mUltraToolbarsManager.Enabled = ulvConnectionsList.Enabled = mConnectionsPropertyGrid.Enabled = resolved;
+            mUltraToolbarsManager.Enabled = ulvConnectionsList.Enabled = resolved;
+            mConnectionsPropertyGrid.Enabled = resolved && ulvConnectionsList.SelectedItems.Count == 1;
             if (!resolved)
             {
                 string strText = "Error!\r\nBIMConnect installation is not found.";

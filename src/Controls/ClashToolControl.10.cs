@@ -32,7 +32,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
             ClashFilter vClashFilter = mFiltersGrid.ActiveCell.Row.Tag as ClashFilter;
             if (vClashFilter != null && mCurrentClashJob != null)
             {
-                if (e.Cell.Column.Key == FilterAttributeColumnKey)
+                if (e.Cell.Column.Key == FilterAttributeColumnKey && mFiltersGrid.ActiveCell.ValueListResolved.SelectedItemIndex >= 0)
                 {
                     // Attribute list entries pair the attribute definition with its model. The
                     // filter's Source comes from that model.

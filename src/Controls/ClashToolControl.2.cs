@@ -459,7 +459,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
             {
                 Dictionary<ClashJob, UltraGridRow> jobRowMap = new Dictionary<ClashJob, UltraGridRow>();
 
-                foreach (UltraGridRow row in mJobGrid.Selected.Rows)
+                foreach (UltraGridRow row in mJobGrid.Selected.Rows.Cast<UltraGridRow>().ToList())
                 {
                     if (row.Tag is ClashJob)
                     {
@@ -581,7 +581,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
         {
             if (mCurrentClashJob != null)
             {
-                foreach (UltraGridRow row in mSelectionGroupsGrid.Selected.Rows)
+                foreach (UltraGridRow row in mSelectionGroupsGrid.Selected.Rows.Cast<UltraGridRow>().ToList())
                 {
                     ClashGroup group = row.Tag as ClashGroup;
                     

@@ -315,8 +315,9 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				if (clashJob.ExclusionFilesFolderPath != string.Empty)
 				{
 					mExclusionFolderTextBox.Text = clashJob.ExclusionFilesFolderPath;
-					// The checkbox keeps the job's setting only while it is enabled. EnableFilters
-					// enables it only when the folder in the textbox exists.
+					mUseExcludeFilesCheckBox.Enabled = mExclusionFolderTextBox.Enabled && Directory.Exists(mExclusionFolderTextBox.Text);
+					// The checkbox keeps the job's setting only while it is enabled. It is
+					// enabled only when the folder in the textbox exists.
 					if (mUseExcludeFilesCheckBox.Enabled)
 					{
 						mUseExcludeFilesCheckBox.Checked = clashJob.UseStruCadExcludeFiles;
@@ -326,6 +327,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 						mUseExcludeFilesCheckBox.Checked = false;
 					}
 				}
+			}
+			else
+			{
+				mFiltersGrid.DataSource = mFiltersTable;
 			}
 
 			UpdateFilterAddRemoveToolEnable();

@@ -299,7 +299,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
                         if (clashFiltersDialog.ShowDialog() == DialogResult.OK && File.Exists(clashFiltersDialog.FileName))
                         {
-                            fileStream = new FileStream(clashFiltersDialog.FileName, FileMode.Open);
+                            fileStream = new FileStream(clashFiltersDialog.FileName, FileMode.Open, FileAccess.Read);
                             // The version byte is read and skipped, so every file is read with the
                             // current layout.
                             fileStream.ReadByte();

@@ -661,7 +661,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
     {
       // Rows are only auto-selected when exactly one job is new; with several new jobs none is
       // selected and their New flags stay set.
-      IEnumerable<ClashJob> NewItems = mClashJobs.Where(job => job.New);
+      IEnumerable<ClashJob> NewItems = mClashJobs.Where(job => job.New).ToList();
 
       if (NewItems.Count() == 1)
       {

@@ -308,7 +308,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
                 if (Document != null && ComparisonDocument != null)
                 {
-                    compDocAttributes = newDocAttributes.Except(compDocAttributes);
+                    compDocAttributes = compDocAttributes.Except(newDocAttributes);
                     newDocAttributes = newDocAttributes.Union(compDocAttributes);
                 }
 
@@ -1302,10 +1302,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
         private void buttonRemove_Click(object sender, EventArgs e)
         {
-            // We need to reverse the sequence so that the last item in the list is handled first and doesn't cause the others to be removed if more than one is
+            // We need to handle the highest document index first, so that removing one document doesn't shift the indices of the others if more than one is
             // selected.
             List<UltraListViewItem> items = this.ListViewModels.SelectedItems.ToList();
-            items.Reverse();
+            items = items.OrderByDescending(x => Convert.ToInt32(x.Tag)).ToList();
 
             foreach (UltraListViewItem item in items)
             {

@@ -184,9 +184,9 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
                 timings.SequenceEntities = new List<Entity>();
 
-                // Adding the same key twice throws, so the values must stay distinct after null is
-                // mapped to string.Empty.
-                mEntityTimings.Add(orderedValues.ElementAt(i) != null ? orderedValues.ElementAt(i) : string.Empty, timings);
+                // Null is mapped to string.Empty, so null and an empty value share one key and the
+                // later entry replaces the earlier one.
+                mEntityTimings[orderedValues.ElementAt(i) != null ? orderedValues.ElementAt(i) : string.Empty] = timings;
             }
         }
 
@@ -205,7 +205,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
                 timings.SequenceEntities = new List<Entity>();
 
-                mEntityTimings.Add(orderedValues.ElementAt(i) != null ? orderedValues.ElementAt(i) : string.Empty, timings);
+                mEntityTimings[orderedValues.ElementAt(i) != null ? orderedValues.ElementAt(i) : string.Empty] = timings;
             }
         }
 

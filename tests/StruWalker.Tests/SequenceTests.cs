@@ -107,6 +107,25 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void SequenceByMarkIsMadeWhenOnePartHasAnEmptyMarkAndAnotherNone()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                Part(control, "C1").SetAttribute<string>("Mark", null);
+                Part(control, "C2").SetAttribute("Mark", string.Empty);
+                AttributeDefinition mark = control.StruWalkerDocument.Models[0].AttributeDefinitions.Single(d => d.Name == "Mark");
+                control.GenerateErectionSequenceFromAttribute(mark);
+                control.StartErectionSequenceAnimation();
+
+                control.SequenceAnimator.Update(TimeSpan.FromSeconds(4.5));
+                Assert.InRange(Part(control, "C1").Transparency, 1, 254);
+                Assert.InRange(Part(control, "C2").Transparency, 1, 254);
+                Assert.Equal(0, Part(control, "B1").Transparency);
+            }
+        }
+
+        [Fact]
         public void SequenceByALengthOrdersValuesLessThanAMillimetreApart()
         {
             StruWalkerControl control = SampleModel.LoadedControl(out Form host);

@@ -267,7 +267,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			if (items.Count > 0)
 			{
 				// Wraps before the start: with 3 items, index 0 becomes -1 and goes to 2.
-				if (mCurrentIndex < 0)
+				if (mCurrentIndex < 0 || mCurrentIndex > items.Count - 1)
 				{
 					mCurrentIndex = items.Count - 1;
 				}

@@ -229,6 +229,18 @@ namespace StruWalker.Tests
             }
         }
 
+        /// <summary>Chooses Profile and the UC203x203x46 value in the panel, as a user does.</summary>
+        private static void FindColumnProfile(StruWalkerControl control, FindByAttributeControl panel)
+        {
+            panel.PopulateAttributes(control.StruWalkerDocument.Models);
+            AttributeDefinition profile = control.StruWalkerDocument.Models[0].AttributeDefinitions.Single(d => d.Name == "Profile");
+            Ui.Field<UltraComboEditor>(panel, "mAttributeComboEditor").Value = profile;
+            UltraComboEditor values = Ui.Field<UltraComboEditor>(panel, "mValueComboEditor");
+            Assert.Contains("UC203x203x46", values.Items.Cast<ValueListItem>().Select(i => i.DataValue));
+            values.Value = "UC203x203x46";
+            Ui.Call(panel, "ValueComboEditor_ValueChanged", values, EventArgs.Empty);
+        }
+
         [Fact]
         public void FindByAttributeSelectsThePartsWithTheChosenValue()
         {
@@ -238,15 +250,30 @@ namespace StruWalker.Tests
                 FindByAttributeControl panel = new FindByAttributeControl { StruWalkerControl = control };
                 using (new PanelHost(control, panel))
                 {
-                    panel.PopulateAttributes(control.StruWalkerDocument.Models);
-                    AttributeDefinition profile = control.StruWalkerDocument.Models[0].AttributeDefinitions.Single(d => d.Name == "Profile");
-                    Ui.Field<UltraComboEditor>(panel, "mAttributeComboEditor").Value = profile;
-                    UltraComboEditor values = Ui.Field<UltraComboEditor>(panel, "mValueComboEditor");
-                    Assert.Contains("UC203x203x46", values.Items.Cast<ValueListItem>().Select(i => i.DataValue));
-                    values.Value = "UC203x203x46";
-                    Ui.Call(panel, "ValueComboEditor_ValueChanged", values, EventArgs.Empty);
+                    FindColumnProfile(control, panel);
 
                     Assert.Equal(new[] { "C1", "C2" }, control.GetSelectedEntities().Select(e => e.Name).OrderBy(n => n));
+                }
+            }
+        }
+
+        [Fact]
+        public void PreviousAfterTheSelectionShrankStepsToThePartStillSelected()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                MainWindowTests.Part(control, "B1").SetAttribute("Profile", "UC203x203x46");
+                FindByAttributeControl panel = new FindByAttributeControl { StruWalkerControl = control };
+                using (new PanelHost(control, panel))
+                {
+                    FindColumnProfile(control, panel);
+                    Ui.Call(panel, "NextButton_Click", panel, EventArgs.Empty);
+                    Ui.Call(panel, "NextButton_Click", panel, EventArgs.Empty);
+                    MainWindowTests.Select(control, "C2");
+
+                    Ui.Call(panel, "PreviousButton_Click", panel, EventArgs.Empty);
+                    Assert.Equal(new[] { "C2" }, control.GetSelectedEntities().Select(e => e.Name));
                 }
             }
         }

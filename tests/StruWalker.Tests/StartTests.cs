@@ -200,9 +200,8 @@ namespace StruWalker.Tests
                     WhenShown("ModelImportFilterForm", filter =>
                     {
                         UltraGrid grid = Ui.Field<UltraGrid>(filter, "mFilterGrid");
-                        // The flat view lists P1 among the parts and again under its assembly: both are unticked.
-                        foreach (UltraGridRow row in Ui.DataRows(grid).Where(r => ((WeakReference)((Infragistics.Win.UltraWinDataSource.UltraDataRow)r.ListObject).Tag).Target is Entity e && e.Name == "P1"))
-                            row.Cells[0].Value = false;
+                        // The flat view lists P1 once, after its assembly.
+                        Ui.DataRows(grid).Single(r => ((WeakReference)((Infragistics.Win.UltraWinDataSource.UltraDataRow)r.ListObject).Tag).Target is Entity e && e.Name == "P1").Cells[0].Value = false;
                         Ui.Field<Button>(filter, "mOkButton").PerformClick();
                     });
                     Load(form, sample);

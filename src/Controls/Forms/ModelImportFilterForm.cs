@@ -282,12 +282,14 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
         private void ProcessFilterChildRows(StruWalkerDocument document, int modelIndex, int? assemblyIndex, RowsCollection childRows) 
         {
             bool    defaultImportStatus = true;
-            // This value is shared across sibling rows and is handed to each row's child bands as
-            // their enclosing assembly. A null value means the rows sit directly under the model.
+            // This value is reset for each row and is handed to that row's child bands as their
+            // enclosing assembly. A null value means the rows sit directly under the model.
             int?    currentAssemblyIndex = null;             
+            Assembly enclosingAssembly = assemblyIndex.HasValue ? document.Models[modelIndex].Assemblies[assemblyIndex.Value] : null;
 
             foreach (UltraGridRow row in childRows)
             {
+                currentAssemblyIndex = assemblyIndex;
                 if (!(row is UltraGridGroupByRow))
                 {
                     defaultImportStatus  = (bool)row.GetCellValue(row.Band.Columns[0]);
@@ -342,9 +344,9 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
                                 document.Models[modelIndex].RemoveAssembly(assembly);
                             }
 
-                            // An unticked assembly's child rows are processed as if they had no
-                            // enclosing assembly.
-                            currentAssemblyIndex = defaultImportStatus ? currentAssemblyIndex : null;
+                            // An unticked assembly's child rows are processed under its enclosing
+                            // assembly, or with none at model level.
+                            currentAssemblyIndex = defaultImportStatus ? currentAssemblyIndex : assemblyIndex;
                         }
                     }
                 }
@@ -354,6 +356,10 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
                     foreach (UltraGridChildBand childBand in row.ChildBands)
                     {
                         ProcessFilterChildRows(document, modelIndex, currentAssemblyIndex, childBand.Rows);
+                    }
+                    if (enclosingAssembly != null)
+                    {
+                        assemblyIndex = document.Models[modelIndex].Assemblies.IndexOf(enclosingAssembly);
                     }
                 }
             }
@@ -461,7 +467,8 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
                 var allAssemblies = GetAllAssemblies();
 
                 PopulateColumns(attributes, dataSource.Band);
-                PopulateGridRows(dataSource.Rows, attributes, entities, assemblies);
+                HashSet<Entity> entitiesPartOfAssemblies = new HashSet<Entity>(assemblies.SelectMany(x => x.Entities));
+                PopulateGridRows(dataSource.Rows, attributes, entities.Where(x => x.ParentEntity == null && !entitiesPartOfAssemblies.Contains(x)), assemblies);
             }
 
             // The data source is swapped inside BeginUpdate and EndUpdate so the grid redraws
@@ -749,7 +756,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
                     PopulateGridRows(childRows, attributes, nextAssemblies);
                 }
 
-                PopulateGridRows(childRows, attributes, childAssembly.Entities, null);
+                PopulateGridRows(childRows, attributes, childAssembly.Entities.Where(entity => entity.ParentEntity == null), null);
             }
         }
 

@@ -202,6 +202,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             {
                 StampingOptionsList.Add(string.Format("{0}_{1}_{2}_{3}", item.GetCellValue(0), item.GetCellValue(1), item.GetCellValue(2), item.GetCellValue(3)));
             }
+            mSettings.AddOrUpdateSetting("StampingOptionsList", StampingOptionsList);
 
 
             // Each profile row is stored as "col0_col1".

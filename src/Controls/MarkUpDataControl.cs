@@ -152,7 +152,12 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
         private void ClearReplies()
         {
+            Control[] replies = flowLayoutReply.Controls.Cast<Control>().ToArray();
             flowLayoutReply.Controls.Clear();
+            foreach (Control reply in replies)
+            {
+                reply.Dispose();
+            }
         }
 
         private void MarkUpDataControl_Resize(object sender, EventArgs e)

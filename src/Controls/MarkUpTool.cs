@@ -596,7 +596,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
                         case Shapes.Cloud:
                             return false;
                         case Shapes.Text:
-                            MarkupText_Cancel(markuptextcontrol, new EventArgs());
+                            if (e.Button != MouseButtons.Right)
+                                MarkupText_Cancel(markuptextcontrol, new EventArgs());
                             break;
                     }
             // In pick mode mouse down only ends text entry; selecting happens on mouse up.

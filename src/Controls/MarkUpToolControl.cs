@@ -918,6 +918,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
                         foreach (string bcfTopic in distinctTopics)
                         {
+                            if (Path.IsPathRooted(bcfTopic) || bcfTopic.Split('\\', '/').Contains(".."))
+                                continue;
                             ParseBCFFileTopic(zip, bcfTopic);
                         }
                     }
@@ -1261,7 +1263,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
             {
                 using (System.IO.Stream fileStrem = new FileStream(bcfImageFilePath, FileMode.Open))
                 {
-                    markup.ViewPointImage = System.Drawing.Image.FromStream(fileStrem);
+                    using (System.Drawing.Image streamImage = System.Drawing.Image.FromStream(fileStrem))
+                    {
+                        markup.ViewPointImage = new Bitmap(streamImage);
+                    }
                     fileStrem.Close();
                 }
             }
@@ -1299,9 +1304,12 @@ namespace TALLENEX.Applications.StruWalker.Controls
                     WriteBCFViewpointFile(viewFilePath, markup);
                     newBCFZip.AddFile(viewFilePath, markup.Identifier);
 
-                    string imageFilePath = System.IO.Path.Combine(currentTopicDirectory, BCF_IMAGE_FILE_NAME);
-                    WriteBCFImageFile(imageFilePath, markup);
-                    newBCFZip.AddFile(imageFilePath, markup.Identifier);
+                    if (markup.ViewPointImage != null)
+                    {
+                        string imageFilePath = System.IO.Path.Combine(currentTopicDirectory, BCF_IMAGE_FILE_NAME);
+                        WriteBCFImageFile(imageFilePath, markup);
+                        newBCFZip.AddFile(imageFilePath, markup.Identifier);
+                    }
 
                     newBCFZip.Save(bcfFilePath);
                 }
@@ -1430,8 +1438,11 @@ namespace TALLENEX.Applications.StruWalker.Controls
             // Must set as freehand shapes need the camera set correctly to follow structure
             CameraSetup existingSetup = this.StruWalkerControl.View3DControl.Camera.CameraSetup;
 
-            StruWalkerControl.View3DControl.Camera.CameraSetup = (CameraSetup)markup.Viewpoint;
-            StruWalkerControl.View3DControl.Refresh();
+            if (markup.Viewpoint != null)
+            {
+                StruWalkerControl.View3DControl.Camera.CameraSetup = (CameraSetup)markup.Viewpoint;
+                StruWalkerControl.View3DControl.Refresh();
+            }
 
             using (XmlTextWriter xmlWriter = new XmlTextWriter(bcfViewpointFilePath, System.Text.Encoding.UTF8))
             {

@@ -472,12 +472,13 @@ namespace TALLENEX.Applications.StruWalker.Controls
 										break;
 									case 2:
 										// Going back from the drag state removes the second point.
-										// The state stays 2, so the next left click finalises a
-										// one-point measurement.
+										// The state returns to 1, so the next left click picks a
+										// new second point.
 										if(currentmeasurement.Points.Count > 1)
 										{
 											currentmeasurement.Points.RemoveAt(1);
 										}
+										measurementstate = 1;
 										break;
 								}
 								break;
@@ -1445,7 +1446,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
 			double pickedGridLineFraction;
 			double nearestPointOnPickRayFraction;
-			if(Functions.LineLineIntersectionFractions(pickedGridLine.Start, pickedGridLine.End, pickRay.Position, pickRay.Position + pickRay.Direction, out pickedGridLineFraction, out nearestPointOnPickRayFraction, Tolerance))
+			Vector3 translation = Vector3.ZAxis * grid.CurrentLevel;
+			if(Functions.LineLineIntersectionFractions(pickedGridLine.Start + translation, pickedGridLine.End + translation, pickRay.Position, pickRay.Position + pickRay.Direction, out pickedGridLineFraction, out nearestPointOnPickRayFraction, Tolerance))
 			{
 				double closestFraction = pickedGridLineFraction;
 				// Intersections are stored as fractions along the picked line, so the nearest one
@@ -1453,7 +1455,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				// 0.2 and 0.7 and the cursor at 0.5, 0.7 is chosen.
 				double bestFraction = intersectionFractions.OrderBy(x => System.Math.Abs(closestFraction - x)).First();
 
-				mPickPosition = pickedGridLine.Start + (pickedGridLine.End - pickedGridLine.Start) * bestFraction;
+				mPickPosition = pickedGridLine.Start + (pickedGridLine.End - pickedGridLine.Start) * bestFraction + translation;
 				return true;
 			}
 
@@ -1494,12 +1496,13 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
 			double pickedGridLineFraction;
 			double nearestPointOnPickRayFraction;
-			if(Functions.LineLineIntersectionFractions(pickedGridLine.Start, pickedGridLine.End, pickRay.Position, pickRay.Position + pickRay.Direction, out pickedGridLineFraction, out nearestPointOnPickRayFraction, Tolerance))
+			Vector3 translation = Vector3.ZAxis * grid.CurrentLevel;
+			if(Functions.LineLineIntersectionFractions(pickedGridLine.Start + translation, pickedGridLine.End + translation, pickRay.Position, pickRay.Position + pickRay.Direction, out pickedGridLineFraction, out nearestPointOnPickRayFraction, Tolerance))
 			{
 				double closestFraction = pickedGridLineFraction;
 				double bestFraction = intersectionFractions.OrderBy(x => System.Math.Abs(closestFraction - x)).First();
 
-				rtnpos = pickedGridLine.Start + (pickedGridLine.End - pickedGridLine.Start) * bestFraction;
+				rtnpos = pickedGridLine.Start + (pickedGridLine.End - pickedGridLine.Start) * bestFraction + translation;
 				return true;
 			}
 

@@ -455,6 +455,10 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
             foreach (UltraGridColumn column in band.Columns)
             {
                 // Columns are paired with attributes by their position in the list.
+                while (num < attributes.Count && attributes[num].DataType.GetInterface(typeof(IEnumerable).Name) != null && attributes[num].DataType != typeof(string))
+                {
+                    num++;
+                }
                 if (num < attributes.Count)
                 {
                     AttributeDefinition attributeDefinition = attributes[num++];
@@ -729,7 +733,7 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
             {
                 PopulateGridRows(rows2, attributes, source, createChildRows, assignTags);
             }
-            PopulateGridRows(rows2, attributes, assembly.Entities, null, createChildRows, assignTags);
+            PopulateGridRows(rows2, attributes, assembly.Entities.Where((Entity entity) => entity.ParentEntity == null), null, createChildRows, assignTags);
         }
     }
 
@@ -1887,8 +1891,14 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
     {
         FormulaBuilderDialog formulaBuilderDialog = new FormulaBuilderDialog(formulaProvider);
         formulaBuilderDialog.OperandInitializing += formulaBuilder_OperandInitializing;
-        formulaBuilderDialog.ShowDialog(this);
-        formulaProvider.Formula = formulaBuilderDialog.Formula;
+        if (formulaBuilderDialog.ShowDialog(this) == DialogResult.OK)
+        {
+            formulaProvider.Formula = formulaBuilderDialog.Formula;
+        }
+        else
+        {
+            formulaProvider.Formula = null;
+        }
     }
 
     private void formulaBuilder_OperandInitializing(object sender, OperandInitializingEventArgs e)
@@ -1968,6 +1978,7 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
             {
                 dictionary.Add((AttributeDefinition)((WeakReference)column2.Tag).Target, column2);
             }
+            bool formulaFailed = false;
             foreach (UltraGridRow item in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
             {
                 string text = headerUIElement.Header.Tag.ToString();
@@ -2004,8 +2015,8 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 {
                     continue;
                 }
-                // The first row whose formula fails stops the whole pass. Rows already set keep
-                // their new values.
+                // A row whose formula fails keeps its value and the pass goes on with the next
+                // row. The user is told afterwards that some rows were not updated.
                 try
                 {
                     item.Cells[column].SetValue(Convert.ChangeType(ultraCalcManager1.Calculate(text), column.DataType), false);
@@ -2013,8 +2024,13 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 catch
                 {
                     Console.WriteLine("Invalid Formula");
-                    break;
+                    formulaFailed = true;
+                    continue;
                 }
+            }
+            if (formulaFailed)
+            {
+                MessageBox.Show(this, "Invalid Formula: the formula could not be evaluated for some rows, which were left unchanged.");
             }
             // Commits the computed values to the data source.
             mUltraGrid.UpdateData();

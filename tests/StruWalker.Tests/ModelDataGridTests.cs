@@ -60,6 +60,28 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void AListAttributeGetsNoColumnAndTheColumnsAfterItKeepTheirNames()
+        {
+            StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+            using (host)
+            {
+                StruWalkerModel model = control.StruWalkerDocument.Models.Single();
+                Entity column = model.Entities.Single(e => e.Name == "C1");
+                column.SetAttribute("Holes", new List<string> { "M20" });
+                model.AttributeDefinitions.Insert(0, column.Attributes.Keys.Single(d => d.Key == "Holes"));
+                ModelDataControl panel = new ModelDataControl();
+                using (new PanelHost(control, panel))
+                {
+                    panel.RefreshGrid();
+                    Application.DoEvents();
+
+                    DataGridView view = Ui.Field<UltraGrid>(panel, "mUltraGrid").Controls.OfType<DataGridView>().Single();
+                    Assert.Equal(new[] { "Mark", "Profile", "Phase" }, view.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).Take(3));
+                }
+            }
+        }
+
+        [Fact]
         public void ATypedEditOfAColumnMadeEditableReachesThePart()
         {
             StruWalkerControl control = SampleModel.LoadedControl(out Form host);

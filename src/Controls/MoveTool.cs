@@ -644,8 +644,6 @@ namespace TALLENEX.Applications.StruWalker.Controls
                             Render.Impl.Vertex3(renderSolid.GetEdgeVertex(edgePointIndex));
                             Render.Impl.PopName();
                         }
-
-                        Render.Impl.EndPrimitive();
                     }
                     else
                     {
@@ -667,8 +665,6 @@ namespace TALLENEX.Applications.StruWalker.Controls
                         Render.Impl.DrawPoint(renderSolid.GetEdgeVertex(edgePointIndex));
                         Render.Impl.PopName();
                     }
-
-                    Render.Impl.EndPrimitive();
                 }
                 else
                 {

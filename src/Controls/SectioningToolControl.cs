@@ -892,6 +892,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
                     // Box 0 becomes the active box after Reset All.
                     mStruWalkerControl.StruWalkerDocument.SectioningBox = mStruWalkerControl.StruWalkerDocument.SectioningBoxes[0];
                     SectioningTool.SectionBox = mStruWalkerControl.StruWalkerDocument.SectioningBoxes[0];
+                    ((ComboBoxTool)mToolbarsManager.Toolbars[mCurrentBoxToolbar].Tools[mCurrentBoxComboBox]).SelectedItem = ((ComboBoxTool)mToolbarsManager.Toolbars[mCurrentBoxToolbar].Tools[mCurrentBoxComboBox]).ValueList.ValueListItems[0];
                     ((StateButtonTool)mToolbarsManager.Tools["Invert"]).Checked = false;
                     break;
             }

@@ -98,9 +98,9 @@ namespace TALLENEX.Applications.StruWalker.Controls
                     }
                 }
             }
-            // This pass runs after the check box pass, so when both apply, its values replace
-            // whatever the check boxes wrote to the same columns.
-            if(mAttributeComboEditor.SelectedItem != null)
+            // This pass runs only while the attribute editors are unlocked, that is when every
+            // check box is indeterminate, so it never replaces what the check boxes wrote.
+            if(mAttributeComboEditor.SelectedItem != null && mAttributeComboEditor.Enabled)
             {
                 List<ValueListItem> checkedItems = new List<ValueListItem>();
                 ICheckedItemList checkItemList = mValueComboEditor.Items.ValueList;

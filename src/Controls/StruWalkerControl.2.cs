@@ -342,6 +342,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
                         StrumxExporter.WriteTo(mStruWalkerDocument, fileStream);
                     }
                 }
+
+                return true;
             }
             catch (Exception)
             {
@@ -859,10 +861,14 @@ namespace TALLENEX.Applications.StruWalker.Controls
             var textLocation = result.Location + (noteOffsets.X + (TextBoxPadding * 2)) * scale * mView3DControl.Camera.Right;
             textLocation += noteOffsets.Y / 2 * scale * mView3DControl.Camera.Up;
             var clientPosition = mView3DControl.GetClientPosition(textLocation);
-            // If the note is empty, the text from the previous edit stays in the control.
+            // If the note is empty, the control is cleared.
             if (result.Notes != string.Empty)
             {
                 mClashEditControl.ClashResultNotesText = mActiveClashResult.Notes;
+            }
+            else
+            {
+                mClashEditControl.ClashResultNotesText = string.Empty;
             }
             // The box is moved up by half its height so it is centred on the label.
             clientPosition.Y = clientPosition.Y - (mClashEditControl.Size.Height / 2);

@@ -412,6 +412,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
             {
                 //  Save the modified document with the desired name
                 byte originalFileVersion = mStruWalkerDocument.DocumentFileVersion;
+                Exception saveError = null;
+                mSaveWritten = false;
                 string progressCaption = StruCadSystemStrings.SavingStruWalkerCaption;
                 if (ProductData.Initialised)
                 {
@@ -423,6 +425,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
                     progress.Show(ParentForm);
                     BackgroundWorker saveWorker = new BackgroundWorker();
                     saveWorker.DoWork += new DoWorkEventHandler(SaveWorker_DoWork);
+                    saveWorker.RunWorkerCompleted += (s, e) => saveError = e.Error;
                     // SaveFileDialog.FilterIndex is 1-based, so SaveIndexVersionMap has to be
                     // keyed from 1 in the same order as the ten filter entries above. If an entry
                     // is added to the filter string, the map needs a matching key.
@@ -445,7 +448,14 @@ namespace TALLENEX.Applications.StruWalker.Controls
                 // This is only reached when the dialog returned OK. UnloadModel relies on
                 // ChangesMade staying true after a cancelled dialog or a save refused at a
                 // clash-job prompt.
-                ChangesMade = false;
+                if (saveError != null)
+                {
+                    MessageBox.Show(saveError.Message, StruCadSystemStrings.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                if (mSaveWritten)
+                {
+                    ChangesMade = false;
+                }
             }
         }
 
@@ -465,6 +475,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
             return result;
         }
+
+		private volatile bool mSaveWritten;
 
 		private void SaveModelNoPrompts(string filename)
 		{
@@ -500,8 +512,8 @@ namespace TALLENEX.Applications.StruWalker.Controls
             
             //  If there are imported drawings or cam files in the document ask the user if they wish to preserve these
             //  links when saving - this prevents them having to be imported again
-            List<DrawingsContainer> importedDrawings = null;
-            List<CamFileContainer> importedCamFiles = null;
+            Dictionary<StruWalkerModel, DrawingsContainer> importedDrawings = null;
+            Dictionary<StruWalkerModel, CamFileContainer> importedCamFiles = null;
             Dictionary<StruWalkerModel, Pair<HashSet<EntityDrawing>, HashSet<AssemblyDrawing>>> drawingsAndCamFiles = null;
             // Only models imported from MBS or SD2 XML carry drawing and CAM links, so the link
             // prompt applies only to them.
@@ -515,20 +527,20 @@ namespace TALLENEX.Applications.StruWalker.Controls
                     {
                         if (importedDrawings == null)
                         {
-                            importedDrawings = new List<DrawingsContainer>();
+                            importedDrawings = new Dictionary<StruWalkerModel, DrawingsContainer>();
                         }
                         // Copies are kept so the containers can be put back after the save. Both
                         // the selection form and the No branch can change or remove the originals.
-                        importedDrawings.Add(new DrawingsContainer(model.DrawingsContainer));
+                        importedDrawings.Add(model, new DrawingsContainer(model.DrawingsContainer));
                     }
 
                     if (!model.CamFileContainer.IsEmpty)
                     {
                         if (importedCamFiles == null)
                         {
-                            importedCamFiles = new List<CamFileContainer>();
+                            importedCamFiles = new Dictionary<StruWalkerModel, CamFileContainer>();
                         }
-                        importedCamFiles.Add(new CamFileContainer(model.CamFileContainer));
+                        importedCamFiles.Add(model, new CamFileContainer(model.CamFileContainer));
                     }
 
                     if (drawingsAndCamFiles == null)
@@ -605,25 +617,26 @@ namespace TALLENEX.Applications.StruWalker.Controls
 
             document.SerializeToFile(fileName, StruWalkerDocument.FileFormat.Binary,
                                                new AdditionalSerialisedData { Camera = camera });
+			mSaveWritten = true;
 			AddToMostRecent(fileName);
 
 			//	Restore the imported drawings and cam file containers - needed when the imported doc language is not the same
 			// as the StruWalker document's
 			for (Int32 i = 0; i < mStruWalkerDocument.Models.Count; ++i)
 			{
-				if (importedDrawings != null)
+				if (importedDrawings != null && importedDrawings.ContainsKey(mStruWalkerDocument.Models[i]))
 				{
-					mStruWalkerDocument.Models[i].DrawingsContainer = importedDrawings[i];
+					mStruWalkerDocument.Models[i].DrawingsContainer = importedDrawings[mStruWalkerDocument.Models[i]];
 				}
-				if (importedCamFiles != null)
+				if (importedCamFiles != null && importedCamFiles.ContainsKey(mStruWalkerDocument.Models[i]))
 				{
-					mStruWalkerDocument.Models[i].CamFileContainer = importedCamFiles[i];
+					mStruWalkerDocument.Models[i].CamFileContainer = importedCamFiles[mStruWalkerDocument.Models[i]];
 				}
 
 				foreach (Entity entity in mStruWalkerDocument.Models[i].Entities)
 				{
 					string mark = string.Empty;
-					if (entity.Body.GetAttribute<string>("Mark", ref mark) && drawingsAndCamFiles != null)
+					if (entity.Body.GetAttribute<string>("Mark", ref mark) && drawingsAndCamFiles != null && drawingsAndCamFiles.ContainsKey(mStruWalkerDocument.Models[i]))
 					{
 						// Marks are matched back to the values captured before the prompt. The
 						// model must be a key in drawingsAndCamFiles, and a matching Mark must
@@ -638,7 +651,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				foreach (Assembly assembly in mStruWalkerDocument.Models[i].Assemblies)
 				{
 					string mark = string.Empty;
-					if (assembly.GetAttribute<string>("Mark", ref mark) && drawingsAndCamFiles != null)
+					if (assembly.GetAttribute<string>("Mark", ref mark) && drawingsAndCamFiles != null && drawingsAndCamFiles.ContainsKey(mStruWalkerDocument.Models[i]))
 					{
 						AssemblyDrawing entityDrawings = drawingsAndCamFiles[mStruWalkerDocument.Models[i]].Second.First(drawing => drawing.Mark == mark);
 						assembly.SetAttribute("Drawing", entityDrawings.Drawing);

@@ -82,18 +82,18 @@ namespace TALLENEX.Applications.StruWalker.Controls
                         // bounds.
                         bounds.Inflate(-4, -4);
                         Size imageSize = sourceImage.Size;
-                        // With 92x72 bounds, an 800x400 image (ratio 2) gives 92x36, and a 300x600
-                        // image (ratio 0.5) gives 46x72.
+                        // With 92x72 bounds, an 800x400 image (ratio 2) gives 92x46, and a 300x600
+                        // image (ratio 0.5) gives 36x72.
                         double ratio = (double)imageSize.Width / (double)imageSize.Height;
-                        if (ratio > 1.0)
+                        if (ratio > (double)bounds.Width / (double)bounds.Height)
                         {
                             size.Width = bounds.Width;
-                            size.Height = (int)(bounds.Height / ratio);
+                            size.Height = (int)(bounds.Width / ratio);
                         }
                         else
                         {
                             size.Height = bounds.Height;
-                            size.Width = (int)(bounds.Width * ratio);
+                            size.Width = (int)(bounds.Height * ratio);
                         }
                         // The abort callback is required by GetThumbnailImage and never aborts.
                         Image thumbNailImage = sourceImage.GetThumbnailImage(size.Width, size.Height, () => false, IntPtr.Zero);

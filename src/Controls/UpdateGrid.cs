@@ -171,7 +171,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
                                             // keep their marks.
                                             if ((valueFind != null) && item.GetAttribute<string>(mark,out smf) && (smf == valueFind.ToString()))
                                             {
-                                                item.SetAttribute(mark, valueReplace!);
+                                                if ((valueReplace == null) || (valueReplace == DBNull.Value))
+                                                    item.RemoveAttribute(mark);
+                                                else
+                                                    item.SetAttribute(mark, valueReplace!);
                                             }
                                         }
                                    }
@@ -190,7 +193,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
                                     {
                                         if ((valueFind != null) && item.GetAttribute<string>(mark, out smf) && (smf == valueFind.ToString()))
                                         {
-                                            item.SetAttribute(mark, valueReplace!);
+                                            if ((valueReplace == null) || (valueReplace == DBNull.Value))
+                                                item.RemoveAttribute(mark);
+                                            else
+                                                item.SetAttribute(mark, valueReplace!);
                                         }
                                     }
                                 }

@@ -306,6 +306,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
                activeViewPoint.ParentModelIdentifiers = StruWalkerControl.StruWalkerDocument.Models.Select(model => model.Identifier).ToList();
                activeViewPoint.EnabledClipPlanes = StruWalkerControl.StruWalkerDocument.EnabledClipPlanes;
                activeViewPoint.HiddenEntities = StruWalkerControl.StruWalkerDocument.HiddenEntities;
+               activeViewPoint.SetEntityVisualSettings(StruWalkerControl.StruWalkerDocument);
                // The tile keeps its current kind of control but is rebuilt so the new thumbnail
                // shows.
                SetViewPointTileControl(activeViewPoint, tile, tile.Control is UltraPanel ? TileControlMode.Panel : TileControlMode.DataView);
@@ -1080,6 +1081,11 @@ namespace TALLENEX.Applications.StruWalker.Controls
       /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
       protected override void Dispose(bool disposing)
       {
+         if (disposing)
+         {
+            Office2007ColorTable.ColorSchemeChanged -= Office2007ColorTable_ColorSchemeChanged;
+         }
+
          if (disposing && components != null)
          {
             components.Dispose();

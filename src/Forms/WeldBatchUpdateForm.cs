@@ -95,7 +95,11 @@ namespace TALLENEX.Applications.StruWalker.Forms
 
 				// Uses the current culture with NumberStyles.Any. Under en-US, "1,234.5" parses to
 				// 1234.5.
-				if (double.TryParse(valueComboEditor.Value as string, NumberStyles.Any, NumberFormatInfo.CurrentInfo, out numVal))
+				if (valueComboEditor.Value is double)
+				{
+					value = valueComboEditor.Value;
+				}
+				else if (double.TryParse(valueComboEditor.Value as string, NumberStyles.Any, NumberFormatInfo.CurrentInfo, out numVal))
 				{
 					value = numVal;
 				}

@@ -525,7 +525,11 @@ namespace TALLENEX.Applications.StruWalker
                     {
                         // Reference comparison. When the entity already holds the editor's own
                         // list, the files are not appended a second time.
-                        if (lcExistingAttribute != mFileAttributeControl.FileListAttribute)
+                        if (mMatchingFileAttributes)
+                        {
+                            lcEntity.SetAttribute("FileAttachments", mFileAttributeControl.FileListAttribute);
+                        }
+                        else if (lcExistingAttribute != mFileAttributeControl.FileListAttribute)
                         {
                             foreach (TALLENEX.Applications.StruWalker.Controls.FileAttribute lcFile in mFileAttributeControl.FileListAttribute.Files)
                             {
@@ -583,7 +587,11 @@ namespace TALLENEX.Applications.StruWalker
                     if (lcEntity.GetAttribute<TALLENEX.Applications.StruWalker.Controls.LinkListAttribute>("LinkAttachments", out lcExistingAttribute))
                     {
                         // Reference check, so the editor's own list is not appended to itself.
-                        if (lcExistingAttribute != mLinkAttributeControl.LinkListAttribute)
+                        if (mMatchingLinkAttributes)
+                        {
+                            lcEntity.SetAttribute<TALLENEX.Applications.StruWalker.Controls.LinkListAttribute>("LinkAttachments", mLinkAttributeControl.LinkListAttribute);
+                        }
+                        else if (lcExistingAttribute != mLinkAttributeControl.LinkListAttribute)
                         {
                             for (int i = 0; i < mLinkAttributeControl.LinkListAttribute.Links.Count; i++)
                             {

@@ -152,6 +152,15 @@ namespace TALLENEX.Applications.StruWalker
 
                 mToolbarsManager.EndUpdate();
             }
+            else
+            {
+                string baseText = StruCadSystemStrings.StruWalkerEvolutionApplicationCaption;
+                if (ProductData.Initialised)
+                    baseText = baseText.Replace( "bim-review", ProductData.ProductName, StringComparison.InvariantCultureIgnoreCase);
+
+                this.Text = baseText;
+                EnableRibbonTools(false);
+            }
             // Loading models clears the modified flag, while the CurrentModelChanged handler above
             // sets it.
             mStruWalkerControl.ChangesMade = false;

@@ -124,6 +124,21 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void UnloadingTheModelDisablesTheRibbonAndTakesItsNameOffTheWindow()
+        {
+            MainStruWalkerForm form = StartWithSample(out ShellForm shell);
+            using (shell)
+            {
+                form.StruWalkerControl.UnloadModel(out bool cancel);
+                Application.DoEvents();
+
+                Assert.False(cancel);
+                Assert.False(Enabled(form, "SaveStruWalkerModelToFile"));
+                Assert.DoesNotContain("[Frame]", form.Text);
+            }
+        }
+
+        [Fact]
         public void ImportAddsAModelToTheOpenDocument()
         {
             MainStruWalkerForm form = StartWithSample(out ShellForm shell);

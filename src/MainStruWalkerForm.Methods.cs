@@ -176,6 +176,7 @@ namespace TALLENEX.Applications.StruWalker
             // The return value is not used here.
             View3DControl.GetTexturesPath();
 			PopupGalleryTool tool = (PopupGalleryTool)this.mToolbarsManager.Tools["BackgroundGallery"];
+			tool.Items.Clear();
 			tool.Groups.Clear();
 
 			GalleryToolItemGroup texturedGroup = new GalleryToolItemGroup("texture", StruCadSystemStrings.StaticTexturesCaption);

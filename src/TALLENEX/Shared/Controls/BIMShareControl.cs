@@ -242,6 +242,9 @@ namespace TALLENEX.Shared.Controls {
                     // first match wins. Its Model, Annotations and Measurements are all read
                     // below.
                     BIMShare_ModelController controller = document.BIMShareProject.Models.Where(mod => mod.ID == model.Identifier).FirstOrDefault();
+                    if (controller == null) {
+                        continue;
+                    }
                     // Model nodes are keyed "Models:" plus the identifier. Their children join the
                     // identifier, the category and the row with '¬'. For identifier "A1" that
                     // gives "A1¬Annotations" and "A1¬Annotations¬New". These keys must stay stable
@@ -493,6 +496,10 @@ namespace TALLENEX.Shared.Controls {
         {
             if( disposing )
             {
+                if (document != null && document.BIMShareProject != null)
+                {
+                    document.BIMShareProject.ChangeDetected -= new TALLENEX.Applications.StruWalker.Controls.BIMShare.BIMShareProject.ChangeDetectedDelegate(BIMShareItemChange);
+                }
                 if(components != null)
                 {
                     components.Dispose();

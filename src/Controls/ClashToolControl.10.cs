@@ -320,6 +320,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
         /// </summary>
         protected override void Dispose( bool disposing )
         {
+            if( disposing )
+            {
+                Office2007ColorTable.ColorSchemeChanged -= Office2007ColorTable_ColorSchemeChanged;
+            }
             if( disposing && components != null )
             {
                 components.Dispose();

@@ -13,6 +13,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Infragistics.Win.Office2007ColorTable.ColorSchemeChanged -= Office2007ColorTable_ColorSchemeChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

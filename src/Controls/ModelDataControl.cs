@@ -83,17 +83,17 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         // container's owner. Throws when none of them implements the interface.
         get
         {
-            if (base.ParentForm is IStruWalkerFormInterface result)
+            if (base.ParentForm is IStruWalkerFormInterface mainForm)
             {
-                return result;
+                return mainForm;
             }
-            if (base.ParentForm.Owner is IStruWalkerFormInterface result2)
+            if (base.ParentForm.Owner is IStruWalkerFormInterface ownerMainForm)
             {
-                return result2;
+                return ownerMainForm;
             }
-            if (base.ParentForm is FloatingWindowContainer floatingWindowContainer && floatingWindowContainer.Owner is IStruWalkerFormInterface result3)
+            if (base.ParentForm is FloatingWindowContainer floatingWindowContainer && floatingWindowContainer.Owner is IStruWalkerFormInterface containerOwnerMainForm)
             {
-                return result3;
+                return containerOwnerMainForm;
             }
             throw new Exception("Cannot find the main StruWalker form, where has it gone?");
         }
@@ -183,10 +183,10 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
             mUltraGrid.BeforeExitEditMode += UltraGrid_BeforeExitEditMode;
             mGridOptionsToolbarsManager.Tools["View"].BeforeToolDropdown += ModelDataControl_BeforeToolDropdown;
             mUltraGrid.AfterExitEditMode += UltraGrid_AfterExitEditMode;
-            GridKeyActionMapping value = new GridKeyActionMapping(Keys.Return, (UltraGridAction)44, 0, (UltraGridState)16, SpecialKeys.All, 0);
-            mUltraGrid.KeyActionMappings.Add(value);
-            value = new GridKeyActionMapping(Keys.Return, (UltraGridAction)44, 0, (UltraGridState)16, SpecialKeys.All, 0);
-            mUltraGrid.KeyActionMappings.Add(value);
+            GridKeyActionMapping keyActionMapping = new GridKeyActionMapping(Keys.Return, (UltraGridAction)44, 0, (UltraGridState)16, SpecialKeys.All, 0);
+            mUltraGrid.KeyActionMappings.Add(keyActionMapping);
+            keyActionMapping = new GridKeyActionMapping(Keys.Return, (UltraGridAction)44, 0, (UltraGridState)16, SpecialKeys.All, 0);
+            mUltraGrid.KeyActionMappings.Add(keyActionMapping);
             mUltraGrid.CreationFilter = this;
             AddVariablesToCalcBuilder();
         }
@@ -219,31 +219,31 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
     protected IEnumerable<Assembly> GetAllAssemblies()
     {
         IEnumerable<Assembly> result = Enumerable.Empty<Assembly>();
-        IEnumerable<Assembly> enumerable = mStruWalkerControl.StruWalkerDocument.Models.SelectMany((StruWalkerModel model) => model.Assemblies);
+        IEnumerable<Assembly> allAssemblies = mStruWalkerControl.StruWalkerDocument.Models.SelectMany((StruWalkerModel model) => model.Assemblies);
         // In the flat view, TopAssemblies keeps assemblies without a parent, SubAssemblies keeps
         // those with one, and Entities keeps none. The nested view lists all assemblies.
         if (mGridViewMode == GridViewMode.Flat)
         {
             if (CurrentGridViewSelection == GridViewSelection.All || CurrentGridViewSelection == GridViewSelection.Assemblies)
             {
-                result = enumerable;
+                result = allAssemblies;
             }
             else if (CurrentGridViewSelection == GridViewSelection.TopAssemblies)
             {
-                result = from x in enumerable
+                result = from x in allAssemblies
                          where x.ParentAssembly == null
                          select x;
             }
             else if (CurrentGridViewSelection == GridViewSelection.SubAssemblies)
             {
-                result = from x in enumerable
+                result = from x in allAssemblies
                          where x.ParentAssembly != null
                          select x;
             }
         }
         else
         {
-            result = enumerable;
+            result = allAssemblies;
         }
         return result;
     }
@@ -281,7 +281,7 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         mSelectionChanging = true;
         HashSet<Entity> selEnities = new HashSet<Entity>(models.SelectMany((StruWalkerModel model) => model.GetSelectedEntities()));
         mUltraGrid.ActiveRow = null;
-        List<UltraGridRow> list = new List<UltraGridRow>();
+        List<UltraGridRow> matchingRows = new List<UltraGridRow>();
         if (selEnities.Count == 0)
         {
             foreach (UltraGridRow row in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
@@ -291,32 +291,32 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         }
         else
         {
-            foreach (UltraGridRow row2 in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
+            foreach (UltraGridRow row in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
             {
-                UltraDataRow ultraDataRow = row2.ListObject as UltraDataRow;
+                UltraDataRow ultraDataRow = row.ListObject as UltraDataRow;
                 object tagTarget = GetTagTarget(ultraDataRow);
-                bool flag = false;
+                bool isSelected = false;
                 if (tagTarget is Entity)
                 {
-                    Entity item = (Entity)tagTarget;
-                    flag = selEnities.Contains(item);
+                    Entity entity = (Entity)tagTarget;
+                    isSelected = selEnities.Contains(entity);
                 }
                 else if (tagTarget is Assembly)
                 {
                     Assembly assembly = (Assembly)tagTarget;
                     // An assembly row matches only when every one of its entities is selected. An
                     // assembly with no entities never matches.
-                    flag = selEnities.IsSupersetOf(assembly.Entities) && assembly.Entities.Count != 0;
+                    isSelected = selEnities.IsSupersetOf(assembly.Entities) && assembly.Entities.Count != 0;
                 }
-                row2.Hidden = !flag;
-                if (!flag)
+                row.Hidden = !isSelected;
+                if (!isSelected)
                 {
                     continue;
                 }
-                list.Add(row2);
+                matchingRows.Add(row);
                 // Ancestor rows are unhidden so a matching nested row stays reachable even when
                 // its parent does not match.
-                for (UltraGridRow parentRow = row2.ParentRow; parentRow != null; parentRow = parentRow.ParentRow)
+                for (UltraGridRow parentRow = row.ParentRow; parentRow != null; parentRow = parentRow.ParentRow)
                 {
                     parentRow.Hidden = false;
                 }
@@ -324,10 +324,10 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         }
         mUltraGrid.Selected.Rows.Clear();
         // Rows are added one band at a time, with one AddRange call per band.
-        foreach (IGrouping<UltraGridBand, UltraGridRow> item2 in from x in list
+        foreach (IGrouping<UltraGridBand, UltraGridRow> bandRows in from x in matchingRows
                                                                  group x by x.Band)
         {
-            mUltraGrid.Selected.Rows.AddRange(item2.ToArray());
+            mUltraGrid.Selected.Rows.AddRange(bandRows.ToArray());
         }
         mSelectionChanging = false;
     }
@@ -382,43 +382,43 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
             return;
         }
         mUltraGrid.DisplayLayout.ResetBands();
-        IEnumerable<Entity> enumerable = GetAllEntities();
-        IEnumerable<Assembly> enumerable2 = GetAllAssemblies();
-        List<AttributeDefinition> list = GetAllUniqueAttributes().ToList();
+        IEnumerable<Entity> allEntities = GetAllEntities();
+        IEnumerable<Assembly> allAssemblies = GetAllAssemblies();
+        List<AttributeDefinition> attributes = GetAllUniqueAttributes().ToList();
         UltraDataSource ultraDataSource = new UltraDataSource();
         mAttributeColumnMap = new Dictionary<AttributeDefinition, string>(new AttributeEqualityComparer());
         // Group-by rows read "caption : value (count items)", with the item word chosen by the
         // count.
         mUltraGrid.DisplayLayout.Bands[0].Override.GroupByRowDescriptionMask = "[caption] : [value] ([count] [count," + StruCadSystemStrings.ItemsCaption + "," + StruCadSystemStrings.ItemCaption + "," + StruCadSystemStrings.ItemsCaption + "])";
-        PopulateBandColumns(list, ultraDataSource.Band);
+        PopulateBandColumns(attributes, ultraDataSource.Band);
         if (mGridViewMode == GridViewMode.Flat)
         {
-            PopulateGridRows(ultraDataSource.Rows, list, enumerable, enumerable2, createChildRows: false, assignTags: true);
+            PopulateGridRows(ultraDataSource.Rows, attributes, allEntities, allAssemblies, createChildRows: false, assignTags: true);
         }
         else
         {
-            BuildChildEntityMap(enumerable.ToList());
-            BuildChildAssembliesMap(enumerable2.ToList());
+            BuildChildEntityMap(allEntities.ToList());
+            BuildChildAssembliesMap(allAssemblies.ToList());
             // In the nested view an entity that belongs to any assembly is shown under that
             // assembly. Root rows are therefore entities with no parent entity and no assembly.
             HashSet<Entity> entitesPartOfAssemblies = new HashSet<Entity>();
-            entitesPartOfAssemblies.UnionWith(from x in enumerable2
+            entitesPartOfAssemblies.UnionWith(from x in allAssemblies
                                               from y in x.Entities
                                               select y);
-            IEnumerable<Entity> entities = from x in enumerable
+            IEnumerable<Entity> entities = from x in allEntities
                                            where x.ParentEntity == null
                                            select x;
-            IEnumerable<Assembly> assemblies = from x in enumerable2
+            IEnumerable<Assembly> assemblies = from x in allAssemblies
                                                where x.ParentAssembly == null
                                                select x;
             entities = from x in entities
                        where !entitesPartOfAssemblies.Contains(x)
                        select x;
-            PopulateGridRows(ultraDataSource.Rows, list, entities, assemblies, createChildRows: true, assignTags: true);
+            PopulateGridRows(ultraDataSource.Rows, attributes, entities, assemblies, createChildRows: true, assignTags: true);
         }
         ultraDataSource.RowEndEdit += GridDataSource_RowEndEdit;
         mUltraGrid.DataSource = ultraDataSource;
-        UpdateGridDisplayLayout(models, list);
+        UpdateGridDisplayLayout(models, attributes);
         // The column and child-entity maps are only meaningful while the data source is being
         // built, so they are dropped afterwards.
         mAttributeColumnMap = null;
@@ -448,20 +448,20 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
     private void UpdateGridDisplayLayout(IEnumerable<StruWalkerModel> models, List<AttributeDefinition> attributes)
     {
         bool filterColumnsEnabled = FilterColumnsEnabled;
-        bool flag = models.Where((StruWalkerModel model) => model.DataValidityUncertain).Count() > 0;
+        bool dataValidityUncertain = models.Where((StruWalkerModel model) => model.DataValidityUncertain).Count() > 0;
         foreach (UltraGridBand band in mUltraGrid.DisplayLayout.Bands)
         {
-            int num = 0;
+            int attributeIndex = 0;
             foreach (UltraGridColumn column in band.Columns)
             {
                 // Columns are paired with attributes by their position in the list.
-                while (num < attributes.Count && attributes[num].DataType.GetInterface(typeof(IEnumerable).Name) != null && attributes[num].DataType != typeof(string))
+                while (attributeIndex < attributes.Count && attributes[attributeIndex].DataType.GetInterface(typeof(IEnumerable).Name) != null && attributes[attributeIndex].DataType != typeof(string))
                 {
-                    num++;
+                    attributeIndex++;
                 }
-                if (num < attributes.Count)
+                if (attributeIndex < attributes.Count)
                 {
-                    AttributeDefinition attributeDefinition = attributes[num++];
+                    AttributeDefinition attributeDefinition = attributes[attributeIndex++];
                     // The tag is a WeakReference, so the grid does not keep the definition alive.
                     // GetTagTarget returns null once the definition is collected.
                     column.Tag = new WeakReference(attributeDefinition);
@@ -481,7 +481,7 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 column.AllowRowFiltering = ((!filterColumnsEnabled) ? DefaultableBoolean.False : DefaultableBoolean.True);
                 // When any model's data validity is uncertain, headers of unit-typed columns turn
                 // orange-red and get a tooltip.
-                if (flag && typeof(IUnit).IsAssignableFrom(column.DataType))
+                if (dataValidityUncertain && typeof(IUnit).IsAssignableFrom(column.DataType))
                 {
                     column.Header.Appearance.BackColor = Color.OrangeRed;
                     column.Header.ToolTipText = StruCadSystemStrings.DataValidityUncertainCaption;
@@ -499,7 +499,7 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
     private void UpdateGridDisplayLayout_DuplicateRenameAttribute(IEnumerable<StruWalkerModel> models, AttributeDefinition attributeDefinition, string columnName, UltraGridColumn sourceColumn)
     {
         bool filterColumnsEnabled = FilterColumnsEnabled;
-        bool flag = models.Where((StruWalkerModel model) => model.DataValidityUncertain).Count() > 0;
+        bool dataValidityUncertain = models.Where((StruWalkerModel model) => model.DataValidityUncertain).Count() > 0;
         foreach (UltraGridBand band in mUltraGrid.DisplayLayout.Bands)
         {
             UltraGridColumn ultraGridColumn = band.Columns[columnName];
@@ -510,7 +510,7 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 ultraGridColumn.CellClickAction = CellClickAction.EditAndSelectText;
             }
             ultraGridColumn.AllowRowFiltering = ((!filterColumnsEnabled) ? DefaultableBoolean.False : DefaultableBoolean.True);
-            if (flag && typeof(IUnit).IsAssignableFrom(ultraGridColumn.DataType))
+            if (dataValidityUncertain && typeof(IUnit).IsAssignableFrom(ultraGridColumn.DataType))
             {
                 ultraGridColumn.Header.Appearance.BackColor = Color.OrangeRed;
                 ultraGridColumn.Header.ToolTipText = StruCadSystemStrings.DataValidityUncertainCaption;
@@ -581,10 +581,10 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 {
                     continue;
                 }
-                entity.GetAttribute(attribute, out var attribute2);
-                if (attribute2 != null)
+                entity.GetAttribute(attribute, out var attributeValue);
+                if (attributeValue != null)
                 {
-                    ultraDataRow[mAttributeColumnMap[attribute]] = attribute2;
+                    ultraDataRow[mAttributeColumnMap[attribute]] = attributeValue;
                 }
             }
             if (assignTags)
@@ -595,8 +595,8 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
             {
                 continue;
             }
-            List<Entity> source = mChildEntitiesMap[entity];
-            if (source.Count <= 0)
+            List<Entity> childEntities = mChildEntitiesMap[entity];
+            if (childEntities.Count <= 0)
             {
                 continue;
             }
@@ -609,8 +609,8 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 UltraDataBand band = ultraDataRow.Band.ChildBands.Add(ultraDataRow.Band.Key + "0");
                 PopulateBandColumns(attributes, band);
             }
-            UltraDataRowsCollection rows2 = ultraDataRow.GetChildRows(0);
-            PopulateGridRows(rows2, attributes, source, null, createChildRows, assignTags);
+            UltraDataRowsCollection childRows = ultraDataRow.GetChildRows(0);
+            PopulateGridRows(childRows, attributes, childEntities, null, createChildRows, assignTags);
         }
         if (assemblies == null)
         {
@@ -618,41 +618,41 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         }
         foreach (Assembly assembly in assemblies)
         {
-            UltraDataRow ultraDataRow2 = rows.Add();
-            foreach (AttributeDefinition attribute2 in attributes)
+            UltraDataRow ultraDataRow = rows.Add();
+            foreach (AttributeDefinition attribute in attributes)
             {
-                if (attribute2.DataType.GetInterface(typeof(IEnumerable).Name) != null && attribute2.DataType != typeof(string))
+                if (attribute.DataType.GetInterface(typeof(IEnumerable).Name) != null && attribute.DataType != typeof(string))
                 {
                     continue;
                 }
-                assembly.Attributes.TryGetValue(attribute2, out var attribute3);
-                if (attribute3 != null)
+                assembly.Attributes.TryGetValue(attribute, out var attributeValue);
+                if (attributeValue != null)
                 {
-                    ultraDataRow2[mAttributeColumnMap[attribute2]] = attribute3;
+                    ultraDataRow[mAttributeColumnMap[attribute]] = attributeValue;
                 }
             }
             if (assignTags)
             {
-                ultraDataRow2.Tag = new WeakReference(assembly);
+                ultraDataRow.Tag = new WeakReference(assembly);
             }
             if (!createChildRows)
             {
                 continue;
             }
-            if (ultraDataRow2.Band.ChildBands.Count == 0)
+            if (ultraDataRow.Band.ChildBands.Count == 0)
             {
-                UltraDataBand band2 = ultraDataRow2.Band.ChildBands.Add(ultraDataRow2.Band.Key + "0");
-                PopulateBandColumns(attributes, band2);
+                UltraDataBand band = ultraDataRow.Band.ChildBands.Add(ultraDataRow.Band.Key + "0");
+                PopulateBandColumns(attributes, band);
             }
-            UltraDataRowsCollection rows3 = ultraDataRow2.GetChildRows(0);
-            List<Assembly> source2 = mChildAssembliesMap[assembly];
-            if (source2.Count > 0)
+            UltraDataRowsCollection childRows = ultraDataRow.GetChildRows(0);
+            List<Assembly> childAssemblies = mChildAssembliesMap[assembly];
+            if (childAssemblies.Count > 0)
             {
-                PopulateGridRows(rows3, attributes, source2, createChildRows, assignTags);
+                PopulateGridRows(childRows, attributes, childAssemblies, createChildRows, assignTags);
             }
             // Only entities without a parent entity are added under the assembly. Their child
             // entities follow through mChildEntitiesMap in the recursive call.
-            PopulateGridRows(rows3, attributes, assembly.Entities.Where((Entity entity) => entity.ParentEntity == null), null, createChildRows, assignTags);
+            PopulateGridRows(childRows, attributes, assembly.Entities.Where((Entity entity) => entity.ParentEntity == null), null, createChildRows, assignTags);
         }
     }
 
@@ -660,28 +660,28 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
     {
         foreach (UltraDataRow row in rows)
         {
-            bool flag = false;
+            bool hasChildRows = false;
             // Every row is expected to carry a WeakReference tag, as PopulateGrid assigns.
-            object val = null;
+            object attributeValue = null;
             if (((WeakReference)row.Tag).Target is Entity)
             {
                 Entity entity = (Entity)((WeakReference)row.Tag).Target;
-                entity.GetAttribute(attributeDefinition, out val);
-                flag = entity.GetChildEntities(false).Any();
+                entity.GetAttribute(attributeDefinition, out attributeValue);
+                hasChildRows = entity.GetChildEntities(false).Any();
             }
             else if (((WeakReference)row.Tag).Target is Assembly)
             {
                 Assembly assembly = (Assembly)((WeakReference)row.Tag).Target;
-                assembly.GetAttribute<object>(attributeDefinition, out val);
-                flag = assembly.GetChildAssemblies(false).Any() || assembly.Entities.Any();
+                assembly.GetAttribute<object>(attributeDefinition, out attributeValue);
+                hasChildRows = assembly.GetChildAssemblies(false).Any() || assembly.Entities.Any();
             }
-            if (val != null)
+            if (attributeValue != null)
             {
-                row[columnIndex] = val;
+                row[columnIndex] = attributeValue;
             }
             // Recursion follows only the first child band. The new column is added to that band
             // once, when the band lacks it.
-            if (createChildRows && flag && row.Band.ChildBands.All.Any())
+            if (createChildRows && hasChildRows && row.Band.ChildBands.All.Any())
             {
                 UltraDataRowsCollection childRows = row.GetChildRows((UltraDataBand)row.Band.ChildBands.All.First());
                 if (childRows.Count > 0)
@@ -702,16 +702,16 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         foreach (Assembly assembly in assemblies)
         {
             UltraDataRow ultraDataRow = rows.Add();
-            foreach (AttributeDefinition attribute2 in attributes)
+            foreach (AttributeDefinition attribute in attributes)
             {
-                if (attribute2.DataType.GetInterface(typeof(IEnumerable).Name) != null && attribute2.DataType != typeof(string))
+                if (attribute.DataType.GetInterface(typeof(IEnumerable).Name) != null && attribute.DataType != typeof(string))
                 {
                     continue;
                 }
-                assembly.Attributes.TryGetValue(attribute2, out var attribute);
-                if (attribute != null)
+                assembly.Attributes.TryGetValue(attribute, out var attributeValue);
+                if (attributeValue != null)
                 {
-                    ultraDataRow[mAttributeColumnMap[attribute2]] = attribute;
+                    ultraDataRow[mAttributeColumnMap[attribute]] = attributeValue;
                 }
             }
             if (assignTags)
@@ -727,52 +727,52 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 UltraDataBand band = ultraDataRow.Band.ChildBands.Add(ultraDataRow.Band.Key + "0");
                 PopulateBandColumns(attributes, band);
             }
-            UltraDataRowsCollection rows2 = ultraDataRow.GetChildRows(0);
-            List<Assembly> source = mChildAssembliesMap[assembly];
-            if (source.Count > 0)
+            UltraDataRowsCollection childRows = ultraDataRow.GetChildRows(0);
+            List<Assembly> childAssemblies = mChildAssembliesMap[assembly];
+            if (childAssemblies.Count > 0)
             {
-                PopulateGridRows(rows2, attributes, source, createChildRows, assignTags);
+                PopulateGridRows(childRows, attributes, childAssemblies, createChildRows, assignTags);
             }
-            PopulateGridRows(rows2, attributes, assembly.Entities.Where((Entity entity) => entity.ParentEntity == null), null, createChildRows, assignTags);
+            PopulateGridRows(childRows, attributes, assembly.Entities.Where((Entity entity) => entity.ParentEntity == null), null, createChildRows, assignTags);
         }
     }
 
     private void PopulateBandColumns(IEnumerable<AttributeDefinition> definitions, UltraDataBand band)
     {
-        int num = 0;
-        foreach (AttributeDefinition item in definitions)
+        int columnOrdinal = 0;
+        foreach (AttributeDefinition definition in definitions)
         {
             // Collection-typed attributes other than string get no column. PopulateGridRows skips
             // the same types, so every attribute it looks up in mAttributeColumnMap has an entry.
-            if (item.DataType.GetInterface(typeof(IEnumerable).Name) != null && item.DataType != typeof(string))
+            if (definition.DataType.GetInterface(typeof(IEnumerable).Name) != null && definition.DataType != typeof(string))
             {
                 continue;
             }
             // Column keys are ordinals counted over the columns actually created. Attributes A, a
             // list-typed B and C give key "0" to A and "1" to C.
-            string text = num++.ToString();
-            UltraDataColumn ultraDataColumn = band.Columns.Add(text, item.DataType);
-            string text2 = string.Empty;
-            if (!string.IsNullOrEmpty(item.Key) && item.Key.Length > 3)
+            string columnKey = columnOrdinal++.ToString();
+            UltraDataColumn ultraDataColumn = band.Columns.Add(columnKey, definition.DataType);
+            string keyPrefix = string.Empty;
+            if (!string.IsNullOrEmpty(definition.Key) && definition.Key.Length > 3)
             {
-                text2 = item.Key.Substring(0, 3);
+                keyPrefix = definition.Key.Substring(0, 3);
             }
             // A null key, a key already in the editable set, or a key starting with "EUA" makes
             // the column editable. All other columns are read-only.
-            if (item.Key == null || mEditableAttributeKeys.Contains(item.Key) || text2 == "EUA")
+            if (definition.Key == null || mEditableAttributeKeys.Contains(definition.Key) || keyPrefix == "EUA")
             {
                 // The column key itself goes into mEditableAttributeKeys, because
                 // GridDataSource_RowEndEdit matches columns by key when it writes a whole row
                 // back. The set therefore holds attribute keys and column keys side by side.
-                mEditableAttributeKeys.Add(text);
+                mEditableAttributeKeys.Add(columnKey);
                 ultraDataColumn.ReadOnly = DefaultableBoolean.False;
             }
             else
             {
                 ultraDataColumn.ReadOnly = DefaultableBoolean.True;
             }
-            ultraDataColumn.Tag = new WeakReference(item);
-            mAttributeColumnMap[item] = text;
+            ultraDataColumn.Tag = new WeakReference(definition);
+            mAttributeColumnMap[definition] = columnKey;
         }
     }
 
@@ -781,58 +781,58 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         // The new key is the current column count, so a band with columns "0" to "11" gets "12".
         // This holds only while the existing keys are the contiguous ordinals that
         // PopulateBandColumns creates.
-        string text = band.Columns.Count.ToString();
-        UltraDataColumn ultraDataColumn = band.Columns.Add(text, attributeDefinition.DataType);
+        string columnKey = band.Columns.Count.ToString();
+        UltraDataColumn ultraDataColumn = band.Columns.Add(columnKey, attributeDefinition.DataType);
         ultraDataColumn.ReadOnly = DefaultableBoolean.False;
         ultraDataColumn.Tag = new WeakReference(attributeDefinition);
-        return text;
+        return columnKey;
     }
 
     private void AddGridOptionsTool()
     {
-        StateButtonTool stateButtonTool = new StateButtonTool("HierarchicalView");
-        stateButtonTool.SharedProps.Caption = StruCadSystemStrings.UIToolHierarchicalViewCaption;
-        stateButtonTool.ToolClick += HierarchicalTool_ToolClick;
-        stateButtonTool.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("Branch16");
-        stateButtonTool.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("Branch24");
-        base.ToolbarsManager.Tools.Add(stateButtonTool);
+        StateButtonTool hierarchicalViewTool = new StateButtonTool("HierarchicalView");
+        hierarchicalViewTool.SharedProps.Caption = StruCadSystemStrings.UIToolHierarchicalViewCaption;
+        hierarchicalViewTool.ToolClick += HierarchicalTool_ToolClick;
+        hierarchicalViewTool.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("Branch16");
+        hierarchicalViewTool.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("Branch24");
+        base.ToolbarsManager.Tools.Add(hierarchicalViewTool);
         // Tools are placed at the top of the popup menu in this order, starting a new group.
         base.PopupMenu.Tools.AddTool("HierarchicalView").InstanceProps.IsFirstInGroup = true;
-        ButtonTool buttonTool = new ButtonTool("DeselectAll");
-        buttonTool.SharedProps.Caption = StruCadSystemStrings.UIToolDeselectAllCaption;
-        buttonTool.ToolClick += DeselectTool_ToolClick;
-        buttonTool.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("TABLESELECTIONNONE16");
-        buttonTool.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("TABLESELECTIONNONE24");
-        base.ToolbarsManager.Tools.Add(buttonTool);
+        ButtonTool deselectAllTool = new ButtonTool("DeselectAll");
+        deselectAllTool.SharedProps.Caption = StruCadSystemStrings.UIToolDeselectAllCaption;
+        deselectAllTool.ToolClick += DeselectTool_ToolClick;
+        deselectAllTool.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("TABLESELECTIONNONE16");
+        deselectAllTool.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("TABLESELECTIONNONE24");
+        base.ToolbarsManager.Tools.Add(deselectAllTool);
         base.PopupMenu.Tools.InsertTool(1, "DeselectAll");
-        ButtonTool buttonTool2 = new ButtonTool("DuplicateRenameAttributes");
-        buttonTool2.SharedProps.Caption = "Duplicate Attribute Column";
-        buttonTool2.ToolClick += DuplicateRenameAttributes_ToolClick;
-        buttonTool2.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("ELEMENTS1SMALL");
-        buttonTool2.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("ELEMENTS1");
-        base.ToolbarsManager.Tools.Add(buttonTool2);
+        ButtonTool duplicateAttributeTool = new ButtonTool("DuplicateRenameAttributes");
+        duplicateAttributeTool.SharedProps.Caption = "Duplicate Attribute Column";
+        duplicateAttributeTool.ToolClick += DuplicateRenameAttributes_ToolClick;
+        duplicateAttributeTool.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("ELEMENTS1SMALL");
+        duplicateAttributeTool.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("ELEMENTS1");
+        base.ToolbarsManager.Tools.Add(duplicateAttributeTool);
         base.PopupMenu.Tools.InsertTool(2, "DuplicateRenameAttributes");
-        ButtonTool buttonTool3 = new ButtonTool("ColumnEditing");
-        buttonTool3.SharedProps.Caption = "Enable/Disable Column Editing";
-        buttonTool3.ToolClick += ColumnEditing_ToolClick;
-        buttonTool3.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("ELEMENTPREFERENCES16");
-        buttonTool3.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("ELEMENTPREFERENCES24");
-        base.ToolbarsManager.Tools.Add(buttonTool3);
+        ButtonTool columnEditingTool = new ButtonTool("ColumnEditing");
+        columnEditingTool.SharedProps.Caption = "Enable/Disable Column Editing";
+        columnEditingTool.ToolClick += ColumnEditing_ToolClick;
+        columnEditingTool.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("ELEMENTPREFERENCES16");
+        columnEditingTool.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("ELEMENTPREFERENCES24");
+        base.ToolbarsManager.Tools.Add(columnEditingTool);
         base.PopupMenu.Tools.InsertTool(3, "ColumnEditing");
-        ButtonTool buttonTool4 = new ButtonTool("FindAndReplace");
-        buttonTool4.SharedProps.Caption = "Find and Replace";
-        buttonTool4.ToolClick += FindAndReplace_ToolClick;
-        buttonTool4.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("FIND16");
-        buttonTool4.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("FIND24");
-        base.ToolbarsManager.Tools.Add(buttonTool4);
+        ButtonTool findAndReplaceTool = new ButtonTool("FindAndReplace");
+        findAndReplaceTool.SharedProps.Caption = "Find and Replace";
+        findAndReplaceTool.ToolClick += FindAndReplace_ToolClick;
+        findAndReplaceTool.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("FIND16");
+        findAndReplaceTool.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("FIND24");
+        base.ToolbarsManager.Tools.Add(findAndReplaceTool);
         base.PopupMenu.Tools.InsertTool(4, "FindAndReplace");
-        StateButtonTool stateButtonTool2 = new StateButtonTool("FullScreen");
-        stateButtonTool2.Checked = false;
-        stateButtonTool2.SharedProps.Caption = "Full Screen";
-        stateButtonTool2.ToolClick += FullScreen_ToolClick;
-        stateButtonTool2.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("ELEMENTS1SMALL");
-        stateButtonTool2.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("ELEMENTS1");
-        mGridOptionsToolbarsManager.Tools.Add(stateButtonTool2);
+        StateButtonTool fullScreenTool = new StateButtonTool("FullScreen");
+        fullScreenTool.Checked = false;
+        fullScreenTool.SharedProps.Caption = "Full Screen";
+        fullScreenTool.ToolClick += FullScreen_ToolClick;
+        fullScreenTool.SharedProps.AppearancesSmall.Appearance.Image = SystemImageHandler.GetImage("ELEMENTS1SMALL");
+        fullScreenTool.SharedProps.AppearancesLarge.Appearance.Image = SystemImageHandler.GetImage("ELEMENTS1");
+        mGridOptionsToolbarsManager.Tools.Add(fullScreenTool);
         base.PopupMenu.Tools.InsertTool(5, "FullScreen");
     }
 
@@ -939,16 +939,16 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         {
             mEditableAttributeKeys.Add(editableAttributeKey);
         }
-        int num = 0;
+        int bandDepth = 0;
         // Walks the grid bands in order. For band n it descends n levels through the first child
         // band of the data source to reach the matching data band.
         UltraDataSource ultraDataSource = (UltraDataSource)mUltraGrid.DataSource;
         foreach (UltraGridBand band in mUltraGrid.DisplayLayout.Bands)
         {
             UltraDataBand ultraDataBand = ultraDataSource.Band;
-            if (num > 0)
+            if (bandDepth > 0)
             {
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < bandDepth; i++)
                 {
                     ultraDataBand = ((!ultraDataBand.ChildBands.All.Any()) ? null : (ultraDataBand.ChildBands.All.FirstOrDefault() as UltraDataBand));
                 }
@@ -960,11 +960,11 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                     AttributeDefinition attributeDefinition = GetTagTarget(column) as AttributeDefinition;
                     // An attribute counts as editable when its key is in the new set, or when its
                     // key is null and its name is in the set.
-                    bool flag = ((attributeDefinition != null) ? ((attributeDefinition.Key == null) ? mEditableAttributeKeys.Contains(attributeDefinition.Name) : mEditableAttributeKeys.Contains(attributeDefinition.Key)) : false);
-                    column.CellClickAction = (flag ? CellClickAction.CellSelect : CellClickAction.EditAndSelectText);
+                    bool isEditable = ((attributeDefinition != null) ? ((attributeDefinition.Key == null) ? mEditableAttributeKeys.Contains(attributeDefinition.Name) : mEditableAttributeKeys.Contains(attributeDefinition.Key)) : false);
+                    column.CellClickAction = (isEditable ? CellClickAction.CellSelect : CellClickAction.EditAndSelectText);
                     // As where the set is first filled, an editable column's key joins the set
                     // too, since GridDataSource_RowEndEdit matches columns by key.
-                    if (flag)
+                    if (isEditable)
                     {
                         mEditableAttributeKeys.Add(column.Key);
                     }
@@ -973,12 +973,12 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                         UltraDataColumn ultraDataColumn = ultraDataBand.Columns[column.Key];
                         if (ultraDataColumn != null)
                         {
-                            ultraDataColumn.ReadOnly = (flag ? DefaultableBoolean.False : DefaultableBoolean.True);
+                            ultraDataColumn.ReadOnly = (isEditable ? DefaultableBoolean.False : DefaultableBoolean.True);
                         }
                     }
                 }
             }
-            num++;
+            bandDepth++;
         }
     }
 
@@ -1026,13 +1026,13 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
     {
         IEnumerable<AttributeDefinition> allUniqueAttributes = GetAllUniqueAttributes();
         ultraCalcManager1.NamedReferences.Clear();
-        HashSet<string> hashSet = new HashSet<string> { "Model" };
-        HashSet<string> hashSet2 = new HashSet<string> { "FileListAttribute", "LinkListAttribute", "Vector3" };
-        foreach (AttributeDefinition item in allUniqueAttributes)
+        HashSet<string> excludedKeys = new HashSet<string> { "Model" };
+        HashSet<string> excludedTypeNames = new HashSet<string> { "FileListAttribute", "LinkListAttribute", "Vector3" };
+        foreach (AttributeDefinition attribute in allUniqueAttributes)
         {
-            if (!item.DataType.IsEnum && !hashSet2.Contains(item.DataType.Name) && !hashSet.Contains(item.Key) && !ultraCalcManager1.NamedReferences.Exists(item.Name))
+            if (!attribute.DataType.IsEnum && !excludedTypeNames.Contains(attribute.DataType.Name) && !excludedKeys.Contains(attribute.Key) && !ultraCalcManager1.NamedReferences.Exists(attribute.Name))
             {
-                ultraCalcManager1.NamedReferences.Add(new NamedReference(item.Name, "0", item.DataType.Name, null));
+                ultraCalcManager1.NamedReferences.Add(new NamedReference(attribute.Name, "0", attribute.DataType.Name, null));
             }
         }
     }
@@ -1054,25 +1054,25 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 {
                     return null;
                 }
-                List<string> list = new List<string>();
+                List<string> attributeKeys = new List<string>();
                 foreach (UltraGridColumn column in mUltraGrid.DisplayLayout.Bands[0].Columns)
                 {
                     if (GetTagTarget(column) is AttributeDefinition { Key: not null } attributeDefinition)
                     {
-                        list.Add(attributeDefinition.Key);
+                        attributeKeys.Add(attributeDefinition.Key);
                     }
                 }
-                if (list.Count == 0)
+                if (attributeKeys.Count == 0)
                 {
                     return null;
                 }
-                list.Sort();
+                attributeKeys.Sort();
                 // In StruMIS mode the file name follows the set of band-0 attribute keys. The keys
                 // are sorted and joined, so "Mark" and "Name" give "MarkName". That text is hashed
                 // and written as lower-case hex, so the same columns in any order reuse one file.
-                string name = list.Aggregate((string x, string y) => x += y);
-                string text = HashAlgorithm.Create().ComputeHash(Encoding.ASCII.GetBytes(name)).Select((byte x) => x.ToString("x2")).Aggregate((string x, string y) => x += y);
-                return $"struwalker_grid_layout_{text}.dat";
+                string name = attributeKeys.Aggregate((string x, string y) => x += y);
+                string keysHash = HashAlgorithm.Create().ComputeHash(Encoding.ASCII.GetBytes(name)).Select((byte x) => x.ToString("x2")).Aggregate((string x, string y) => x += y);
+                return $"struwalker_grid_layout_{keysHash}.dat";
             }
             // In StruCad mode the file name follows the first model's name.
             if (mStruWalkerControl.Mode == StruWalkerControl.StruWalkerMode.StruCad)
@@ -1095,23 +1095,23 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         string gridLayoutName = GetGridLayoutName();
         if (gridLayoutName != null)
         {
-            string str = string.Empty;
+            string baseFolder = string.Empty;
             if (mStruWalkerControl != null)
             {
                 // StruMIS layouts live in their own per-user folder. An empty folder path falls
                 // back to the temporary folder.
-                str = ((mStruWalkerControl.Mode != StruWalkerControl.StruWalkerMode.StruMIS) ? ApplicationFolders.GetTemporaryFolder() : GetStruMISTemporaryFolder());
+                baseFolder = ((mStruWalkerControl.Mode != StruWalkerControl.StruWalkerMode.StruMIS) ? ApplicationFolders.GetTemporaryFolder() : GetStruMISTemporaryFolder());
             }
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(baseFolder))
             {
-                str = ApplicationFolders.GetTemporaryFolder();
+                baseFolder = ApplicationFolders.GetTemporaryFolder();
             }
-            string text = Path.Combine(str, Constants.Directories.GridLayouts);
-            if (!Directory.Exists(text))
+            string layoutFolder = Path.Combine(baseFolder, Constants.Directories.GridLayouts);
+            if (!Directory.Exists(layoutFolder))
             {
-                Directory.CreateDirectory(text);
+                Directory.CreateDirectory(layoutFolder);
             }
-            SaveGridLayout(Path.Combine(text, gridLayoutName));
+            SaveGridLayout(Path.Combine(layoutFolder, gridLayoutName));
         }
     }
 
@@ -1132,38 +1132,38 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         {
             return;
         }
-        string str = string.Empty;
+        string baseFolder = string.Empty;
         if (mStruWalkerControl != null)
         {
-            str = ((mStruWalkerControl.Mode != StruWalkerControl.StruWalkerMode.StruMIS) ? ApplicationFolders.GetTemporaryFolder() : GetStruMISTemporaryFolder());
+            baseFolder = ((mStruWalkerControl.Mode != StruWalkerControl.StruWalkerMode.StruMIS) ? ApplicationFolders.GetTemporaryFolder() : GetStruMISTemporaryFolder());
         }
-        if (string.IsNullOrEmpty(str))
+        if (string.IsNullOrEmpty(baseFolder))
         {
-            str = ApplicationFolders.GetTemporaryFolder();
+            baseFolder = ApplicationFolders.GetTemporaryFolder();
         }
-        string path = Path.Combine(str, Constants.Directories.GridLayouts);
+        string path = Path.Combine(baseFolder, Constants.Directories.GridLayouts);
         if (!Directory.Exists(path))
         {
             return;
         }
-        bool flag = false;
+        bool layoutLoaded = false;
         // Without a saved file, StruCad mode falls back to the default layout in the installed
         // layout folder. StruMIS mode loads nothing.
         if (File.Exists(Path.Combine(path, gridLayoutName)))
         {
-            flag = LoadGridLayout(Path.Combine(path, gridLayoutName));
+            layoutLoaded = LoadGridLayout(Path.Combine(path, gridLayoutName));
         }
         else if (mStruWalkerControl != null && mStruWalkerControl.Mode == StruWalkerControl.StruWalkerMode.StruCad)
         {
             path = Path.Combine(Application.StartupPath, Constants.Directories.InstalledLayoutFiles);
             if (Directory.Exists(path))
             {
-                flag = LoadGridLayout(Path.Combine(path, "struwalker_grid_layout_default.dat"));
+                layoutLoaded = LoadGridLayout(Path.Combine(path, "struwalker_grid_layout_default.dat"));
             }
         }
         // Editors and header settings are applied again after a layout load, so they hold over
         // whatever the file set.
-        if (flag)
+        if (layoutLoaded)
         {
             SetEditorControls();
             UpdateGridDisplayLayout(GetAllModels(), GetAllUniqueAttributes().ToList());
@@ -1234,28 +1234,28 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
 
     private string GetStruMISTemporaryFolder()
     {
-        bool flag = false;
-        string valueData = string.Empty;
-        string valueData2 = string.Empty;
+        bool isBeta = false;
+        string layoutFolder = string.Empty;
+        string betaValue = string.Empty;
         // The Beta registry value counts only when it equals "True", ignoring case. In that case
         // layouts go in a BETA subfolder.
-        RegistryAccess.GetLocalMachineValueNoLog(Constants.StruCadRegistry.RootKey, "Beta", ref valueData2);
-        if (valueData2.ToUpper() == bool.TrueString.ToUpper())
+        RegistryAccess.GetLocalMachineValueNoLog(Constants.StruCadRegistry.RootKey, "Beta", ref betaValue);
+        if (betaValue.ToUpper() == bool.TrueString.ToUpper())
         {
-            flag = true;
+            isBeta = true;
         }
-        valueData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Lorvivia-CDBDF0B5-120E-4D59-9EFD-C681F469ABD3");
+        layoutFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Lorvivia-CDBDF0B5-120E-4D59-9EFD-C681F469ABD3");
         // Layouts are kept separately for each user interface language.
-        valueData = Path.Combine(valueData, Thread.CurrentThread.CurrentUICulture.ThreeLetterWindowsLanguageName);
-        if (flag)
+        layoutFolder = Path.Combine(layoutFolder, Thread.CurrentThread.CurrentUICulture.ThreeLetterWindowsLanguageName);
+        if (isBeta)
         {
-            valueData = Path.Combine(valueData, "BETA");
+            layoutFolder = Path.Combine(layoutFolder, "BETA");
         }
-        if (!Directory.Exists(valueData))
+        if (!Directory.Exists(layoutFolder))
         {
-            Directory.CreateDirectory(valueData);
+            Directory.CreateDirectory(layoutFolder);
         }
-        return valueData;
+        return layoutFolder;
     }
 
     public void SetStruWalkerControl()
@@ -1322,9 +1322,9 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                     {
                         continue;
                     }
-                    foreach (Entity item in childAssemblies.SelectMany((Assembly childAssembly) => childAssembly.Entities))
+                    foreach (Entity childEntity in childAssemblies.SelectMany((Assembly childAssembly) => childAssembly.Entities))
                     {
-                        item.Selected = true;
+                        childEntity.Selected = true;
                     }
                 }
             }
@@ -1343,16 +1343,16 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
     {
         if (GetTagTarget(column) is AttributeDefinition attribute)
         {
-            object obj = row[column];
+            object newValue = row[column];
             // A value is written back only when its runtime type is exactly the attribute's
             // DataType, or when it is DBNull. A derived type is not accepted.
-            if ((obj != null && obj.GetType() == attribute.DataType) || obj == DBNull.Value)
+            if ((newValue != null && newValue.GetType() == attribute.DataType) || newValue == DBNull.Value)
             {
                 // When the body carries the attribute, only the body value changes and the
                 // entity's own attributes are left alone.
                 if (entity.Body.Attributes.ContainsKey(attribute))
                 {
-                    entity.Body.Attributes[attribute] = obj;
+                    entity.Body.Attributes[attribute] = newValue;
                     return;
                 }
                 // A missing definition is added to the owning model first. Null or "EUA"-prefixed
@@ -1369,23 +1369,23 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                         entity.ParentModel.AddAttributeDefinition(attribute.Key, attribute.DataType, attribute.PropagateToChildren);
                     }
                 }
-                entity.GetAttribute(attribute, out var attribute2);
-                if ((obj == null || obj == DBNull.Value) && !obj.Equals(attribute2))
+                entity.GetAttribute(attribute, out var oldValue);
+                if ((newValue == null || newValue == DBNull.Value) && !newValue.Equals(oldValue))
                 {
                     entity.Attributes.Remove(attribute);
                 }
                 else
                 {
-                    entity.Attributes[attribute] = obj;
+                    entity.Attributes[attribute] = newValue;
                 }
                 // The grid is refreshed through UpdateGrid.Update only when the new value differs
                 // from the one read before the write.
-                if ((attribute2 == null && obj != null) || ((attribute2 != null || obj != DBNull.Value) && !attribute2.Equals(obj)))
+                if ((oldValue == null && newValue != null) || ((oldValue != null || newValue != DBNull.Value) && !oldValue.Equals(newValue)))
                 {
                     // A root row is found by its list index. A child row is found through its
                     // parent row's list index, then the child band with this band's index.
                     UltraGridRow activeRow = ((row.ParentRow == null) ? mUltraGrid.Rows.GetRowWithListIndex(row.Index) : mUltraGrid.Rows.GetRowWithListIndex(row.ParentRow.Index).ChildBands[row.Band.Index].Rows.GetRowWithListIndex(row.Index));
-                    UpdateGrid.Update(mUltraGrid.DisplayLayout.Bands[0].Columns[column.Key], activeRow, mUltraGrid, mStruWalkerControl.StruWalkerDocument, attribute2, obj);
+                    UpdateGrid.Update(mUltraGrid.DisplayLayout.Bands[0].Columns[column.Key], activeRow, mUltraGrid, mStruWalkerControl.StruWalkerDocument, oldValue, newValue);
                 }
             }
         }
@@ -1395,8 +1395,8 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
     {
         if (GetTagTarget(column) is AttributeDefinition attribute)
         {
-            object obj = row[column];
-            if ((obj != null && obj.GetType() == attribute.DataType) || obj == DBNull.Value)
+            object newValue = row[column];
+            if ((newValue != null && newValue.GetType() == attribute.DataType) || newValue == DBNull.Value)
             {
                 if (!assembly.ParentModel.AttributeDefinitions.Contains(attribute))
                 {
@@ -1409,15 +1409,15 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                         assembly.ParentModel.AddAttributeDefinition(attribute.Key, attribute.DataType, attribute.PropagateToChildren);
                     }
                 }
-                assembly.GetAttribute<object>(attribute, out var attribute2);
-                if ((obj == null || obj == DBNull.Value) && !obj.Equals(attribute2))
+                assembly.GetAttribute<object>(attribute, out var oldValue);
+                if ((newValue == null || newValue == DBNull.Value) && !newValue.Equals(oldValue))
                 {
                     // Assembly attributes are removed by key, not by definition.
                     assembly.RemoveAttribute(attribute.Key);
                 }
                 else
                 {
-                    assembly.Attributes[attribute] = obj;
+                    assembly.Attributes[attribute] = newValue;
                 }
             }
         }
@@ -1437,11 +1437,11 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
             // written back. With a remembered column, only that column is written.
             if (string.IsNullOrWhiteSpace(mEditedColumnKey))
             {
-                foreach (UltraDataColumn column2 in e.Row.Band.Columns)
+                foreach (UltraDataColumn bandColumn in e.Row.Band.Columns)
                 {
-                    if (mEditableAttributeKeys.Contains(column2.Key))
+                    if (mEditableAttributeKeys.Contains(bandColumn.Key))
                     {
-                        UpdateEntity(entity, column2, e.Row);
+                        UpdateEntity(entity, bandColumn, e.Row);
                     }
                 }
             }
@@ -1457,15 +1457,15 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
             {
                 // For assemblies every column is passed. UpdateAssembly drops columns without an
                 // attribute tag and values of the wrong type.
-                foreach (UltraDataColumn column4 in e.Row.Band.Columns)
+                foreach (UltraDataColumn bandColumn in e.Row.Band.Columns)
                 {
-                    UpdateAssembly(assembly, column4, e.Row);
+                    UpdateAssembly(assembly, bandColumn, e.Row);
                 }
             }
             else
             {
-                UltraDataColumn column3 = e.Row.Band.Columns[mEditedColumnKey];
-                UpdateAssembly(assembly, column3, e.Row);
+                UltraDataColumn editedColumn = e.Row.Band.Columns[mEditedColumnKey];
+                UpdateAssembly(assembly, editedColumn, e.Row);
             }
         }
         // Cleared so the next edit does not start with a stale column key.
@@ -1676,55 +1676,55 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
         IEnumerable<Entity> selectedEntities = mStruWalkerControl.GetSelectedEntities();
         if (selectedEntities.Count() == 0)
         {
-            UltraGridColumn ultraGridColumn = null;
-            UltraGridColumn ultraGridColumn2 = null;
+            UltraGridColumn bodyTypeColumn = null;
+            UltraGridColumn attachmentsColumn = null;
             foreach (UltraGridColumn column in mUltraGrid.DisplayLayout.Bands[0].Columns)
             {
                 if (column.DataType == typeof(Body.BodyType))
                 {
-                    ultraGridColumn = column;
+                    bodyTypeColumn = column;
                 }
                 else if (column.DataType == typeof(FileListAttribute))
                 {
-                    ultraGridColumn2 = column;
+                    attachmentsColumn = column;
                 }
             }
-            if (ultraGridColumn != null)
+            if (bodyTypeColumn != null)
             {
-                foreach (object item in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
+                foreach (object row in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
                 {
-                    object cellValue = ((UltraGridRow)item).GetCellValue(ultraGridColumn);
-                    if (cellValue is Body.BodyType)
+                    object bodyTypeValue = ((UltraGridRow)row).GetCellValue(bodyTypeColumn);
+                    if (bodyTypeValue is Body.BodyType)
                     {
-                        bodyTypes.Add((Body.BodyType)cellValue);
+                        bodyTypes.Add((Body.BodyType)bodyTypeValue);
                     }
                 }
             }
-            if (ultraGridColumn2 == null)
+            if (attachmentsColumn == null)
             {
                 return;
             }
-            foreach (object item2 in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
+            foreach (object row in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
             {
-                object cellValue2 = ((UltraGridRow)item2).GetCellValue(ultraGridColumn2);
-                if (cellValue2 != DBNull.Value)
+                object attachmentsValue = ((UltraGridRow)row).GetCellValue(attachmentsColumn);
+                if (attachmentsValue != DBNull.Value)
                 {
-                    hasAttachments = cellValue2 != null && ((FileListAttribute)cellValue2).Files.Count > 0;
+                    hasAttachments = attachmentsValue != null && ((FileListAttribute)attachmentsValue).Files.Count > 0;
                     break;
                 }
             }
             return;
         }
-        foreach (Entity item3 in selectedEntities)
+        foreach (Entity selectedEntity in selectedEntities)
         {
-            if (item3.Body.GetAttribute<Body.BodyType>("BodyType", out var value))
+            if (selectedEntity.Body.GetAttribute<Body.BodyType>("BodyType", out var bodyType))
             {
-                bodyTypes.Add(value);
+                bodyTypes.Add(bodyType);
             }
             if (!hasAttachments)
             {
-                object val = null;
-                if (item3.GetAttribute("FileAttachments", out val) && ((FileListAttribute)val).Files.Count > 0)
+                object fileAttachments = null;
+                if (selectedEntity.GetAttribute("FileAttachments", out fileAttachments) && ((FileListAttribute)fileAttachments).Files.Count > 0)
                 {
                     hasAttachments = true;
                 }
@@ -1790,9 +1790,9 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
     private void UltraGrid_MouseEnterElement(object sender, UIElementEventArgs e)
     {
         // All highlights are cleared first so only the hovered row's objects stay highlighted.
-        foreach (Entity item in mStruWalkerControl.StruWalkerDocument.Models.SelectMany((StruWalkerModel model) => model.Entities))
+        foreach (Entity entity in mStruWalkerControl.StruWalkerDocument.Models.SelectMany((StruWalkerModel model) => model.Entities))
         {
-            item.Highlighted = false;
+            entity.Highlighted = false;
         }
         UIElement uIElement = e.Element as RowUIElement;
         if (uIElement == null)
@@ -1818,9 +1818,9 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 IEnumerable<Assembly> childAssemblies = assembly.GetChildAssemblies(true);
                 if (childAssemblies.Count() > 0)
                 {
-                    foreach (Entity item3 in childAssemblies.SelectMany((Assembly childAssembly) => childAssembly.Entities))
+                    foreach (Entity childEntity in childAssemblies.SelectMany((Assembly childAssembly) => childAssembly.Entities))
                     {
-                        item3.Highlighted = true;
+                        childEntity.Highlighted = true;
                     }
                 }
             }
@@ -1859,9 +1859,9 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 IEnumerable<Assembly> childAssemblies = assembly.GetChildAssemblies(true);
                 if (childAssemblies.Count() > 0)
                 {
-                    foreach (Entity item3 in childAssemblies.SelectMany((Assembly childAssembly) => childAssembly.Entities))
+                    foreach (Entity childEntity in childAssemblies.SelectMany((Assembly childAssembly) => childAssembly.Entities))
                     {
-                        item3.Highlighted = false;
+                        childEntity.Highlighted = false;
                     }
                 }
             }
@@ -1871,9 +1871,9 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
 
     private void ModelDataControl_Leave(object sender, EventArgs e)
     {
-        foreach (Entity item in mStruWalkerControl.StruWalkerDocument.Models.SelectMany((StruWalkerModel model) => model.Entities))
+        foreach (Entity entity in mStruWalkerControl.StruWalkerDocument.Models.SelectMany((StruWalkerModel model) => model.Entities))
         {
-            item.Highlighted = false;
+            entity.Highlighted = false;
         }
     }
 
@@ -1973,45 +1973,45 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
             column.Formula = null;
             // Maps each band-0 attribute to its column. Every band-0 column must carry a
             // WeakReference tag whose definition is still alive.
-            Dictionary<AttributeDefinition, UltraGridColumn> dictionary = new Dictionary<AttributeDefinition, UltraGridColumn>();
-            foreach (UltraGridColumn column2 in mUltraGrid.DisplayLayout.Bands[0].Columns)
+            Dictionary<AttributeDefinition, UltraGridColumn> attributeColumns = new Dictionary<AttributeDefinition, UltraGridColumn>();
+            foreach (UltraGridColumn bandColumn in mUltraGrid.DisplayLayout.Bands[0].Columns)
             {
-                dictionary.Add((AttributeDefinition)((WeakReference)column2.Tag).Target, column2);
+                attributeColumns.Add((AttributeDefinition)((WeakReference)bandColumn.Tag).Target, bandColumn);
             }
             bool formulaFailed = false;
-            foreach (UltraGridRow item in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
+            foreach (UltraGridRow row in mUltraGrid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
             {
-                string text = headerUIElement.Header.Tag.ToString();
-                foreach (KeyValuePair<AttributeDefinition, UltraGridColumn> item2 in dictionary)
+                string formulaText = headerUIElement.Header.Tag.ToString();
+                foreach (KeyValuePair<AttributeDefinition, UltraGridColumn> attributeColumn in attributeColumns)
                 {
                     // References are written as [//Name]. Strings become quoted literals, dates
                     // become date(y,m,d), booleans become true() or false(), and float, double and
                     // int values become their ToString text. For example, "[//Weight]*2" with
                     // Weight 3.5 becomes "3.5*2". Other types, and empty dates or booleans, stay
                     // as written.
-                    if (item2.Key.DataType == typeof(string))
+                    if (attributeColumn.Key.DataType == typeof(string))
                     {
-                        text = text.Replace("[//" + item2.Key.Name + "]", "\"" + item.Cells[item2.Value].Value.ToString() + "\"");
+                        formulaText = formulaText.Replace("[//" + attributeColumn.Key.Name + "]", "\"" + row.Cells[attributeColumn.Value].Value.ToString() + "\"");
                     }
-                    else if (item2.Key.DataType == typeof(DateTime) && item.Cells[item2.Value].Value != DBNull.Value)
+                    else if (attributeColumn.Key.DataType == typeof(DateTime) && row.Cells[attributeColumn.Value].Value != DBNull.Value)
                     {
-                        DateTime dateTime = Convert.ToDateTime(item.Cells[item2.Value].Value);
-                        text = text.Replace("[//" + item2.Key.Name + "]", "date(" + dateTime.Year + "," + dateTime.Month + "," + dateTime.Day + ")");
+                        DateTime dateTime = Convert.ToDateTime(row.Cells[attributeColumn.Value].Value);
+                        formulaText = formulaText.Replace("[//" + attributeColumn.Key.Name + "]", "date(" + dateTime.Year + "," + dateTime.Month + "," + dateTime.Day + ")");
                     }
-                    else if (item2.Key.DataType == typeof(bool) && item.Cells[item2.Value].Value != DBNull.Value)
+                    else if (attributeColumn.Key.DataType == typeof(bool) && row.Cells[attributeColumn.Value].Value != DBNull.Value)
                     {
-                        text = text.Replace("[//" + item2.Key.Name + "]", item.Cells[item2.Value].Value.ToString().ToLower() + "()");
+                        formulaText = formulaText.Replace("[//" + attributeColumn.Key.Name + "]", row.Cells[attributeColumn.Value].Value.ToString().ToLower() + "()");
                     }
-                    else if (item2.Key.DataType == typeof(float) || item2.Key.DataType == typeof(double))
+                    else if (attributeColumn.Key.DataType == typeof(float) || attributeColumn.Key.DataType == typeof(double))
                     {
-                        text = text.Replace("[//" + item2.Key.Name + "]", item.Cells[item2.Value].Value.ToString());
+                        formulaText = formulaText.Replace("[//" + attributeColumn.Key.Name + "]", row.Cells[attributeColumn.Value].Value.ToString());
                     }
-                    else if (item2.Key.DataType == typeof(int))
+                    else if (attributeColumn.Key.DataType == typeof(int))
                     {
-                        text = text.Replace("[//" + item2.Key.Name + "]", item.Cells[item2.Value].Value.ToString());
+                        formulaText = formulaText.Replace("[//" + attributeColumn.Key.Name + "]", row.Cells[attributeColumn.Value].Value.ToString());
                     }
                 }
-                if (string.IsNullOrEmpty(text))
+                if (string.IsNullOrEmpty(formulaText))
                 {
                     continue;
                 }
@@ -2019,7 +2019,7 @@ public class ModelDataControl : ACGridOptionsControl, IUIElementCreationFilter
                 // row. The user is told afterwards that some rows were not updated.
                 try
                 {
-                    item.Cells[column].SetValue(Convert.ChangeType(ultraCalcManager1.Calculate(text), column.DataType), false);
+                    row.Cells[column].SetValue(Convert.ChangeType(ultraCalcManager1.Calculate(formulaText), column.DataType), false);
                 }
                 catch
                 {

@@ -40,31 +40,31 @@ namespace TALLENEX.Applications.StruWalker.Forms
 				{
 					while (enumerator.MoveNext())
 					{
-						AttributeDefinition current = enumerator.Current;
+						AttributeDefinition attributeDefinition = enumerator.Current;
 						// Only comparable types are offered, because PopulateValues sorts the
 						// collected values with OrderBy and needs IComparable.
-						if (current.DataType.GetInterfaces().Contains(typeof(IComparable)))
+						if (attributeDefinition.DataType.GetInterfaces().Contains(typeof(IComparable)))
 						{
-							string text = null;
+							string caption = null;
 							// Null keys, and keys of three characters or fewer, fall back to the
 							// definition's name. "EUA" keys use the name, and other keys use a
 							// localised caption when one exists.
-							if (current.Key != null && current.Key.Length > 3)
+							if (attributeDefinition.Key != null && attributeDefinition.Key.Length > 3)
 							{
-								if (current.Key.Substring(0, 3) == "EUA")
+								if (attributeDefinition.Key.Substring(0, 3) == "EUA")
 								{
-									text = current.Name;
+									caption = attributeDefinition.Name;
 								}
 								else
 								{
-									text = (SystemStringHandler.StringExists(current.Key + "Caption") ? SystemStringHandler.GetString(current.Key + "Caption") : current.Name);
+									caption = (SystemStringHandler.StringExists(attributeDefinition.Key + "Caption") ? SystemStringHandler.GetString(attributeDefinition.Key + "Caption") : attributeDefinition.Name);
 								}
 							}
 							else
 							{
-								text = current.Name;
+								caption = attributeDefinition.Name;
 							}
-							this.mAttributeComboEditor.Items.Add(current, text);
+							this.mAttributeComboEditor.Items.Add(attributeDefinition, caption);
 						}
 					}
 				}
@@ -140,18 +140,18 @@ namespace TALLENEX.Applications.StruWalker.Forms
 				AttributeDefinition attributeDefinition = this.mAttributeComboEditor.Value as AttributeDefinition;
 				if (attributeDefinition != null)
 				{
-					HashSet<object> hashSet = new HashSet<object>();
+					HashSet<object> distinctValues = new HashSet<object>();
 					using (IEnumerator<Entity> enumerator = this.mModel.Entities.GetEnumerator())
 					{
 						while (enumerator.MoveNext())
 						{
-							Entity current = enumerator.Current;
-							object item;
+							Entity entity = enumerator.Current;
+							object entityValue;
 							// The entity's own value wins, and its body's value is used only when
 							// the entity has none.
-							if (!current.Attributes.TryGetValue(attributeDefinition, out item))
+							if (!entity.Attributes.TryGetValue(attributeDefinition, out entityValue))
 							{
-								if (!current.Body.Attributes.TryGetValue(attributeDefinition, out item))
+								if (!entity.Body.Attributes.TryGetValue(attributeDefinition, out entityValue))
 								{
 									continue;
 								}
@@ -160,7 +160,7 @@ namespace TALLENEX.Applications.StruWalker.Forms
 							// for both attachment keys.
 							if (attributeDefinition.Key == "EUAFileAttachments" || attributeDefinition.Key == "FileAttachments")
 							{
-								FileListAttribute fileListAttribute = item as FileListAttribute;
+								FileListAttribute fileListAttribute = entityValue as FileListAttribute;
 								if (fileListAttribute != null && fileListAttribute.Files.Count == 0)
 								{
 									continue;
@@ -168,66 +168,66 @@ namespace TALLENEX.Applications.StruWalker.Forms
 							}
 							// The set keeps one entry per equal value, however many entities share
 							// it.
-							hashSet.Add(item);
+							distinctValues.Add(entityValue);
 						}
 					}
 					using (IEnumerator<Assembly> enumerator2 = this.mModel.Assemblies.GetEnumerator())
 					{
 						while (enumerator2.MoveNext())
 						{
-							Assembly current2 = enumerator2.Current;
-							object item2;
-							if (current2.Attributes.TryGetValue(attributeDefinition, out item2))
+							Assembly assembly = enumerator2.Current;
+							object assemblyValue;
+							if (assembly.Attributes.TryGetValue(attributeDefinition, out assemblyValue))
 							{
-								hashSet.Add(item2);
+								distinctValues.Add(assemblyValue);
 							}
 						}
 					}
-					ValueListItem[] array = new ValueListItem[hashSet.Count];
-					int num = 0;
-					using (IEnumerator<object> enumerator3 = hashSet.OrderBy((object x) => x).GetEnumerator())
+					ValueListItem[] valueListItems = new ValueListItem[distinctValues.Count];
+					int itemIndex = 0;
+					using (IEnumerator<object> enumerator3 = distinctValues.OrderBy((object x) => x).GetEnumerator())
 					{
 						while (enumerator3.MoveNext())
 						{
-							object current3 = enumerator3.Current;
-							string displayText = current3.ToString();
+							object value = enumerator3.Current;
+							string displayText = value.ToString();
 							// Without the control there are no unit settings, so values fall back
 							// to ToString.
 							if (this.mStruWalkerControl != null)
 							{
-								if (current3 is Length)
+								if (value is Length)
 								{
-									displayText = ((Length)current3).ToString(this.mStruWalkerControl.Units, this.mStruWalkerControl.ImperialPrecision);
+									displayText = ((Length)value).ToString(this.mStruWalkerControl.Units, this.mStruWalkerControl.ImperialPrecision);
 								}
 								else
 								{
-									if (current3 is Area)
+									if (value is Area)
 									{
-										displayText = ((Area)current3).ToString(this.mStruWalkerControl.Units, this.mStruWalkerControl.UnitsOfArea);
+										displayText = ((Area)value).ToString(this.mStruWalkerControl.Units, this.mStruWalkerControl.UnitsOfArea);
 									}
 									else
 									{
-										if (current3 is Volume)
+										if (value is Volume)
 										{
-											displayText = ((Volume)current3).ToString(this.mStruWalkerControl.Units, this.mStruWalkerControl.UnitsOfVolume);
+											displayText = ((Volume)value).ToString(this.mStruWalkerControl.Units, this.mStruWalkerControl.UnitsOfVolume);
 										}
 										else
 										{
-											if (current3 is Mass)
+											if (value is Mass)
 											{
-												displayText = ((Mass)current3).ToString(this.mStruWalkerControl.UnitsOfMass);
+												displayText = ((Mass)value).ToString(this.mStruWalkerControl.UnitsOfMass);
 											}
 											else
 											{
-												if (current3 is Enum)
+												if (value is Enum)
 												{
-													displayText = SystemStringHandler.GetLocalisedEnumValue(current3);
+													displayText = SystemStringHandler.GetLocalisedEnumValue(value);
 												}
 												else
 												{
-													if (current3 is bool)
+													if (value is bool)
 													{
-														displayText = ((bool)current3) ? StruCadSystemStrings.TrueCaption : StruCadSystemStrings.FalseCaption;
+														displayText = ((bool)value) ? StruCadSystemStrings.TrueCaption : StruCadSystemStrings.FalseCaption;
 													}
 												}
 											}
@@ -235,10 +235,10 @@ namespace TALLENEX.Applications.StruWalker.Forms
 									}
 								}
 							}
-							array[num++] = new ValueListItem(current3, displayText);
+							valueListItems[itemIndex++] = new ValueListItem(value, displayText);
 						}
 					}
-					this.mValueComboEditor.Items.AddRange(array);
+					this.mValueComboEditor.Items.AddRange(valueListItems);
 				}
 			}
 			// Disabled when no attribute is chosen or no entity or assembly has a value for it.

@@ -60,12 +60,12 @@ namespace TALLENEX.Applications.StruWalker
                 PopulateFontSettingsFromView3DControl();
             }
 
+            string baseText = StruCadSystemStrings.StruWalkerEvolutionApplicationCaption;
+            if (ProductData.Initialised)
+                baseText = baseText.Replace( "bim-review", ProductData.ProductName, StringComparison.InvariantCultureIgnoreCase);
+
             if (this.mStruWalkerControl.StruWalkerDocument.Models.Count > 0)
             {
-                string baseText = StruCadSystemStrings.StruWalkerEvolutionApplicationCaption;
-                if (ProductData.Initialised)
-                    baseText = baseText.Replace( "bim-review", ProductData.ProductName, StringComparison.InvariantCultureIgnoreCase);
-
                 string productName = baseText;
 
                 UpdatedRibbonStatesFromControl();
@@ -154,10 +154,6 @@ namespace TALLENEX.Applications.StruWalker
             }
             else
             {
-                string baseText = StruCadSystemStrings.StruWalkerEvolutionApplicationCaption;
-                if (ProductData.Initialised)
-                    baseText = baseText.Replace( "bim-review", ProductData.ProductName, StringComparison.InvariantCultureIgnoreCase);
-
                 this.Text = baseText;
                 EnableRibbonTools(false);
             }

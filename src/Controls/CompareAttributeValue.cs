@@ -22,25 +22,25 @@ namespace TALLENEX.Applications.StruWalker.Controls
             if (x != null && y == null) return 1;
             if (x == null && y == null) return 0;
 
-            // Numeric and unit types return their difference cast to int; a sort uses only its
-            // sign.
+            // Integers return their difference and the other numeric and unit types compare their
+            // values; a sort uses only the sign.
             if (x is int && y is int)
                 return (int)x - (int)y;
 
             if (x is float && y is float)
-                return (int)((float)x - (float)y);
+                return ((float)x).CompareTo((float)y);
 
             if (x is Length && y is Length)
                 return ((double)(Length)x).CompareTo((double)(Length)y);
 
             if (x is Mass && y is Mass)
-                return (int)((double)(Mass)x - (double)(Mass)y);
+                return ((double)(Mass)x).CompareTo((double)(Mass)y);
 
             if (x is Area && y is Area)
-                return (int)((double)(Area)x - (double)(Area)y);
+                return ((double)(Area)x).CompareTo((double)(Area)y);
 
             if (x is Volume && y is Volume)
-                return (int)((double)(Volume)x - (double)(Volume)y);
+                return ((double)(Volume)x).CompareTo((double)(Volume)y);
 
             // Strings compare without regard to case.
             if (x is string && y is string)

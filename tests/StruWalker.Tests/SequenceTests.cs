@@ -158,5 +158,15 @@ namespace StruWalker.Tests
             Assert.Equal(sign, Math.Sign(new MarkSorter().Compare(x, y)));
             Assert.Equal(-sign, Math.Sign(new MarkSorter().Compare(y, x)));
         }
+
+        [Fact]
+        public void CompareAttributeValueOrdersNumbersAndQuantitiesLessThanOneApart()
+        {
+            CompareAttributeValue compare = new CompareAttributeValue();
+            Assert.True(compare.Compare(0.2f, 0.8f) < 0);
+            Assert.True(compare.Compare((TALLENEX.Shared.Utility.Mass)0.8, (TALLENEX.Shared.Utility.Mass)0.2) > 0);
+            Assert.True(compare.Compare((TALLENEX.Shared.Utility.Area)0.2, (TALLENEX.Shared.Utility.Area)0.8) < 0);
+            Assert.True(compare.Compare((TALLENEX.Shared.Utility.Volume)0.8, (TALLENEX.Shared.Utility.Volume)0.2) > 0);
+        }
     }
 }

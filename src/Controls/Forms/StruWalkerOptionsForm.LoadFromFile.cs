@@ -112,7 +112,9 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             this.mGridColourColorPicker.Color = (Color)mSettings[@"GridColour"];
             this.mAxesColourColorPicker.Color = (Color)mSettings[@"AxesColour"];
             this.mGroundPlaneColourColorPicker.Color = (Color)mSettings[@"GroundPlaneColour"];
-            this.mSolidBackgroundColorPicker.Color = (Color)mSettings[@"HighlightColor"];
+            // Options files written before the solid background had its own key fall back to the default.
+            object solidBackgroundColour;
+            this.mSolidBackgroundColorPicker.Color = mSettings.TryGetSetting("SolidBackgroundColour", out solidBackgroundColour) ? (Color)solidBackgroundColour : StruWalkerSettings.Default.SolidBackgroundColour;
             this.mBackgroundGradientCheckBox.Checked = (bool)mSettings[@"BackgroundGradient"];
             this.mTopColourColorPicker.Color = (Color)mSettings[@"TopColour"];
             this.mBottomColourColorPicker.Color = (Color)mSettings[@"BottomColour"];

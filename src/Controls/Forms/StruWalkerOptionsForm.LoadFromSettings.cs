@@ -59,9 +59,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms {
             mGridColourColorPicker.Color = StruWalkerSettings.Default.GridColour;                                
             mAxesColourColorPicker.Color = StruWalkerSettings.Default.AxesColour;                                
             mGroundPlaneColourColorPicker.Color = StruWalkerSettings.Default.GroundPlaneColour;           
-            // The solid background picker is filled from HighlightColor, the same setting used for
-            // mHighlightColorColorPicker above.
-            mSolidBackgroundColorPicker.Color = StruWalkerSettings.Default.HighlightColor;
+            mSolidBackgroundColorPicker.Color = StruWalkerSettings.Default.SolidBackgroundColour;
             mBackgroundGradientCheckBox.Checked = StruWalkerSettings.Default.BackgroundGradient;    
             mTopColourColorPicker.Color = StruWalkerSettings.Default.TopColour;
             mBottomColourColorPicker.Color = StruWalkerSettings.Default.BottomColour;

@@ -60,7 +60,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
 			Core.Properties.StruWalkerSettings.Default.GridColour = mGridColourColorPicker.Color;
 			Core.Properties.StruWalkerSettings.Default.AxesColour = mAxesColourColorPicker.Color;
 			Core.Properties.StruWalkerSettings.Default.GroundPlaneColour = mGroundPlaneColourColorPicker.Color;
-			Core.Properties.StruWalkerSettings.Default.HighlightColor = mSolidBackgroundColorPicker.Color;
+			Core.Properties.StruWalkerSettings.Default.SolidBackgroundColour = mSolidBackgroundColorPicker.Color;
 			Core.Properties.StruWalkerSettings.Default.BackgroundGradient = mBackgroundGradientCheckBox.Checked;
 			Core.Properties.StruWalkerSettings.Default.TopColour = mTopColourColorPicker.Color;
 			Core.Properties.StruWalkerSettings.Default.BottomColour = mBottomColourColorPicker.Color;
@@ -103,10 +103,10 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             Core.Properties.StruWalkerSettings.Default.LayoutTextMarkBlock = (DstvTextBlockEnum)mLayoutTextMarkBlockComboEditor.SelectedIndex;
 
             //Mark settings widget marking tab
-            if (Core.Properties.StruWalkerSettings.Default.Units == UnitsOfMeasurement.Inch)
+            if (Core.Properties.StruWalkerSettings.Default.Units == UnitsOfMeasurement.Millimeters)
             {
                 // Units was written a few lines above, so this branch follows the unit chosen in
-                // this dialog, not the previously saved one. In inches the box holds a plain
+                // this dialog, not the previously saved one. In millimetres the box holds a plain
                 // number, parsed with the invariant culture so that a dot is always the decimal
                 // separator.
                 Core.Properties.StruWalkerSettings.Default.PlateCentrelineLength = Double.Parse(mPlateCentrelineLengthMaskedEdit.Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
@@ -118,7 +118,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             }
             else
             {
-                // In metric the text goes through Length.Parse and is stored in millimetres, so
+                // In imperial the text goes through Length.Parse and is stored in millimetres, so
                 // the stored value does not depend on how the user typed the unit.
                 Core.Properties.StruWalkerSettings.Default.PlateCentrelineLength = Length.Parse(this.mPlateCentrelineLengthMaskedEdit.Value.ToString()).Millimeters;
                 Core.Properties.StruWalkerSettings.Default.OthersCentrelineLength = Length.Parse(this.mOtherCentrelineLengthMaskedEdit.Value.ToString()).Millimeters;
@@ -133,10 +133,10 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             Core.Properties.StruWalkerSettings.Default.ExtendedScribing = mExtendedScribingCheckBox.Checked;
 
             //Layout Settings widget Layout tab
-            if (Core.Properties.StruWalkerSettings.Default.Units == UnitsOfMeasurement.Inch)
+            if (Core.Properties.StruWalkerSettings.Default.Units == UnitsOfMeasurement.Millimeters)
             {
-                // Same unit split as the marking lengths. Inch values are stored as typed, and
-                // metric ones are converted to millimetres.
+                // Same unit split as the marking lengths. Millimetre values are stored as typed, and
+                // imperial ones are converted to millimetres.
                 Core.Properties.StruWalkerSettings.Default.MinimumEdgeDistance = double.Parse(mMinimumEdgeDistanceMaskedEdit.Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 Core.Properties.StruWalkerSettings.Default.MinimumHoleDistance = double.Parse(mMinimumHoleDistanceMaskedEdit.Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 Core.Properties.StruWalkerSettings.Default.MinimumTextHeight = double.Parse(mMinimumTextHeightMaskedEdit.Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
@@ -146,7 +146,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             }
             else
             {
-                // Metric layout values are parsed from the box text and stored in millimetres.
+                // Imperial layout values are parsed from the box text and stored in millimetres.
                 Core.Properties.StruWalkerSettings.Default.MinimumEdgeDistance = Length.Parse(this.mMinimumEdgeDistanceMaskedEdit.Value.ToString()).Millimeters;
                 Core.Properties.StruWalkerSettings.Default.MinimumHoleDistance = Length.Parse(this.mMinimumHoleDistanceMaskedEdit.Value.ToString()).Millimeters;
                 Core.Properties.StruWalkerSettings.Default.MinimumTextHeight = Length.Parse(this.mMinimumTextHeightMaskedEdit.Value.ToString()).Millimeters;
@@ -182,7 +182,7 @@ namespace TALLENEX.Applications.StruWalker.Controls.Forms
             Core.Properties.StruWalkerSettings.Default.MachineMitreMinCutAngle = (double)mMachineMitreMinCutAngleEdit.Value;
             Core.Properties.StruWalkerSettings.Default.MachineMitreMaxCutAngle = (double)mMachineMitreMaxCutAngleEdit.Value;
             Core.Properties.StruWalkerSettings.Default.SquareHoleOrigin = (TALLENEX.DSTV.DstvHoleSettings.SquareHoleOrigin)this.mSquareHoleandSlotOriginComboEditor.Value;
-            Core.Properties.StruWalkerSettings.Default.LengthOption = (TALLENEX.DSTV.LengthSettings.LengthOutput)this.mSquareHoleandSlotOriginComboEditor.Value;
+            Core.Properties.StruWalkerSettings.Default.LengthOption = (TALLENEX.DSTV.LengthSettings.LengthOutput)this.mDstvLengthOption.Value;
             Core.Properties.StruWalkerSettings.Default.PartsToMark = (PartsToMarks)mMarkingAndMergingPartsComboEditor.SelectedIndex;
             Core.Properties.StruWalkerSettings.Default.Numbers = (Numbers)mNumbersComboEditor.SelectedIndex;
             Core.Properties.StruWalkerSettings.Default.NumbersOnMainPart = (NumbersOnMainPart)mNumbersOnMainPartComboEditor.SelectedIndex;

@@ -172,6 +172,8 @@ namespace TALLENEX.Applications.StruWalker.Core.Properties
 		public double ScribinglineMinLength { get { return (double)this["ScribinglineMinLength"]; } set { this["ScribinglineMinLength"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("0")]
 		public double ScribinglineSpacelength { get { return (double)this["ScribinglineSpacelength"]; } set { this["ScribinglineSpacelength"] = value; } }
+		[UserScopedSetting, DefaultSettingValue("DarkBlue")]
+		public Color SolidBackgroundColour { get { return (Color)this["SolidBackgroundColour"]; } set { this["SolidBackgroundColour"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("TopLeft")]
 		public DstvHoleSettings.SquareHoleOrigin SquareHoleOrigin { get { return (DstvHoleSettings.SquareHoleOrigin)this["SquareHoleOrigin"]; } set { this["SquareHoleOrigin"] = value; } }
 		[UserScopedSetting, DefaultSettingValue("<?xml version=\"1.0\" encoding=\"utf-16\"?><ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]

@@ -101,7 +101,7 @@ namespace TALLENEX.Shared.Utility
 
 		// Feet and inches: 1'-2 3/8", 1' 2", 14 3/8", 3/8", 14.375", 2ft 3in ...
 		private static readonly Regex ImperialPattern = new Regex(
-			@"^\s*(?<sign>-)?\s*(?:(?<feet>\d+(?:[.,]\d+)?)\s*(?:'|ft|feet|foot)\s*-?\s*)?(?:(?<inches>\d+(?:[.,]\d+)?)?\s*(?:(?<num>\d+)\s*/\s*(?<den>\d+))?\s*(?:""|in|inch|inches|'')?)?\s*$",
+			@"^\s*(?<sign>-)?\s*(?:(?<feet>\d+(?:[.,]\d+)?)\s*(?:'|ft|feet|foot)\s*-?\s*)?(?:(?:(?<inches>\d+(?:[.,]\d+)?)(?!\d|\s*/))?\s*(?:(?<num>\d+)\s*/\s*(?<den>\d+))?\s*(?:""|in|inch|inches|'')?)?\s*$",
 			RegexOptions.IgnoreCase);
 
 		private static readonly Regex MetricPattern = new Regex(

@@ -103,8 +103,8 @@ namespace TALLENEX.Applications.StruWalker
             // The clash display tool starts disabled.
             mToolbarsManager.Tools["DisplayClashes"].SharedProps.Enabled = false;
 
-            // The tool keyed "Imperial" shows the metric caption as its text.
-            mToolbarsManager.Tools["Imperial"].SharedProps.Caption = StruCadSystemStrings.MetricCaption;
+            // The tool keyed "Imperial" names the units in use, as its click does.
+            mToolbarsManager.Tools["Imperial"].SharedProps.Caption = ((PopupMenuTool)mToolbarsManager.Tools["Imperial"]).Checked ? StruCadSystemStrings.ImperialCaption : StruCadSystemStrings.MetricCaption;
 
             ((ComboBoxTool)mToolbarsManager.Tools["SelectedModel"]).BeforeToolDropdown += new BeforeToolDropdownEventHandler(ModelComboBox_BeforeToolDropdown);
             // The combo contents are filled before the legends are created.

@@ -139,6 +139,23 @@ namespace StruWalker.Tests
         }
 
         [Fact]
+        public void TheUnitsToggleNamesTheSavedImperialUnitsFromTheStart()
+        {
+            TALLENEX.Shared.Utility.UnitsOfMeasurement saved = TALLENEX.Applications.StruWalker.Core.Properties.StruWalkerSettings.Default.Units;
+            TALLENEX.Applications.StruWalker.Core.Properties.StruWalkerSettings.Default.Units = TALLENEX.Shared.Utility.UnitsOfMeasurement.Imperial;
+            try
+            {
+                MainStruWalkerForm form = Start(out ShellForm shell);
+                using (shell)
+                    Assert.Equal(TALLENEX.Shared.StruCad.StruCadSystemStrings.ImperialCaption, Toolbars(form).Tools["Imperial"].SharedProps.Caption);
+            }
+            finally
+            {
+                TALLENEX.Applications.StruWalker.Core.Properties.StruWalkerSettings.Default.Units = saved;
+            }
+        }
+
+        [Fact]
         public void ImportAddsAModelToTheOpenDocument()
         {
             MainStruWalkerForm form = StartWithSample(out ShellForm shell);

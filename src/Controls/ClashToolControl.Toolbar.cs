@@ -331,6 +331,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
                 {
                     job.Filters.Clear();
                     fileLoaded = false;
+
+                    // The grid follows the emptied job, and the user is told the file was not read.
+                    PopulateClashJobFilters(job, true);
+                    MessageBox.Show(StruCadSystemStrings.ClashFiltersInvalidCaption, StruCadSystemStrings.ClashCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 finally
                 {

@@ -218,7 +218,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		/// <summary>
 		/// Only "Above..." columns may carry this condition. The matching "Below..." cell is found
 		/// by swapping the word in the key. The row passes if either side passes. Blank sides are
-		/// skipped, so a row that is blank on both sides never passes.
+		/// skipped except by the blanks condition, so only it passes a row that is blank on both sides.
 		/// </summary>
 		public override bool MeetsCriteria(UltraGridRow row)
 		{
@@ -228,7 +228,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 			}
 
 			object aboveCellValue = row.Cells[Column].Value;
-			if ((aboveCellValue != DBNull.Value) && MeetsCriteria(aboveCellValue))
+			if ((aboveCellValue != DBNull.Value || CompareValue == BlanksClass.Value) && MeetsCriteria(aboveCellValue))
 			{
 				return true;
 			}
@@ -237,7 +237,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 				// Replace swaps every "Above" in the key, so the key should contain it only once.
 				string belowKey = Column.Key.Replace("Above", "Below");
 				object belowCellValue = row.Cells[belowKey].Value;
-				if ((belowCellValue != DBNull.Value) && MeetsCriteria(belowCellValue))
+				if ((belowCellValue != DBNull.Value || CompareValue == BlanksClass.Value) && MeetsCriteria(belowCellValue))
 				{
 					return true;
 				}

@@ -225,6 +225,24 @@ namespace StruWalker.Tests
 		}
 
 		[Fact]
+		public void TheBlanksFilterOnAnAboveColumnKeepsAWeldBlankOnOneSide()
+		{
+			StruWalkerControl control = SampleModel.LoadedControl(out Form host);
+			using (host)
+			{
+				WeldPlate(control, new AssemblyWelding(BeamAssembly(control)));
+				AssemblyWeldGridControl grid = ShowWeldGrid(control, host);
+				UltraGridBand band = grid.BoundGrid.DisplayLayout.Bands["Weld"];
+				UltraGridRow weld = band.GetRowEnumerator(GridRowType.DataRow).Cast<UltraGridRow>().Single();
+				// The plate is welded above only, so the weld's Below side is blank.
+				FilterCondition blanks = new FilterCondition(band.Columns["AboveSize"], FilterComparisionOperator.Equals, BlanksClass.Value);
+				typeof(UltraGrid).GetMethod("ChangeRowFilter", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(grid.BoundGrid, new object[] { band.ColumnFilters["AboveSize"], new[] { blanks } });
+				Assert.False(weld.IsFilteredOut);
+			}
+		}
+
+		[Fact]
 		public void FixInsertsTheMissingWeldSizedFromTheThicknessTableAndUndoes()
 		{
 			StruWalkerControl control = SampleModel.LoadedControl(out Form host);

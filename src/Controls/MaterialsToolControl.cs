@@ -171,7 +171,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
                         }
                         else if (model.Materials[selectedIndex].Texture.Image != null)
                         {
-                            this.mMaterialPreview.Image = model.Materials[selectedIndex].Texture;
+                            this.mMaterialPreview.Image = model.Materials[selectedIndex].Texture.Image;
                         }
                     }
                     else
@@ -410,9 +410,10 @@ namespace TALLENEX.Applications.StruWalker.Controls
             StruWalkerModel model = GetSelectedModel();
             if (model != null)
             {
-                // The gallery's own Material instance is added, not a copy. Later edits in the
-                // property grid change the object held in the item's Tag.
-                Material material = e.Item.Tag as Material;
+                // A copy of the gallery's material is added, so later edits in the property grid
+                // leave the preset held in the item's Tag as it is.
+                Material preset = e.Item.Tag as Material;
+                Material material = new Material { MaterialName = preset.MaterialName, Texture = preset.Texture, BlendTextureWithColor = preset.BlendTextureWithColor };
                 model.Materials.Add(material);
                 this.PopulateMaterialCombo();
                 this.mCurrentMaterialCombo.SelectedIndex = this.mCurrentMaterialCombo.Items.Count - 1;

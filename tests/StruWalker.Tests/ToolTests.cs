@@ -328,6 +328,33 @@ namespace StruWalker.Tests
 		}
 
 		[Fact]
+		public void APresetAddedTwiceGivesTwoMaterialsAndATextureWithoutItsFileIsPreviewedFromItsImage()
+		{
+			MaterialsToolControl panel = new MaterialsToolControl();
+			using (ToolHost host = new ToolHost())
+			{
+				host.Panel = panel;
+				panel.PopulateMaterialCombo();
+				PopupGalleryTool gallery = (PopupGalleryTool)Toolbars(panel).Tools["PresetMaterials"];
+				GalleryToolItem item = gallery.Items.Cast<GalleryToolItem>().First();
+				string presetName = ((Material)item.Tag).MaterialName;
+				for (int i = 0; i < 2; i++)
+					typeof(MaterialsToolControl).GetMethod("MaterialGallery_GalleryToolItemClick", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(panel, new object[] { gallery, new GalleryToolItemEventArgs(gallery, item, null) });
+
+				List<Material> materials = host.StruWalkerControl.StruWalkerDocument.Models.Single().Materials;
+				Assert.NotSame(materials[0], materials[1]);
+				materials[1].MaterialName = "Edited";
+				Assert.Equal(presetName, ((Material)item.Tag).MaterialName);
+
+				Bitmap image = new Bitmap(4, 4);
+				materials[0].Texture = new Texture(Path.Combine(Path.GetTempPath(), "not-on-this-machine.png"), image);
+				Ui.Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(panel, "mCurrentMaterialCombo").SelectedIndex = 0;
+				Assert.Same(image, Ui.Field<Infragistics.Win.UltraWinEditors.UltraPictureBox>(panel, "mMaterialPreview").Image);
+			}
+		}
+
+		[Fact]
 		public void BimSharePublishesToTheFolderAndAnotherCopyImportsTheChange()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "StruWalkerTests", Guid.NewGuid().ToString("N"));

@@ -488,7 +488,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
 		/// <summary>
 		/// Saves the document in the selected version.
 		/// </summary>
-		/// <remarks>This method is called from a background thread.</remarks>
+		/// <remarks>This method is called from a background thread; its prompts are shown on the UI thread.</remarks>
 		/// <param name="document">The document instance.</param>
 		/// <param name="fileVersion">The required model file version.</param>
 		private void SaveModelInBackground(StruWalkerDocument document, byte fileVersion, string fileName, Camera camera)
@@ -503,7 +503,7 @@ namespace TALLENEX.Applications.StruWalker.Controls
                 {
                     saveDocumentPromptCaption = saveDocumentPromptCaption.Replace("bim-review", ProductData.ProductName, StringComparison.InvariantCultureIgnoreCase);
                 }
-                if (MessageBox.Show(saveDocumentPromptCaption, StruCadSystemStrings.SaveCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==
+                if ((DialogResult)Invoke((Func<DialogResult>)(() => MessageBox.Show(this, saveDocumentPromptCaption, StruCadSystemStrings.SaveCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question))) ==
                                                                     DialogResult.No)
                 {
                     return;
@@ -593,15 +593,18 @@ namespace TALLENEX.Applications.StruWalker.Controls
                 {
                     saveDrawingsPromptCaption = saveDrawingsPromptCaption.Replace("bim-review", ProductData.ProductName, StringComparison.InvariantCultureIgnoreCase);
                 }
-                DialogResult removeDrawings = MessageBox.Show(saveDrawingsPromptCaption,
+                DialogResult removeDrawings = (DialogResult)Invoke((Func<DialogResult>)(() => MessageBox.Show(this, saveDrawingsPromptCaption,
                                                               StruCadSystemStrings.SaveDrawingsTitleCaption,
-                                                              MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                                              MessageBoxButtons.YesNo, MessageBoxIcon.Question)));
                 if (removeDrawings == DialogResult.Yes)
                 {
-                    using (DrawingSelectionForm drawingSelectionForm = new DrawingSelectionForm(document))
+                    Invoke((Action)(() =>
                     {
-                        drawingSelectionForm.ShowDialog();
-                    }
+                        using (DrawingSelectionForm drawingSelectionForm = new DrawingSelectionForm(document))
+                        {
+                            drawingSelectionForm.ShowDialog(this);
+                        }
+                    }));
                 }
                 else if (removeDrawings == DialogResult.No)
                 {

@@ -10,10 +10,13 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using TALLENEX.Applications.StruWalker;
 using TALLENEX.Applications.StruWalker.Controls;
+using TALLENEX.Applications.StruWalker.Core.Properties;
 using TALLENEX.Applications.StruWalker.Forms;
 using TALLENEX.Shared.Controls;
 using TALLENEX.Shared.Geometry;
 using TALLENEX.Shared.Graphics3D;
+using TALLENEX.Shared.StruCad;
+using TALLENEX.Shared.Utility;
 using Xunit;
 
 namespace StruWalker.Tests
@@ -141,17 +144,17 @@ namespace StruWalker.Tests
         [Fact]
         public void TheUnitsToggleNamesTheSavedImperialUnitsFromTheStart()
         {
-            TALLENEX.Shared.Utility.UnitsOfMeasurement saved = TALLENEX.Applications.StruWalker.Core.Properties.StruWalkerSettings.Default.Units;
-            TALLENEX.Applications.StruWalker.Core.Properties.StruWalkerSettings.Default.Units = TALLENEX.Shared.Utility.UnitsOfMeasurement.Imperial;
+            UnitsOfMeasurement saved = StruWalkerSettings.Default.Units;
+            StruWalkerSettings.Default.Units = UnitsOfMeasurement.Imperial;
             try
             {
                 MainStruWalkerForm form = Start(out ShellForm shell);
                 using (shell)
-                    Assert.Equal(TALLENEX.Shared.StruCad.StruCadSystemStrings.ImperialCaption, Toolbars(form).Tools["Imperial"].SharedProps.Caption);
+                    Assert.Equal(StruCadSystemStrings.ImperialCaption, Toolbars(form).Tools["Imperial"].SharedProps.Caption);
             }
             finally
             {
-                TALLENEX.Applications.StruWalker.Core.Properties.StruWalkerSettings.Default.Units = saved;
+                StruWalkerSettings.Default.Units = saved;
             }
         }
 
